@@ -1,0 +1,13 @@
+namespace Dratavio.User.User_usercontrol
+{
+    public partial class WebUserControl_sanpham_khuyenmai
+    {
+        protected global::System.Web.UI.WebControls.Literal ltrdanhmuc;
+
+        protected global::System.Web.UI.WebControls.Panel pnlphantrang;
+
+        protected global::System.Web.UI.WebControls.Repeater rptsanpham;
+
+        protected global::System.Web.UI.WebControls.Panel pnlphantrang2;
+    }
+}

@@ -1,0 +1,9 @@
+namespace Dratavio.User.User_usercontrol
+{
+    public partial class WebUserControl_tintucslide
+    {
+        protected global::System.Web.UI.WebControls.Literal ltrdanhmuc;
+
+        protected global::System.Web.UI.WebControls.Repeater rpttintuc;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Dratavio.User.User_usercontrol
+{
+    public partial class WebUserControl_bosuutapanh
+    {
+        protected global::System.Web.UI.WebControls.Literal ltrdanhmuc;
+        protected global::System.Web.UI.WebControls.Repeater rptbosutap;
+    }
+}
