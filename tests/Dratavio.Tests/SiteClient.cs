@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+
+// A browser-like client of the started site (./start.sh): keeps cookies, follows redirects, and
+// posts a Web Forms page back with its hidden fields, as a visitor's browser does.
+public class SiteClient
+{
+    public static readonly string Root = Environment.GetEnvironmentVariable("SITE_URL") ?? "http://127.0.0.1:8080";
+    public CookieContainer Cookies = new CookieContainer();
+    public string Url;
+    public string Html;
+
+    public string Get(string path)
+    {
+        return Send(Absolute(path), null);
+    }
+
+    // Posts the current page back: its hidden fields and inputs, then the given fields (by name
+    // or by the end of the name, e.g. "txtten" matches "ctl00$ContentPlaceHolder1$txtten").
+    public string Post(Dictionary<string, string> fields)
+    {
+        Dictionary<string, string> form = new Dictionary<string, string>();
+        foreach (Match m in Regex.Matches(Html, "<input[^>]*>", RegexOptions.IgnoreCase))
+        {
+            string type = Attr(m.Value, "type") ?? "text";
+            string name = Attr(m.Value, "name");
+            if (name == null || type == "submit" || type == "image" || type == "button" || type == "file") continue;
+            if ((type == "checkbox" || type == "radio") && m.Value.IndexOf("checked", StringComparison.OrdinalIgnoreCase) < 0) continue;
+            form[name] = WebUtility.HtmlDecode(Attr(m.Value, "value") ?? (type == "checkbox" ? "on" : ""));
+        }
+        foreach (Match m in Regex.Matches(Html, "<select[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
+        {
+            Match sel = Regex.Match(m.Groups[2].Value, "<option[^>]*selected[^>]*value=\"([^\"]*)\"|<option[^>]*value=\"([^\"]*)\"[^>]*selected", RegexOptions.IgnoreCase);
+            Match first = Regex.Match(m.Groups[2].Value, "<option[^>]*value=\"([^\"]*)\"", RegexOptions.IgnoreCase);
+            form[WebUtility.HtmlDecode(m.Groups[1].Value)] = WebUtility.HtmlDecode(sel.Success ? sel.Groups[1].Value + sel.Groups[2].Value : first.Groups[1].Value);
+        }
+        foreach (Match m in Regex.Matches(Html, "<textarea[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
+            form[WebUtility.HtmlDecode(m.Groups[1].Value)] = WebUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
+        foreach (KeyValuePair<string, string> f in fields)
+            form[FullName(f.Key, form.Keys) ?? f.Key] = f.Value;
+        StringBuilder body = new StringBuilder();
+        foreach (KeyValuePair<string, string> f in form)
+            body.Append(body.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(f.Key)).Append('=').Append(Uri.EscapeDataString(f.Value ?? ""));
+        Match action = Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"", RegexOptions.IgnoreCase);
+        string target = action.Success ? new Uri(new Uri(Url), WebUtility.HtmlDecode(action.Groups[1].Value)).ToString() : Url;
+        return Send(target, body.ToString());
+    }
+
+    // Clicks a button or link of the current page: a submit button by name end, or a postback link.
+    public string Click(string control, Dictionary<string, string> fields = null)
+    {
+        fields = fields ?? new Dictionary<string, string>();
+        Match button = Regex.Match(Html, "<input[^>]*name=\"([^\"]*" + Regex.Escape(control) + ")\"[^>]*>", RegexOptions.IgnoreCase);
+        if (button.Success && (Attr(button.Value, "type") ?? "") == "submit")
+            fields[button.Groups[1].Value] = WebUtility.HtmlDecode(Attr(button.Value, "value") ?? "");
+        else
+        {
+            Match link = Regex.Match(Html, "__doPostBack\\(&#39;([^&]*" + Regex.Escape(control) + ")&#39;,\\s*&#39;([^&]*)&#39;\\)|__doPostBack\\('([^']*" + Regex.Escape(control) + ")','([^']*)'\\)");
+            if (!link.Success && button.Success) { fields["__EVENTTARGET"] = button.Groups[1].Value; }
+            else if (!link.Success) throw new InvalidOperationException("no control " + control + " on " + Url);
+            else { fields["__EVENTTARGET"] = link.Groups[1].Value + link.Groups[3].Value; fields["__EVENTARGUMENT"] = link.Groups[2].Value + link.Groups[4].Value; }
+        }
+        return Post(fields);
+    }
+
+    public string Send(string url, string body)
+    {
+        for (int hop = 0; hop < 10; hop++)
+        {
+            HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
+            req.CookieContainer = Cookies;
+            req.AllowAutoRedirect = false;
+            req.Timeout = 300000;
+            if (body != null)
+            {
+                req.Method = "POST";
+                req.ContentType = "application/x-www-form-urlencoded";
+                byte[] data = Encoding.UTF8.GetBytes(body);
+                using (Stream s = req.GetRequestStream()) s.Write(data, 0, data.Length);
+            }
+            HttpWebResponse resp;
+            try { resp = (HttpWebResponse)req.GetResponse(); }
+            catch (WebException e) when (e.Response != null) { resp = (HttpWebResponse)e.Response; }
+            using (resp)
+            {
+                Url = url;
+                using (StreamReader r = new StreamReader(resp.GetResponseStream(), Encoding.UTF8)) Html = r.ReadToEnd();
+                int code = (int)resp.StatusCode;
+                if (code >= 300 && code < 400 && resp.Headers["Location"] != null)
+                {
+                    url = new Uri(new Uri(url), resp.Headers["Location"]).ToString();
+                    body = null;
+                    continue;
+                }
+                if (code >= 500) throw new Exception("HTTP " + code + " at " + url + "\n" + Html);
+                return Html;
+            }
+        }
+        throw new Exception("too many redirects");
+    }
+
+    // The text of the page without tags, spaces folded.
+    public string Text { get { return Regex.Replace(WebUtility.HtmlDecode(Regex.Replace(Html, "<script.*?</script>|<[^>]+>", " ", RegexOptions.Singleline)), "\\s+", " "); } }
+
+    // The messages the SMTP server of ./start.sh received (a maildir under .run/mail), as text.
+    public static List<string> Mails()
+    {
+        List<string> mails = new List<string>();
+        string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.run/mail");
+        foreach (string sub in new[] { "new", "cur" })
+            if (Directory.Exists(Path.Combine(dir, sub)))
+                foreach (string f in Directory.GetFiles(Path.Combine(dir, sub))) mails.Add(File.ReadAllText(f));
+        return mails;
+    }
+
+    public static string Absolute(string path) { return path.StartsWith("http") ? path : Root + path; }
+
+    static string Attr(string tag, string name)
+    {
+        Match m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"", RegexOptions.IgnoreCase);
+        return m.Success ? m.Groups[1].Value : null;
+    }
+
+    static string FullName(string key, IEnumerable<string> names)
+    {
+        foreach (string n in names) if (n == key) return n;
+        foreach (string n in names) if (n.EndsWith("$" + key) || n.EndsWith(":" + key)) return n;
+        return null;
+    }
+}
