@@ -12,7 +12,7 @@ rm -f .test-build.log
 ./start.sh || { echo "0 passed, 1 failed"; exit 1; }
 cd tests/Dratavio.Tests/bin/Debug
 mono xunit.console.exe Dratavio.Tests.dll -parallel none -noshadow -xml "$ROOT/.run/tests.xml" 2>&1 | tail -n 60
-python3 - "$ROOT/.run/tests.xml" <<'PY'
+/usr/bin/python3 - "$ROOT/.run/tests.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
 try:
     a = ET.parse(sys.argv[1]).getroot().find("assembly")
