@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts the whole site on this machine: MariaDB (schema, procedures and seed loaded on a first
 # start), the SQL Server stand-in, the SMTP server, fastcgi-mono-server4 and nginx.
-# Usage: ./start.sh [stop]      The site answers at http://127.0.0.1:8080/
+# Usage: ./start.sh [stop]   The site answers at http://127.0.0.1:8080/ (RESET_DB=1 reloads the database from the scripts).
 set -u
 ROOT=$(cd "$(dirname "$0")" && pwd)
 RUN=$ROOT/.run
@@ -26,7 +26,8 @@ stop
 # Build the site when its assemblies are missing.
 [ -f "$ROOT/003_Dratavio/src/bin/Dratavio.dll" ] || dotnet build "$ROOT/Dratavio.sln" -nologo -v q || exit 1
 
-# Database and the SQL Server stand-in in front of it.
+# Database and the SQL Server stand-in in front of it. RESET_DB=1 (./test.sh) starts from the seed again.
+[ "${RESET_DB:-0}" = "1" ] && mysqladmin ping >/dev/null 2>&1 && mysql -e "DROP DATABASE IF EXISTS dratavio"
 bash "$ROOT/stubs/SqlServer/start-db.sh" "$ROOT"/003_Dratavio/src/App_Data/Database/*.sql || exit 1
 SQLSERVER_LOG="$RUN/standin.log" bash "$ROOT/stubs/SqlServer/start.sh" || exit 1
 

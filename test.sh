@@ -9,7 +9,7 @@ export MONO_IOMAP=all
 dotnet build Dratavio.sln -nologo -v q 2>&1 | tee .test-build.log | grep -E " error |Warn|Error\(s\)" | sort -u
 grep -q " 0 Error(s)" .test-build.log || { echo "0 passed, 1 failed"; exit 1; }
 rm -f .test-build.log
-./start.sh || { echo "0 passed, 1 failed"; exit 1; }
+RESET_DB=1 ./start.sh || { echo "0 passed, 1 failed"; exit 1; }
 cd tests/Dratavio.Tests/bin/Debug
 mono xunit.console.exe Dratavio.Tests.dll -parallel none -noshadow -xml "$ROOT/.run/tests.xml" 2>&1 | tail -n 60
 /usr/bin/python3 - "$ROOT/.run/tests.xml" <<'PY'
