@@ -32,7 +32,7 @@ bash "$ROOT/stubs/SqlServer/start-db.sh" "$ROOT"/003_Dratavio/src/App_Data/Datab
 SQLSERVER_LOG="$RUN/standin.log" bash "$ROOT/stubs/SqlServer/start.sh" || exit 1
 
 # Mail: every message lands in .run/mail (a maildir).
-mkdir -p "$RUN/mail"
+mkdir -p "$RUN/mail/tmp" "$RUN/mail/new" "$RUN/mail/cur"
 nohup /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox "$RUN/mail" > "$RUN/smtp.log" 2>&1 &
 echo $! > "$RUN/smtp.pid"
 

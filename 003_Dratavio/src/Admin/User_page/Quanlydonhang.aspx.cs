@@ -31,6 +31,7 @@ namespace Dratavio.Admin.User_page
                 ViewState["Trangso"] = 1;
                 Getdonhang(System.Convert.ToInt16(ViewState["Trangso"]), 6);
             }
+            else CreateLinkButton();
         }
         private void Getthongbao()
         {

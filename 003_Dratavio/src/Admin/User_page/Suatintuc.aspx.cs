@@ -249,7 +249,7 @@ namespace Dratavio.Admin.User_page
                         string filepath = Server.MapPath("~/User/images_upload/");
                         Imagetopic imagetopic = new Imagetopic();
                         Anh = imagetopic.Renameimage(fileAnh.FileName);
-                        imagetopic.Resize(filepath, "", "", Anh, fileAnh.FileName, 200, fileAnh.PostedFile.InputStream);
+                        imagetopic.Resize(filepath, "", "", fileAnh.FileName, Anh, 200, fileAnh.PostedFile.InputStream);
                     }
                     catch (Exception ex)
                     {

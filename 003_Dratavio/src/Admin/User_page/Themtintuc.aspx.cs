@@ -227,6 +227,7 @@ namespace Dratavio.Admin.User_page
                 tin.Tukhoa = tukhoa;
                 tin.Mota = mota;
                 tin.Gioithieu = txtdescription.Text;
+                tin.Tag = txttag.Text;
                 Tintuctopic tintuc = new Tintuctopic();                
                 int kq = tintuc.Inserttintuc(tin);
                 if (kq!=0)

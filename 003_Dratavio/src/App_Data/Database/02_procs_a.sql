@@ -696,11 +696,17 @@ CREATE PROCEDURE sp_insert_Lang_vi_Khachhang(IN Makhachhang INT, IN ParentID INT
     IN Username VARCHAR(100), IN Password VARCHAR(100), IN Trangthai INT, IN Maquyen INT, IN Mota TEXT,
     IN From_form VARCHAR(100), IN Diemthuong INT, OUT RetValue INT)
 BEGIN
-    INSERT INTO Khachhang (Tenkhachhang, ParentID, Nguoidaidien, Diachi, Dienthoai, Fax, Email, Website,
-        Trangthai, Gioitinh, Tuoi, Username, Password, Maquyen, Mota, From_form, Diemthuong)
-    VALUES (Tenkhachhang, ParentID, Nguoidaidien, Diachi, Dienthoai, Fax, Email, Website,
-        Trangthai, Gioitinh, Tuoi, Username, Password, Maquyen, Mota, From_form, Diemthuong);
-    SET RetValue = LAST_INSERT_ID();
+    -- An account (role other than 4) may not take a user name another account has: RetValue 0.
+    IF Maquyen <> 4 AND Username <> '' AND EXISTS (SELECT 1 FROM Khachhang k
+            WHERE k.Username = Username AND k.Maquyen <> 4) THEN
+        SET RetValue = 0;
+    ELSE
+        INSERT INTO Khachhang (Tenkhachhang, ParentID, Nguoidaidien, Diachi, Dienthoai, Fax, Email, Website,
+            Trangthai, Gioitinh, Tuoi, Username, Password, Maquyen, Mota, From_form, Diemthuong)
+        VALUES (Tenkhachhang, ParentID, Nguoidaidien, Diachi, Dienthoai, Fax, Email, Website,
+            Trangthai, Gioitinh, Tuoi, Username, Password, Maquyen, Mota, From_form, Diemthuong);
+        SET RetValue = LAST_INSERT_ID();
+    END IF;
 END$$
 
 DROP PROCEDURE IF EXISTS sp_update_Lang_vi_Khachhang$$

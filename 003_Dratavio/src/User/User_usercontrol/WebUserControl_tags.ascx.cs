@@ -191,7 +191,7 @@ namespace Dratavio.User.User_usercontrol
         public string Geturltag(string tag, string kyhieu)
         {
             Quanlyduonglink ql = new Quanlyduonglink();
-            return ql.Getduonglinktrangcon("Tags", "0", tag, kyhieu, tshtht, language);
+            return ql.Getduonglinktrangcon("Tags", "0", tag, kyhieu, tshtht, language) + "?Masanpham=" + HttpUtility.UrlEncode(tag);
         }
         #endregion
     }

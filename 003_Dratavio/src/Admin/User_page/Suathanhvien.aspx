@@ -1,0 +1,37 @@
+<%@ Page Title="Sửa thành viên" Language="C#" MasterPageFile="~/Admin/User_masterpage/Admin.Master" AutoEventWireup="true" CodeBehind="Suathanhvien.aspx.cs" Inherits="Dratavio.Admin.User_page.Suathanhvien" %>
+<asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <asp:ScriptManager ID="ScriptManager1" runat="server" />
+    <h2>Sửa thành viên</h2>
+    <asp:UpdatePanel ID="UpdatePanel1" runat="server">
+        <ContentTemplate>
+            <div id="divcanhbao" runat="server" class="notification attention">Thông báo: Mật khẩu cũ không đúng hoặc chưa cập nhật được.</div>
+            <div id="divthongtin" runat="server" class="notification information">Để trống mật khẩu nếu không đổi.</div>
+            <div id="divthanhcong" runat="server" class="notification success"><asp:Label ID="lblthanhcong" runat="server" /></div>
+            <div id="divloi" runat="server" class="notification error">Thông báo: Có lỗi xảy ra.</div>
+            <p>Tên đăng nhập: <asp:TextBox ID="txtUsername" runat="server" />
+                <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtUsername" ErrorMessage="Nhập tên đăng nhập" /></p>
+            <p>Mật khẩu cũ: <asp:TextBox ID="txtoldpassword" runat="server" TextMode="Password" /></p>
+            <p>Mật khẩu mới: <asp:TextBox ID="txtPawword" runat="server" TextMode="Password" /></p>
+            <p>Nhập lại mật khẩu mới: <asp:TextBox ID="txtrepassword" runat="server" TextMode="Password" />
+                <asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="txtrepassword" ControlToCompare="txtPawword" ErrorMessage="Mật khẩu nhập lại không khớp" /></p>
+            <p>Họ tên: <asp:TextBox ID="txtTenkhachhang" runat="server" /></p>
+            <p>Địa chỉ: <asp:TextBox ID="txtDiachi" runat="server" /></p>
+            <p>Điện thoại: <asp:TextBox ID="txtDienthoai" runat="server" /></p>
+            <p>Email: <asp:TextBox ID="txtEmail" runat="server" /></p>
+            <p>Mô tả:<br /><FCKeditorV2:FCKeditor ID="txtMota" runat="server" /></p>
+            <p>Trạng thái:
+                <asp:DropDownList ID="cboTrangthai" runat="server">
+                    <asp:ListItem Value="1">Thành viên</asp:ListItem>
+                    <asp:ListItem Value="0">Khóa</asp:ListItem>
+                </asp:DropDownList></p>
+            <p>Quyền:
+                <asp:DropDownList ID="cboQuyen" runat="server">
+                    <asp:ListItem Value="1">Admin</asp:ListItem>
+                    <asp:ListItem Value="2">Moder</asp:ListItem>
+                    <asp:ListItem Value="3">User</asp:ListItem>
+                    <asp:ListItem Value="4">Anonymous</asp:ListItem>
+                </asp:DropDownList></p>
+            <asp:Button ID="btnInsert" runat="server" Text="Cập nhật" OnClick="btnInsert_Click" />
+        </ContentTemplate>
+    </asp:UpdatePanel>
+</asp:Content>

@@ -1,0 +1,6 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="WebUserControl_hotrotructuyen.ascx.cs" Inherits="Dratavio.User.User_usercontrol.WebUserControl_hotrotructuyen" %>
+<div class="hotrotructuyen">
+    <div class="title"><asp:Literal ID="ltrdanhmuc" runat="server"></asp:Literal></div>
+    <asp:Literal ID="ltrmotadanhmuc" runat="server"></asp:Literal>
+    <div class="yahoo"><%= ts.Noidung %></div>
+</div>

@@ -1,0 +1,31 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="WebUserControl_sanpham_ten_anh_gia.ascx.cs" Inherits="Dratavio.User.User_usercontrol.WebUserControl_sanpham_ten_anh_gia" %>
+<div class="sanpham_ten_anh_gia">
+    <asp:Literal ID="ltrdanhmuc" runat="server"></asp:Literal>
+    <div class="dssanpham">
+        <asp:Repeater ID="rptsanpham" runat="server" OnItemCommand="rptsanpham_ItemCommand" OnItemDataBound="rptsanpham_ItemDataBound">
+            <ItemTemplate>
+                <div class="sanpham">
+                    <a href='<%# Geturl(Eval("Masanpham").ToString(), Eval("Kyhieu").ToString()) %>'>
+                        <img src='<%# language + "/User/images_upload/" + Eval("Anh") %>' alt='<%# Eval("Tensanpham") %>' />
+                    </a>
+                    <h3 class="tensanpham"><a href='<%# Geturl(Eval("Masanpham").ToString(), Eval("Kyhieu").ToString()) %>'><%# Eval("Tensanpham") %></a></h3>
+                    <div class="gia"><%# Getgia(Eval("Gia").ToString()) %> <%# Kieutien(Eval("Gia").ToString()) %></div>
+                    <asp:Panel ID="pnlgiacu" runat="server" Visible="false" CssClass="giacu">
+                        Giá cũ: <del><asp:Literal ID="ltrgiacu" runat="server" Text='<%# Getgia(Eval("Giacu").ToString()) %>'></asp:Literal> <%# Kieutien(Eval("Giacu").ToString()) %></del>
+                    </asp:Panel>
+                    <asp:Panel ID="pnlmota" runat="server" Visible="false" CssClass="mota"><%# Eval("Mota") %></asp:Panel>
+                    <asp:Panel ID="pnlhethang" runat="server" Visible="false" CssClass="hethang">Hết hàng</asp:Panel>
+                    <asp:HiddenField ID="hdfsoluong" runat="server" Value='<%# Eval("Soluong") %>' />
+                    <asp:HiddenField ID="hdfbinhchon" runat="server" Value='<%# Eval("Soluongbinhchon") %>' />
+                    <ajaxToolkit:Rating ID="Rating1" runat="server" ReadOnly="true" MaxRating="5" />
+                    <asp:HiddenField ID="hdffiledinhkem" runat="server" Value='<%# Eval("Filedinhkem") %>' />
+                    <asp:HiddenField ID="hdfmasanpham" runat="server" Value='<%# Eval("Masanpham") %>' />
+                    <span id='timelabel<%# rd.Dmvt_madanhmuc_vitri %>_<%# Eval("Masanpham") %>'></span>
+                    <asp:Button ID="bttgiohang" runat="server" Text="Cho vào giỏ hàng" CommandName="giohang" CommandArgument='<%# Eval("Masanpham") %>' CausesValidation="false" />
+                </div>
+            </ItemTemplate>
+        </asp:Repeater>
+    </div>
+    <%= HienScript() %>
+    <asp:Panel ID="pnlphantrang2" runat="server" Visible="false" CssClass="phantrang"></asp:Panel>
+</div>

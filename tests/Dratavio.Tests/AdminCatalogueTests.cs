@@ -1,0 +1,326 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+// Admin catalogue pages (categories, products, attribute types and templates, photo albums) driven
+// through HTTP as a logged-in administrator, checked on the admin lists and the public pages.
+public class AdminCatalogueTests
+{
+    // A 24x16 PNG, uploaded wherever a page takes an image.
+    static readonly byte[] Png = Convert.FromBase64String(
+        "iVBORw0KGgoAAAANSUhEUgAAABgAAAAQCAIAAACDRijCAAACnUlEQVR4nA3UERvGIBSG4XiSjONJMo4nyTieJON4kozjSTKOJ8nD8STZ7/i+P3Bf1znve45ACAbBKFCCSTALjGARrAIn2AS7IAgOwSlIgktwC4rgESBoglfw/RUhGSSjREkmySwxkkWySpxkk+ySIDkkpyRJLsktKZJHgqRJXskn/5BiUIwKpZgUs8IoFsWqcIpNsSuC4lCciqS4FLeiKB4FiqZ4Fd9/HKEZNKNGaSbNrDGaRbNqnGbT7JqgOTSnJmkuza0pmkeDpmlezaf/kGEwjAZlmAyzwRgWw2pwhs2wG4LhMJyGZLgMt6EYHgOGZngN33+vwjJYRouyTJbZYiyLZbU4y2bZLcFyWE5LslyW21IsjwVLs7yWz/4hx+AYHcoxOWaHcSyO1eEcm2N3BMfhOB3JcTluR3E8DhzN8Tq+f8DCM3hGj/JMntljPItn9TjP5tk9wXN4Tk/yXJ7bUzyPB0/zvJ7P/6HAEBgDKjAF5oAJLIE14AJbYA+EwBE4AylwBe5ACTwBAi3wBr5/00RkiIwRFZkic8RElsgacZEtskdC5IickRS5InekRJ4IkRZ5I1/8Q4khMSZUYkrMCZNYEmvCJbbEngiJI3EmUuJK3ImSeBIkWuJNfP/Ki8yQGTMqM2XmjMksmTXjMltmz4TMkTkzKXNl7kzJPBkyLfNmvvyHCkNhLKjCVJgLprAU1oIrbIW9EApH4SykwlW4C6XwFCi0wlv4/rcnKkNlrKjKVJkrprJU1oqrbJW9EipH5aykylW5K6XyVKi0ylv56h9qDI2xoRpTY26YxtJYG66xNfZGaByNs5EaV+NulMbToNEab+P7PwHRGTpjR3WmztwxnaWzdlxn6+yd0Dk6Zyd1rs7dKZ2nQ6d13s7Xf+uqgV+dUZ1NAAAAAElFTkSuQmCC");
+
+    static string Unique(string what) { return what + " " + DateTime.Now.ToString("HHmmssfff"); }
+
+    static SiteClient Admin()
+    {
+        SiteClient c = new SiteClient();
+        c.Get("/Dangnhap");
+        c.Click("bttdangnhap", new Dictionary<string, string> { { "txttendangnhap", "admin" }, { "txtmatkhau", "admin123" }, { "ckbghinho", "on" } });
+        Assert.Contains("Quản trị: admin", c.Text);
+        return c;
+    }
+
+    static Dictionary<string, string> F(params string[] kv)
+    {
+        Dictionary<string, string> d = new Dictionary<string, string>();
+        for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+        return d;
+    }
+
+    // The postback name of the link (LinkButton) whose name ends with nameEnd and whose text is text.
+    static string Link(string html, string nameEnd, string text)
+    {
+        foreach (Match m in Regex.Matches(html, "__doPostBack\\(&#39;([^&]*" + Regex.Escape(nameEnd) + ")&#39;,&#39;&#39;\\)\"[^>]*>([^<]*)</a>"))
+            if (WebUtility.HtmlDecode(m.Groups[2].Value).Trim() == text) return m.Groups[1].Value;
+        throw new Exception("no link " + text + " (" + nameEnd + ")");
+    }
+
+    // The name of the check box labelled text.
+    static string Tick(string html, string text)
+    {
+        Match m = Regex.Match(html, "<label for=\"([^\"]+)\">" + Regex.Escape(text) + "</label>");
+        Assert.True(m.Success, "no check box " + text);
+        return Regex.Match(html, "id=\"" + m.Groups[1].Value + "\"[^>]*name=\"([^\"]+)\"").Groups[1].Value;
+    }
+
+    // The naming prefix ("...$DataList1$ctl03$") of the row whose input (a hidden field or a text
+    // box) ends with hiddenEnd and holds value.
+    static string Row(string html, string hiddenEnd, string value)
+    {
+        foreach (Match m in Regex.Matches(html, "<input[^>]*>"))
+        {
+            string name = Attr(m.Value, "name");
+            if (name != null && name.EndsWith("$" + hiddenEnd) && Attr(m.Value, "value") == value)
+                return name.Substring(0, name.Length - hiddenEnd.Length);
+        }
+        return null;
+    }
+
+    // The text of the list row (DataList item table) that contains needle.
+    static string RowText(SiteClient c, string needle)
+    {
+        foreach (Match m in Regex.Matches(c.Html, "<table width=\"100%\"><tr>(.*?)</tr></table>", RegexOptions.Singleline))
+            if (m.Value.Contains(needle)) return Regex.Replace(WebUtility.HtmlDecode(Regex.Replace(m.Value, "<[^>]+>", " ")), "\\s+", " ");
+        return null;
+    }
+
+    static string Selected(string html, string selectName)
+    {
+        Match s = Regex.Match(html, "<select[^>]*name=\"" + Regex.Escape(selectName) + "\"[^>]*>(.*?)</select>", RegexOptions.Singleline);
+        Match o = Regex.Match(s.Groups[1].Value, "<option[^>]*selected=\"selected\"[^>]*value=\"([^\"]*)\"|<option[^>]*value=\"([^\"]*)\"[^>]*selected");
+        return WebUtility.HtmlDecode(o.Groups[1].Value + o.Groups[2].Value);
+    }
+
+    static string InputValue(string html, string name)
+    {
+        Match m = Regex.Match(html, "<input[^>]*name=\"" + Regex.Escape(name) + "\"[^>]*>");
+        Match v = Regex.Match(m.Value, "value=\"([^\"]*)\"");
+        return WebUtility.HtmlDecode(v.Groups[1].Value);
+    }
+
+    static int Status(string path)
+    {
+        HttpWebRequest req = (HttpWebRequest)WebRequest.Create(SiteClient.Absolute(path));
+        try { using (HttpWebResponse r = (HttpWebResponse)req.GetResponse()) return (int)r.StatusCode; }
+        catch (WebException e) when (e.Response != null) { return (int)((HttpWebResponse)e.Response).StatusCode; }
+    }
+
+    // Posts the current page as a browser does with a multipart form: its fields, then the given
+    // fields and files (by the end of their names), clicking the submit button button.
+    static string Upload(SiteClient c, string button, Dictionary<string, string> fields, Dictionary<string, string> files)
+    {
+        Dictionary<string, string> form = new Dictionary<string, string>();
+        List<string> fileNames = new List<string>();
+        foreach (Match m in Regex.Matches(c.Html, "<input[^>]*>", RegexOptions.IgnoreCase))
+        {
+            string type = Attr(m.Value, "type") ?? "text", name = Attr(m.Value, "name");
+            if (name == null || type == "image" || type == "button") continue;
+            if (type == "file") { fileNames.Add(name); continue; }
+            if (type == "submit") { if (name.EndsWith(button)) form[name] = WebUtility.HtmlDecode(Attr(m.Value, "value") ?? ""); continue; }
+            if ((type == "checkbox" || type == "radio") && m.Value.IndexOf("checked", StringComparison.OrdinalIgnoreCase) < 0) continue;
+            form[name] = WebUtility.HtmlDecode(Attr(m.Value, "value") ?? (type == "checkbox" ? "on" : ""));
+        }
+        foreach (Match m in Regex.Matches(c.Html, "<select[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
+        {
+            Match sel = Regex.Match(m.Groups[2].Value, "<option[^>]*selected[^>]*value=\"([^\"]*)\"|<option[^>]*value=\"([^\"]*)\"[^>]*selected", RegexOptions.IgnoreCase);
+            Match first = Regex.Match(m.Groups[2].Value, "<option[^>]*value=\"([^\"]*)\"", RegexOptions.IgnoreCase);
+            form[WebUtility.HtmlDecode(m.Groups[1].Value)] = WebUtility.HtmlDecode(sel.Success ? sel.Groups[1].Value + sel.Groups[2].Value : first.Groups[1].Value);
+        }
+        foreach (Match m in Regex.Matches(c.Html, "<textarea[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
+            form[WebUtility.HtmlDecode(m.Groups[1].Value)] = WebUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
+        foreach (KeyValuePair<string, string> f in fields)
+            form[Full(f.Key, form.Keys) ?? f.Key] = f.Value;
+
+        string boundary = "----dratavio" + DateTime.Now.Ticks;
+        MemoryStream body = new MemoryStream();
+        Action<string> write = s => { byte[] b = Encoding.UTF8.GetBytes(s); body.Write(b, 0, b.Length); };
+        foreach (KeyValuePair<string, string> f in form)
+            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
+        foreach (string name in fileNames)
+        {
+            string file = null;
+            foreach (KeyValuePair<string, string> f in files) if (name == f.Key || name.EndsWith("$" + f.Key)) file = f.Value;
+            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + name + "\"; filename=\"" + (file ?? "") + "\"\r\nContent-Type: " + (file == null ? "application/octet-stream" : "image/png") + "\r\n\r\n");
+            if (file != null) body.Write(Png, 0, Png.Length);
+            write("\r\n");
+        }
+        write("--" + boundary + "--\r\n");
+
+        string target = new Uri(new Uri(c.Url), WebUtility.HtmlDecode(Regex.Match(c.Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value)).ToString();
+        HttpWebRequest req = (HttpWebRequest)WebRequest.Create(target);
+        req.CookieContainer = c.Cookies;
+        req.AllowAutoRedirect = false;
+        req.Method = "POST";
+        req.ContentType = "multipart/form-data; boundary=" + boundary;
+        byte[] data = body.ToArray();
+        using (Stream s = req.GetRequestStream()) s.Write(data, 0, data.Length);
+        HttpWebResponse resp;
+        try { resp = (HttpWebResponse)req.GetResponse(); }
+        catch (WebException e) when (e.Response != null) { resp = (HttpWebResponse)e.Response; }
+        using (resp)
+        {
+            if ((int)resp.StatusCode >= 300 && (int)resp.StatusCode < 400)
+                return c.Send(new Uri(new Uri(target), resp.Headers["Location"]).ToString(), null);
+            c.Url = target;
+            using (StreamReader r = new StreamReader(resp.GetResponseStream(), Encoding.UTF8)) c.Html = r.ReadToEnd();
+            if ((int)resp.StatusCode >= 500) throw new Exception("HTTP " + (int)resp.StatusCode + " at " + target + "\n" + c.Html);
+            return c.Html;
+        }
+    }
+
+    static string Attr(string tag, string name)
+    {
+        Match m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"", RegexOptions.IgnoreCase);
+        return m.Success ? m.Groups[1].Value : null;
+    }
+
+    static string Full(string key, IEnumerable<string> names)
+    {
+        foreach (string n in names) if (n == key) return n;
+        foreach (string n in names) if (n.EndsWith("$" + key)) return n;
+        return null;
+    }
+
+    // Presses the admin master's "Làm mới" (rebuilds the caches the public pages read).
+    static void Refresh(SiteClient c)
+    {
+        c.Get("/Quanlydanhmuc");
+        c.Click("bttlammoi");
+    }
+
+    [Fact]
+    public void Categories_add_edit_bulk_link_and_order_toggle_delete_show_in_public_menu()
+    {
+        SiteClient c = Admin();
+        string name = Unique("Đồng hồ");
+        // Add under "Điện thoại" (picked in the tree), with type, link, image and description.
+        c.Get("/Themdanhmuc");
+        c.Click(Link(c.Html, "lbtdanhmuc", "Điện thoại"));
+        Assert.Contains("Danh mục cha: Điện thoại", c.Text);
+        Upload(c, "bttthem", F("txttendanhmuc", name, "drdloaidanhmuc", "1", "drdurl", "San-pham", "txtMota", "<p>Đồng hồ thông minh</p>",
+            "txtthutu", "9", "drdtrangthai", "1"), F("fileAnh", "dongho.png"));
+        Assert.Contains("Thêm danh mục thành công", c.Text);
+        Assert.Equal(200, Status("/User/images_upload/dongho.png"));
+
+        c.Get("/Quanlydanhmuc");
+        string id = null, row = null;
+        foreach (Match m in Regex.Matches(c.Html, "<table width=\"100%\"><tr>.*?</tr></table>", RegexOptions.Singleline))
+            if (m.Value.Contains(">" + name + "<")) { id = Regex.Match(m.Value, "/(\\d+)/Suadanhmuc").Groups[1].Value; row = m.Value; }
+        Assert.NotNull(row);
+
+        // Edit: new name, parent "Sản phẩm" (a first-level pick); the description and image stay.
+        c.Get("/" + id + "/Suadanhmuc");
+        Assert.Contains("Đồng hồ thông minh", c.Text);
+        Assert.Contains("dongho.png", c.Text);
+        c.Click(Link(c.Html, "lbtdanhmuc", "Sản phẩm"));
+        name = name.Replace("Đồng hồ", "Đồng hồ đeo tay");
+        c.Click("Button1", F("txttendanhmuc", name));
+        Assert.Contains("Cập nhật danh mục thành công", c.Text);
+        Assert.Contains("Danh mục cha: Sản phẩm", c.Text);
+
+        // Bulk: order and link of the row.
+        c.Get("/Quanlydanhmuc");
+        string p = Row(c.Html, "hdfmadanhmuc", id);
+        Assert.True(p != null, c.Url + "\n" + c.Text);
+        c.Click("bttcapnhat", F(p + "txtthutu", "7", p + "drdurl", "Sản phẩm <*>"));
+        Assert.Contains("Cập nhật dữ liệu thành công", c.Text);
+        c.Get("/Quanlydanhmuc");
+        p = Row(c.Html, "hdfmadanhmuc", id);
+        Assert.Equal("7", InputValue(c.Html, p + "txtthutu"));
+        Assert.Equal("Sản phẩm <*>", Selected(c.Html, p + "drdurl"));
+
+        // The public vertical menu shows it under "Sản phẩm" after "Làm mới".
+        Refresh(c);
+        Assert.Contains(">" + name + "<", new SiteClient().Get("/"));
+
+        // Toggle, then delete.
+        c.Get("/Quanlydanhmuc");
+        p = Row(c.Html, "hdfmadanhmuc", id);
+        Assert.Contains("Sử dụng", RowText(c, ">" + name + "<"));
+        c.Click(p + "lnkTrangthai");
+        Assert.Contains("Không sử dụng", RowText(c, ">" + name + "<"));
+        c.Click(Row(c.Html, "hdfmadanhmuc", id) + "lnkXoa");
+        Assert.Contains("Xóa danh mục thành công", c.Text);
+        Assert.Null(Row(c.Html, "hdfmadanhmuc", id));
+        Refresh(c);
+        Assert.DoesNotContain(name, new SiteClient().Get("/"));
+    }
+
+
+    // The product ids (HideMasanpham) listed on the current Quanlysanpham page, in order.
+    static List<string> Products(SiteClient c)
+    {
+        List<string> ids = new List<string>();
+        foreach (Match m in Regex.Matches(c.Html, "<input[^>]*\\$HideMasanpham\"[^>]*>"))
+            ids.Add(Attr(m.Value, "value"));
+        return ids;
+    }
+
+    static string SelectName(string html, string end)
+    {
+        return Regex.Match(html, "<select name=\"([^\"]*\\$" + end + ")\"").Groups[1].Value;
+    }
+
+    // Chooses an option of an AutoPostBack list, as the browser's onchange does.
+    static void Choose(SiteClient c, string end, string value)
+    {
+        string name = SelectName(c.Html, end);
+        c.Post(F(name, value, "__EVENTTARGET", name, "__EVENTARGUMENT", ""));
+    }
+
+    static void Search(SiteClient c, string name)
+    {
+        c.Get("/Quanlysanpham");
+        c.Click("btnSearch", F("txtSearch", name));
+    }
+
+    [Fact]
+    public void Products_list_by_category_paged_search_sort_toggle_bulk_update_delete_from_category()
+    {
+        SiteClient c = Admin();
+        string name = Unique("Ốp lưng");
+        c.Get("/Themsanpham");
+        c.Click("btnInsert", F("txtTensanpham", name, "txtGia", "123000", Tick(c.Html, "Sản phẩm"), "on", Tick(c.Html, "Phụ kiện"), "on"));
+        Assert.Contains("Thêm sản phẩm thành công", c.Text);
+
+        // "Sản phẩm" holds the seeded products and this one: six a page, the pager shows the rest.
+        c.Get("/Quanlysanpham");
+        if (Selected(c.Html, SelectName(c.Html, "cboDanhmuc")) != "1") Choose(c, "cboDanhmuc", "1");
+        List<string> page1 = Products(c);
+        Assert.Equal(6, page1.Count);
+        c.Click("$link2");
+        List<string> page2 = Products(c);
+        Assert.NotEmpty(page2);
+        Assert.Empty(page2.FindAll(page1.Contains));
+
+        // Sort by price, up then down.
+        Choose(c, "drdsapxep", "1");
+        List<double> prices = new List<double>();
+        foreach (string id in Products(c)) prices.Add(double.Parse(InputValue(c.Html, Row(c.Html, "HideMasanpham", id) + "txtGia")));
+        Assert.Equal(6, prices.Count);
+        for (int i = 1; i < prices.Count; i++) Assert.True(prices[i - 1] <= prices[i], string.Join(" ", prices));
+        Choose(c, "drdsapxep", "2");
+        prices.Clear();
+        foreach (string id in Products(c)) prices.Add(double.Parse(InputValue(c.Html, Row(c.Html, "HideMasanpham", id) + "txtGia")));
+        for (int i = 1; i < prices.Count; i++) Assert.True(prices[i - 1] >= prices[i], string.Join(" ", prices));
+
+        // Search by name, toggle, then the bulk price / quantity / tax update of the ticked row.
+        Search(c, name);
+        List<string> found = Products(c);
+        Assert.Single(found);
+        string masp = found[0];
+        Assert.Contains("Sử dụng", RowText(c, name));
+        c.Click(Row(c.Html, "HideMasanpham", masp) + "lnkTrangthai");
+        Assert.Contains("Không sử dụng", RowText(c, name));
+        string p = Row(c.Html, "HideMasanpham", masp);
+        c.Click("lnkUpdate", F(p + "chkSanpham", "on", p + "txtGia", "456000", p + "txtThutu", "3", p + "txtThue", "10"));
+        Assert.Contains("Cập nhật sản phẩm thành công", c.Text);
+        Search(c, name);
+        p = Row(c.Html, "HideMasanpham", masp);
+        Assert.Equal("456000", InputValue(c.Html, p + "txtGia"));
+        Assert.Equal("3", InputValue(c.Html, p + "txtThutu"));
+        Assert.Equal("10", InputValue(c.Html, p + "txtThue"));
+
+        // Delete from "Phụ kiện" only: the product stays in "Sản phẩm".
+        c.Get("/Quanlysanpham");
+        Choose(c, "cboDanhmuc", "4");
+        Assert.Contains(masp, Products(c));
+        c.Click(Row(c.Html, "HideMasanpham", masp) + "lnkXoa");
+        Assert.Contains("Xóa sản phẩm thành công", c.Text);
+        Assert.DoesNotContain(masp, Products(c));
+        Search(c, name);
+        Assert.Equal(new List<string> { masp }, Products(c));
+        // Deleted from its last category, the product is gone.
+        c.Get("/Quanlysanpham");
+        Choose(c, "cboDanhmuc", "1");
+        while (Row(c.Html, "HideMasanpham", masp) == null) c.Click("$linkend");
+        c.Click(Row(c.Html, "HideMasanpham", masp) + "lnkXoa");
+        Search(c, name);
+        Assert.Empty(Products(c));
+    }
+}
