@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
 using System.Text.RegularExpressions;
 using Common;
 using Xunit;
@@ -87,16 +86,42 @@ public class AdminBackOfficeTests
     [Fact]
     public void Dashboard_counters_match_the_database_and_the_chart_draws_the_visits()
     {
+        // Visits of a past year that nothing else writes.
         Sql("DELETE FROM Thongke WHERE YEAR(Ngay) = 2019; INSERT INTO Thongke (Ngay, Soluong) VALUES ('2019-03-05', 7), ('2019-03-20', 11), ('2019-07-01', 5);");
+        try
+        {
+            Dashboard();
+        }
+        finally
+        {
+            Sql("DELETE FROM Thongke WHERE YEAR(Ngay) = 2019");
+        }
+    }
+
+    static void Dashboard()
+    {
         var c = Login("admin", "admin123");
         var price = new Price();
-        Assert.Contains("Tổng số hóa đơn " + price.Getpricevn(Sql("SELECT COUNT(*) FROM Hoadon")) + " ", c.Text);
-        Assert.Contains("Đơn hàng chưa thanh toán " + price.Getpricevn(Sql("SELECT COUNT(*) FROM Hoadon WHERE Trangthai = 0")) + " ", c.Text);
-        Assert.Contains("Tổng số khách hàng " + price.Getpricevn(Sql("SELECT COUNT(DISTINCT Makhachhang) FROM Hoadon")) + " ", c.Text);
-        Assert.Contains("Doanh số năm nay " + price.Getpricevn(Sql("SELECT COALESCE(SUM(Tongtrigia), 0) FROM Hoadon WHERE YEAR(Ngaydat) = YEAR(CURDATE())")) + " ", c.Text);
-        Assert.Contains("Doanh số hôm nay " + price.Getpricevn(Sql("SELECT COALESCE(SUM(Tongtrigia), 0) FROM Hoadon WHERE DATE(Ngaydat) = CURDATE()")) + " ", c.Text);
-        Assert.Contains("Tổng số tin " + price.Getpricevn(Sql("SELECT COUNT(*) FROM Tintuc")) + " ", c.Text);
-        Assert.Contains("Tin trong ngày " + price.Getpricevn(Sql("SELECT COUNT(*) FROM Tintuc WHERE DATE(Ngaydangtin) = CURDATE()")) + " ", c.Text);
+        // Other tests may add orders or news meanwhile: compare again after a reload if needed.
+        for (int attempt = 1; ; attempt++)
+        {
+            string[] expected =
+            {
+                "Doanh số hôm nay " + price.Getpricevn(Sql("SELECT COALESCE(SUM(Tongtrigia), 0) FROM Hoadon WHERE DATE(Ngaydat) = CURDATE()")) + " ",
+                "Doanh số năm nay " + price.Getpricevn(Sql("SELECT COALESCE(SUM(Tongtrigia), 0) FROM Hoadon WHERE YEAR(Ngaydat) = YEAR(CURDATE())")) + " ",
+                "Tổng số hóa đơn " + price.Getpricevn(Sql("SELECT COUNT(*) FROM Hoadon")) + " ",
+                "Tổng số khách hàng " + price.Getpricevn(Sql("SELECT COUNT(DISTINCT Makhachhang) FROM Hoadon")) + " ",
+                "Đơn hàng chưa thanh toán " + price.Getpricevn(Sql("SELECT COUNT(*) FROM Hoadon WHERE Trangthai = 0")) + " ",
+                "Tổng số tin " + price.Getpricevn(Sql("SELECT COUNT(*) FROM Tintuc")) + " ",
+                "Tin trong ngày " + price.Getpricevn(Sql("SELECT COUNT(*) FROM Tintuc WHERE DATE(Ngaydangtin) = CURDATE()")) + " ",
+            };
+            if (attempt == 3 || Array.TrueForAll(expected, e => c.Text.Contains(e)))
+            {
+                foreach (string e in expected) Assert.Contains(e, c.Text);
+                break;
+            }
+            c.Get("/Administrator");
+        }
 
         c.Post(new Dictionary<string, string> { { "__EVENTTARGET", "ctl00$ContentPlaceHolder1$txtngaythang" }, { "txtngaythang", "15/03/2019" } });
         Assert.Contains("05/03/2019 7 ", c.Text);
@@ -189,26 +214,34 @@ public class AdminBackOfficeTests
     public void Product_comment_is_counted_unread_opening_marks_it_read_delete_removes_it()
     {
         string title = "Binh luan " + Stamp;
-        var c = Login("admin", "admin123");
-        int before = Unread(c);
-        // A visitor's comment on product 1 (as the product page writes it).
-        Sql("INSERT INTO Comment (ParentID, Tieude, Mota, Email, Tenkhachhang, Masanpham, Matintuc, Ngaythang, Luotxem) VALUES (0, '" + title + "', 'Hỏi giá', 'khach@example.com', 'Khách', 1, 0, NOW(), 0)");
-        c.Get("/Quanlycomment");
-        Assert.Equal(before + 1, Unread(c));
-        string row = title + " Hỏi giá " + DateTime.Now.ToString("dd/MM/yyyy") + " ";
-        Assert.Contains(row + "Chưa xem", c.Text);
+        const string unread = "SELECT COUNT(*) FROM Comment c JOIN Sanpham s ON s.Masanpham = c.Masanpham WHERE c.ParentID = 0 AND c.Luotxem = 0";
+        try
+        {
+            var c = Login("admin", "admin123");
+            // A visitor's comment on product 1, as the product page writes it.
+            Sql("INSERT INTO Comment (ParentID, Tieude, Mota, Email, Tenkhachhang, Masanpham, Matintuc, Ngaythang, Luotxem) VALUES (0, '" + title + "', 'Hỏi giá', 'khach@example.com', 'Khách', 1, 0, NOW(), 0)");
+            c.Get("/Quanlycomment");
+            Assert.Equal(Sql(unread), Unread(c).ToString());
+            Assert.True(Unread(c) >= 1);
+            string row = title + " Hỏi giá " + DateTime.Now.ToString("dd/MM/yyyy") + " ";
+            Assert.Contains(row + "Chưa xem", c.Text);
 
-        c.Click(RowControl(c, title, "lbtxem"));
-        Assert.Contains("#comment", c.Url);
-        Assert.Equal("1", Sql("SELECT Luotxem FROM Comment WHERE Tieude = '" + title + "'"));
-        c.Get("/Quanlycomment");
-        Assert.Contains(row + "Đã xem", c.Text);
-        Assert.Equal(before, Unread(c));
+            c.Click(RowControl(c, title, "lbtxem"));
+            Assert.Contains("#comment", c.Url);
+            Assert.Equal("1", Sql("SELECT Luotxem FROM Comment WHERE Tieude = '" + title + "'"));
+            c.Get("/Quanlycomment");
+            Assert.Contains(row + "Đã xem", c.Text);
+            Assert.Equal(Sql(unread), Unread(c).ToString());
 
-        c.Click(RowControl(c, title, "lnkXoa"));
-        Assert.Contains("Xóa bình luận thành công", c.Text);
-        Assert.DoesNotContain(title, c.Text);
-        Assert.Equal("0", Sql("SELECT COUNT(*) FROM Comment WHERE Tieude = '" + title + "'"));
+            c.Click(RowControl(c, title, "lnkXoa"));
+            Assert.Contains("Xóa bình luận thành công", c.Text);
+            Assert.DoesNotContain(title, c.Text);
+            Assert.Equal("0", Sql("SELECT COUNT(*) FROM Comment WHERE Tieude = '" + title + "'"));
+        }
+        finally
+        {
+            Sql("DELETE FROM Comment WHERE Tieude = '" + title + "'");
+        }
     }
 
     [Fact]
@@ -263,6 +296,18 @@ public class AdminBackOfficeTests
     public void Online_support_add_edit_toggle_delete()
     {
         string title = "Ho tro " + Stamp;
+        try
+        {
+            Support(title);
+        }
+        finally
+        {
+            Sql("DELETE FROM Hotrotructuyen WHERE Tieude = '" + title + "'");
+        }
+    }
+
+    static void Support(string title)
+    {
         var c = Login("admin", "admin123");
         c.Get("/Quanlyhotrotructuyen");
         c.Click("bttthem");
@@ -278,11 +323,13 @@ public class AdminBackOfficeTests
         c.Click("bttthem", new Dictionary<string, string> { { "txtnichname", "moi" + Stamp } });
         Assert.Contains("Lưu hỗ trợ trực tuyến thành công", c.Text);
         Assert.Equal("moi" + Stamp + "\tSkype", Sql("SELECT Nickname, Loai FROM Hotrotructuyen WHERE Tieude = '" + title + "'"));
+        Assert.Contains(title + " moi" + Stamp, new SiteClient().Get("/").Replace("<b>", "").Replace("</b>", ""));
 
         c.Get("/Quanlyhotrotructuyen");
         c.Click(RowControl(c, title, "trangthai"));
         Assert.Contains("Cập nhật dữ liệu thành công", c.Text);
         Assert.Equal("0", Sql("SELECT Trangthai FROM Hotrotructuyen WHERE Tieude = '" + title + "'"));
+        Assert.DoesNotContain("moi" + Stamp, new SiteClient().Get("/"));
         c.Click(RowControl(c, title, "Xoa"));
         Assert.Contains("Xóa dữ liệu thành công", c.Text);
         Assert.DoesNotContain(title, c.Text);
