@@ -128,7 +128,7 @@ public class ShoppingTests
         c.Get(Headset);
         c.Click("imbgiohang", new Dictionary<string, string> { { "txtsoluong", "3" } });
         c.Click("bttcapnhat", new Dictionary<string, string> { { NameAfter(c, "Tai nghe Bluetooth", "txtsoluong"), "abc" } });
-        Assert.Contains("Giỏ hàng của bạn chưa có sản phẩm", c.Text);   // resource Thongbaogiohang
+        Assert.Contains("Số lượng phải là một số nguyên dương", c.Text);
         Assert.Equal("1", QuantityOf(c, "Tai nghe Bluetooth"));
     }
 
@@ -177,7 +177,8 @@ public class ShoppingTests
             Assert.Contains(DecodedMails(), m => m.Contains("CHI TIẾT THANH TOÁN") && m.Contains(buyer) && m.Contains("Tai nghe Bluetooth"));
 
             c.Get(Cart);
-            Assert.Contains("Chưa có sản phẩm nào trong giỏ hàng", c.Text);
+            Assert.DoesNotContain("Tai nghe Bluetooth", c.Text);
+            Assert.Equal("0", Total(c));
         }
         finally
         {

@@ -3,7 +3,7 @@
     <h2>Giỏ hàng</h2>
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
-            <asp:GridView ID="grvgiohang" runat="server" AutoGenerateColumns="false" OnRowCommand="grvgiohang_RowCommand" EmptyDataText="Chưa có sản phẩm nào trong giỏ hàng" CssClass="banggiohang">
+            <asp:GridView ID="grvgiohang" runat="server" AutoGenerateColumns="false" OnRowCommand="grvgiohang_RowCommand" CssClass="banggiohang">
                 <Columns>
                     <asp:TemplateField HeaderText="STT">
                         <ItemTemplate><%# Container.DataItemIndex + 1 %></ItemTemplate>

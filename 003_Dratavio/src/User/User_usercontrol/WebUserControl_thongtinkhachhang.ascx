@@ -1,7 +1,7 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="WebUserControl_thongtinkhachhang.ascx.cs" Inherits="Dratavio.User.User_usercontrol.WebUserControl_thongtinkhachhang" %>
 <div class="thongtinkhachhang">
     <h2>Thông tin đơn hàng</h2>
-    <asp:GridView ID="grvgiohang" runat="server" AutoGenerateColumns="false" EmptyDataText="Chưa có sản phẩm nào trong giỏ hàng" CssClass="banggiohang">
+    <asp:GridView ID="grvgiohang" runat="server" AutoGenerateColumns="false" CssClass="banggiohang">
         <Columns>
             <asp:TemplateField HeaderText="STT">
                 <ItemTemplate><%# Container.DataItemIndex + 1 %></ItemTemplate>

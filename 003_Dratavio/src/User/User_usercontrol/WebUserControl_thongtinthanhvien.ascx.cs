@@ -115,8 +115,8 @@ namespace Dratavio.User.User_usercontrol
             Chitiethoadon cthd = new Chitiethoadon();
             Chitiethoadontopic cthdtopic = new Chitiethoadontopic();
             Hoadon hd = new Hoadon();
-            hd.Makhachhang = kh.Makhachhang;
-           l_hd= hdtopic.GetHoadon_bymakhachhang(hd);
+            foreach (Khachhang k in new Khachhangtopic().Getallkhachhang_byusername(kh))
+            { hd.Makhachhang = k.Makhachhang; l_hd.AddRange(hdtopic.GetHoadon_bymakhachhang(hd)); }
             foreach (Hoadon item in l_hd)
             {
                 cthd.Mahoadon = item.Mahoadon;
@@ -173,11 +173,11 @@ namespace Dratavio.User.User_usercontrol
                 }
                 if (txtmatkhaucu.Text != "")
                 {
-                    if (txtmatkhaucu.Text == kh.Password)
+                    if (new mahoa().mahoaMD5(txtmatkhaucu.Text) == kh.Password)
                     {
                         if (txtmatkhaumoi.Text.Length >= 6)
                         {
-                            kh.Password = txtmatkhaumoi.Text;
+                            kh.Password = new mahoa().mahoaMD5(txtmatkhaumoi.Text);
                         }
                         else
                         {

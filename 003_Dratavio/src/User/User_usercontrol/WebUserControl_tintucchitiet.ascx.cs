@@ -186,7 +186,7 @@ namespace Dratavio.User.User_usercontrol
         {
             Quanlyduonglink quanlylink = new Quanlyduonglink();
 
-            return quanlylink.Getduonglinktrangcon("Tags", "0", tag, kyhieu, tshtht, language);
+            return quanlylink.Getduonglinktrangcon("Tags", "0", tag, kyhieu, tshtht, language) + "?Masanpham=" + System.Web.HttpUtility.UrlEncode(tag);
 
         } 
         #endregion
