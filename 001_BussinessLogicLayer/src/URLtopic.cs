@@ -201,8 +201,8 @@ namespace BussinessLogicLayer
             lurl = Getallurl();
             drd.DataSource = lurl;
             drd.DataTextField = "Tenurl";
-            // The dropdown value is the hyperlink itself, not the id.
-            drd.DataValueField = "Hyperlink";
+            // The dropdown value is the page name, which Danhmuc.URL holds and Getduonglink looks up.
+            drd.DataValueField = "Tenurl";
             drd.DataBind();
         }
 

@@ -55,7 +55,7 @@ public class AdminCatalogueTests
         foreach (Match m in Regex.Matches(html, "<input[^>]*>"))
         {
             string name = Attr(m.Value, "name");
-            if (name != null && name.EndsWith("$" + hiddenEnd) && Attr(m.Value, "value") == value)
+            if (name != null && name.EndsWith("$" + hiddenEnd) && WebUtility.HtmlDecode(Attr(m.Value, "value") ?? "") == value)
                 return name.Substring(0, name.Length - hiddenEnd.Length);
         }
         return null;
@@ -182,7 +182,7 @@ public class AdminCatalogueTests
         c.Get("/Themdanhmuc");
         c.Click(Link(c.Html, "lbtdanhmuc", "Điện thoại"));
         Assert.Contains("Danh mục cha: Điện thoại", c.Text);
-        Upload(c, "bttthem", F("txttendanhmuc", name, "drdloaidanhmuc", "1", "drdurl", "San-pham", "txtMota", "<p>Đồng hồ thông minh</p>",
+        Upload(c, "bttthem", F("txttendanhmuc", name, "drdloaidanhmuc", "1", "drdurl", "Sản phẩm <*>", "txtMota", "<p>Đồng hồ thông minh</p>",
             "txtthutu", "9", "drdtrangthai", "1"), F("fileAnh", "dongho.png"));
         Assert.Contains("Thêm danh mục thành công", c.Text);
         Assert.Equal(200, Status("/User/images_upload/dongho.png"));
@@ -197,6 +197,7 @@ public class AdminCatalogueTests
         c.Get("/" + id + "/Suadanhmuc");
         Assert.Contains("Đồng hồ thông minh", c.Text);
         Assert.Contains("dongho.png", c.Text);
+        Assert.Contains("Đường dẫn cũ: Sản phẩm <*>", c.Text);
         c.Click(Link(c.Html, "lbtdanhmuc", "Sản phẩm"));
         name = name.Replace("Đồng hồ", "Đồng hồ đeo tay");
         c.Click("Button1", F("txttendanhmuc", name));
@@ -207,16 +208,18 @@ public class AdminCatalogueTests
         c.Get("/Quanlydanhmuc");
         string p = Row(c.Html, "hdfmadanhmuc", id);
         Assert.True(p != null, c.Url + "\n" + c.Text);
-        c.Click("bttcapnhat", F(p + "txtthutu", "7", p + "drdurl", "Sản phẩm <*>"));
+        c.Click("bttcapnhat", F(p + "txtthutu", "7", p + "drdurl", "Tin tức <*>"));
         Assert.Contains("Cập nhật dữ liệu thành công", c.Text);
         c.Get("/Quanlydanhmuc");
         p = Row(c.Html, "hdfmadanhmuc", id);
         Assert.Equal("7", InputValue(c.Html, p + "txtthutu"));
-        Assert.Equal("Sản phẩm <*>", Selected(c.Html, p + "drdurl"));
+        Assert.Equal("Tin tức <*>", Selected(c.Html, p + "drdurl"));
 
-        // The public vertical menu shows it under "Sản phẩm" after "Làm mới".
+        // The public vertical menu shows it under "Sản phẩm", linked to the news page, after "Làm mới".
         Refresh(c);
-        Assert.Contains(">" + name + "<", new SiteClient().Get("/"));
+        Match menu = Regex.Match(new SiteClient().Get("/"), "<a href='([^']*)'\\s*target='_self'>" + Regex.Escape(name) + "<");
+        Assert.True(menu.Success, "not in the menu: " + name);
+        Assert.StartsWith("/Tin-tuc/", menu.Groups[1].Value);
 
         // Toggle, then delete.
         c.Get("/Quanlydanhmuc");
@@ -318,9 +321,221 @@ public class AdminCatalogueTests
         // Deleted from its last category, the product is gone.
         c.Get("/Quanlysanpham");
         Choose(c, "cboDanhmuc", "1");
-        while (Row(c.Html, "HideMasanpham", masp) == null) c.Click("$linkend");
+        for (int pg = 2; Row(c.Html, "HideMasanpham", masp) == null; pg++) c.Click("$link" + pg);
         c.Click(Row(c.Html, "HideMasanpham", masp) + "lnkXoa");
         Search(c, name);
         Assert.Empty(Products(c));
     }
+
+    [Fact]
+    public void Product_add_and_edit_with_image_categories_and_attributes_shows_on_public_page()
+    {
+        SiteClient c = Admin();
+        string name = Unique("Đồng hồ Watch");
+        c.Get("/Themsanpham");
+        // An extra attribute from the popup first (kept until the product is saved).
+        c.Click("bttbosungthuoctinh");
+        c.Click("bttthemthuoctinh", F("txttentt", "Màu sắc", "drdloaithuoctinh", "3", "txtnoidung", "Den bong"));
+        Assert.Contains("Màu sắc - Den bong", c.Text);
+        string thongso = Row(c.Html, "Label1", "Thông số kỹ thuật"), baohanh = Row(c.Html, "Label1", "Bảo hành");
+        Upload(c, "btnInsert", F("txtTensanpham", name, "txtTomtat", "<p>Tóm tắt đồng hồ</p>", "txtChitiet", "<p>Chi tiết đồng hồ</p>",
+            "txtGia", "1500000", "txtgiacu", "1800000", "txtsoluong", "5", "cboMakieutien", "1", "cboTrangthai", "1",
+            Tick(c.Html, "Điện thoại"), "on", thongso + "TextBox1", "<ul><li>Pin 5 ngày</li></ul>", baohanh + "TextBox1", "24 tháng"), F("fileAnh", "dong ho.png"));
+        Assert.Contains("Thêm sản phẩm thành công", c.Text);
+
+        Search(c, name);
+        string masp = Products(c)[0];
+        c.Get("/" + masp + "/Suasanpham");
+        Assert.Equal(name, InputValue(c.Html, Regex.Match(c.Html, "name=\"([^\"]*\\$txtTensanpham)\"").Groups[1].Value));
+        Assert.Contains("Tóm tắt đồng hồ", c.Text);
+        Assert.Contains("Chi tiết đồng hồ", c.Text);
+        Assert.Contains("Giá cũ: 1800000", c.Text);
+        Assert.Contains("checked", Regex.Match(c.Html, "<input[^>]*name=\"" + Regex.Escape(Tick(c.Html, "Điện thoại")) + "\"[^>]*>").Value);
+        Assert.Contains("Pin 5 ngày", c.Text);
+        Assert.Contains("24 tháng", c.Text);
+        Assert.NotNull(Row(c.Html, "txttenthuoctinh", "Màu sắc"));
+        // The image is written in both sizes.
+        string anh = Regex.Match(c.Html, "src=\"/User/images_upload/([^\"]+)\"").Groups[1].Value;
+        Assert.EndsWith(".png", anh);
+        Assert.Equal(200, Status("/User/images_upload/" + anh));
+        Assert.Equal(200, Status("/User/images_upload/Lightbox/" + anh));
+
+        // Edit name, price, old price and an attribute value.
+        name = name.Replace("Watch", "Watch 2");
+        c.Click("btnInsert", F("txtTensanpham", name, "txtGia", "1400000", "txtsuagiacu", "1600000",
+            Row(c.Html, "txttenthuoctinh", "Bảo hành") + "TextBox1", "36 tháng"));
+        Assert.Contains("Cập nhật sản phẩm thành công", c.Text);
+        c.Get("/" + masp + "/Suasanpham");
+        Assert.Contains("Giá cũ: 1600000", c.Text);
+        Assert.Equal("1400000", InputValue(c.Html, Regex.Match(c.Html, "name=\"([^\"]*\\$txtGia)\"").Groups[1].Value));
+        Assert.Contains("36 tháng", c.Text);
+        Assert.Contains(name, c.Html);
+
+        // The public product page of "Điện thoại" links to it; its page shows the details.
+        SiteClient visitor = new SiteClient();
+        visitor.Get("/San-pham/dien-thoai.html");
+        Match link = Regex.Match(visitor.Html, "href='([^']+)'>" + Regex.Escape(name) + "<");
+        Assert.True(link.Success, "no link to " + name);
+        visitor.Get(WebUtility.HtmlDecode(link.Groups[1].Value));
+        Assert.Contains(name, visitor.Text);
+        Assert.Contains("Tóm tắt đồng hồ", visitor.Text);
+        Assert.Contains("Pin 5 ngày", visitor.Text);
+
+        // A missing name: the browser's validator stops the post; posted anyway, the page shows it.
+        c.Get("/Themsanpham");
+        c.Click("btnInsert", F("txtTensanpham", ""));
+        Assert.Contains("Bạn chưa nhập tên sản phẩm", c.Text);
+        Assert.DoesNotContain("Thêm sản phẩm thành công", c.Text);
+
+        // Remove its attributes one by one, then the product.
+        c.Get("/" + masp + "/Suasanpham");
+        c.Click(Row(c.Html, "txttenthuoctinh", "Màu sắc") + "lbtxoa");
+        Assert.Null(Row(c.Html, "txttenthuoctinh", "Màu sắc"));
+        Assert.NotNull(Row(c.Html, "txttenthuoctinh", "Bảo hành"));
+        while (c.Html.Contains("$lbtxoa")) c.Click("$lbtxoa");
+        Search(c, name);
+        c.Click(Row(c.Html, "HideMasanpham", masp) + "lnkXoa");
+        Search(c, name);
+        Assert.Empty(Products(c));
+    }
+
+
+    // The naming prefix of the list row (DataList item table) that shows text, from its hidden
+    // field ending with hiddenEnd.
+    static string RowOf(SiteClient c, string text, string hiddenEnd)
+    {
+        foreach (Match m in Regex.Matches(c.Html, "<table width=\"100%\"><tr>.*?</tr></table>", RegexOptions.Singleline))
+            if (m.Value.Contains(text)) return Regex.Match(m.Value, "name=\"([^\"]*\\$)" + hiddenEnd + "\"").Groups[1].Value;
+        return null;
+    }
+
+    [Fact]
+    public void Attribute_types_add_edit_and_template_attributes_add_rename_remove()
+    {
+        SiteClient c = Admin();
+        // Attribute types: add and edit.
+        string type = Unique("Phụ kiện kèm");
+        c.Get("/Quanlyloaithuoctinhsanpham");
+        c.Click("bttthem");
+        c.Click("bttluu", F("txttenluu", type, "drdtrangthailuu", "1", "txtthutuluu", "9"));
+        Assert.Contains("Thêm mới thành công", c.Text);
+        Assert.Contains(type + " 9 Sử dụng", RowText(c, type));
+        c.Click(RowOf(c, type, "hdfmaloaithuoctinh") + "lbtsua");
+        Assert.Equal(type, InputValue(c.Html, Regex.Match(c.Html, "name=\"([^\"]*\\$txttensua)\"").Groups[1].Value));
+        type = type.Replace("kèm", "đi kèm");
+        c.Click("bttsua", F("txttensua", type, "txtthutusua", "8"));
+        Assert.Contains("Cập nhật thành công", c.Text);
+        Assert.Contains(type + " 8 Sử dụng", RowText(c, type));
+
+        // A template attribute of the type "Tính năng" (kept on the product "@@@"): the add-product
+        // page offers it.
+        string attr = Unique("Chống nước");
+        c.Get("/Quanlythuoctinhsanpham");
+        Choose(c, "drdloaithuoctinh", "3");
+        c.Click("bttthem");
+        c.Click("bttluu", F("txttenluu", attr, "drdloailuu", "3", "drdtrangthailuu", "1"));
+        Assert.Contains("Thêm mới thành công", c.Text);
+        Assert.NotNull(RowText(c, attr));
+        SiteClient other = Admin();
+        other.Get("/Themsanpham");
+        Assert.NotNull(Row(other.Html, "Label1", attr));
+
+        // Rename it (on every product that has it), then remove it.
+        c.Click(RowOf(c, attr, "hdfmathuoctinh") + "lbtsua");
+        string renamed = attr.Replace("Chống nước", "Kháng nước");
+        c.Click("bttsua", F("txttensua", renamed, "drdloaisua", "3", "ckbapdungsua", "on"));
+        Assert.Contains("Cập nhật thành công", c.Text);
+        Assert.Null(RowText(c, attr));
+        Assert.NotNull(RowText(c, renamed));
+        c.Click(RowOf(c, renamed, "hdfmathuoctinh") + "lbtxoa");
+        Assert.Contains("Xóa dữ liệu thành công", c.Text);
+        Assert.Null(RowText(c, renamed));
+        other.Get("/Themsanpham");
+        Assert.Null(Row(other.Html, "Label1", renamed));
+
+        // Switching the new type off takes it off the add-product page.
+        Assert.Contains(type, other.Text);
+        c.Get("/Quanlyloaithuoctinhsanpham");
+        c.Click(RowOf(c, type, "hdfmaloaithuoctinh") + "lbttrangthai");
+        Assert.Contains(type + " 8 Không sử dụng", RowText(c, type));
+        other.Get("/Themsanpham");
+        Assert.DoesNotContain(type, other.Text);
+    }
+
+    [Fact]
+    public void Albums_add_edit_photos_order_link_toggle_delete_show_in_public_gallery_and_slider()
+    {
+        SiteClient c = Admin();
+        string album = Unique("Bộ sưu tập phụ kiện");
+        // Add under "Phụ kiện" (picked in the tree) with a cover image.
+        c.Get("/Thembosuutapanh");
+        c.Click(Link(c.Html, "lbtdanhmuc", "Phụ kiện"));
+        Assert.Contains("Danh mục: Phụ kiện", c.Text);
+        Upload(c, "btnInsert", F("txtTensuutap", album, "txtMota", "<p>Ảnh phụ kiện</p>", "txtURL", "/San-pham/phu-kien.html", "cboTrangthai", "1"),
+            F("fileAnh", "bia-phu-kien.png"));
+        Assert.Contains("Thêm bộ sưu tập thành công", c.Text);
+        Assert.Equal(200, Status("/Anh/bia-phu-kien.png"));
+        c.Get("/Quanlybosuutapanh");
+        Assert.Contains(album + " Phụ kiện Sử dụng", RowText(c, album));
+
+        // Edit its name.
+        c.Click(RowOf(c, album, "HiddenFieldTrangthai") + "lnkSua");
+        Assert.Contains("Danh mục: Phụ kiện", c.Text);
+        Assert.Contains("Ảnh phụ kiện", c.Text);
+        album = album.Replace("phụ kiện", "phụ kiện mới");
+        c.Click("btnInsert", F("txtTensuutap", album));
+        Assert.Contains("Cập nhật bộ sưu tập thành công", c.Text);
+        c.Get("/Quanlybosuutapanh");
+        Assert.NotNull(RowText(c, album));
+
+        // Upload two photos, then swap their order and change a link.
+        c.Click(RowOf(c, album, "HiddenFieldTrangthai") + "lnkAnh");
+        string one = Unique("Ảnh một"), two = Unique("Ảnh hai");
+        Upload(c, "btnUpload", F("txttieude1", one, "txturl1", "/San-pham/phu-kien.html", "txtthutu1", "1", "drdtrangthai1", "1",
+            "txttieude2", two, "txturl2", "/San-pham/phu-kien.html", "txtthutu2", "2", "drdtrangthai2", "1"),
+            F("FileUpload1", "anh1.png", "FileUpload2", "anh2.png"));
+        Assert.Contains("Thêm bộ sưu tập thành công", c.Text);
+        Assert.True(c.Text.IndexOf(one) < c.Text.IndexOf(two));
+        string file = Regex.Match(c.Html, "src='/User/images_upload/([^']*_anh1\\.png)'").Groups[1].Value;
+        Assert.Equal(200, Status("/User/images_upload/" + file));
+        string p1 = Row(c.Html, "txtthutu", "1"), p2 = Row(c.Html, "txtthutu", "2");
+        c.Click("txtsuaanhbosuutap", F(p1 + "txtthutu", "5", p2 + "txturl", "/Lien-he/lien-he.html"));
+        Assert.Contains("Cập nhật bộ sưu tập thành công", c.Text);
+        Assert.True(c.Text.IndexOf(two) < c.Text.IndexOf(one));
+        Assert.NotNull(Row(c.Html, "txturl", "/Lien-he/lien-he.html"));
+        string photos = c.Url;
+
+        // Put "Phụ kiện" on the home page as a gallery and as a slider: both show the photos.
+        c.Get("/4/Thietlapdanhmuctrang");
+        c.Click("bttthem");
+        foreach (string kieu in new[] { "16", "32" })
+            c.Click("bttluu", F("drdvitri", "7", "drdkieuhienthi", kieu));
+        Refresh(c);
+        string home = new SiteClient().Get("/");
+        Assert.Contains("<h3>Phụ kiện</h3>", home);
+        Assert.Equal(2, Regex.Matches(home, "href='/Lien-he/lien-he.html'[^>]*><img src='/User/images_upload/[^']*' alt='" + Regex.Escape(two) + "'").Count);
+        Assert.True(home.IndexOf("alt='" + two + "'") < home.IndexOf("alt='" + one + "'"));
+        c.Get("/4/Thietlapdanhmuctrang");
+        for (string p; (p = RowOf(c, "Bộ sưu tập ảnh", "hdfmavitri") ?? RowOf(c, "Slide ảnh giới thiệu", "hdfmavitri")) != null; )
+            c.Click(p + "lbtxoa");
+        Refresh(c);
+        Assert.DoesNotContain("alt='" + two + "'", new SiteClient().Get("/"));
+
+        // Toggle and delete a photo.
+        c.Get(photos);
+        Assert.Contains("Sử dụng", Regex.Match(c.Text, Regex.Escape(one) + ".{0,80}").Value);
+        c.Click(Row(c.Html, "txtthutu", "5") + "trangthai");
+        Assert.Contains("Không sử dụng", Regex.Match(c.Text, Regex.Escape(one) + ".{0,80}").Value);
+        c.Click(Row(c.Html, "txtthutu", "5") + "xoa");
+        Assert.DoesNotContain(one, c.Text);
+        Assert.Contains(two, c.Text);
+
+        // Toggle the album, then delete it.
+        c.Get("/Quanlybosuutapanh");
+        c.Click(RowOf(c, album, "HiddenFieldTrangthai") + "lnkTrangthai");
+        Assert.Contains("Không sử dụng", RowText(c, album));
+        c.Click(RowOf(c, album, "HiddenFieldTrangthai") + "lnkXoa");
+        Assert.Null(RowText(c, album));
+    }
+
 }

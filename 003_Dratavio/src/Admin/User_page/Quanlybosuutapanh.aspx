@@ -14,7 +14,7 @@
                 </HeaderTemplate>
                 <ItemTemplate>
                     <table width="100%"><tr>
-                        <td><img src='/Anh/<%# Eval("Anh") %>' width="60" alt="" /></td>
+                        <td><%# Eval("Anh").ToString() != "" ? "<img src='/Anh/" + Eval("Anh") + "' width='60' alt='' />" : "" %></td>
                         <td class="tensuutap"><asp:HiddenField ID="HiddenFieldTrangthai" runat="server" Value='<%# Eval("Trangthai") %>' /><%# Eval("Tensuutap") %></td>
                         <td><%# Gettendanhmuc(Convert.ToInt32(Eval("Danhmuc"))) %></td>
                         <td><asp:LinkButton ID="lnkTrangthai" runat="server" CommandName="lnkTrangthai" CommandArgument='<%# Eval("Masuutap") %>' Text='<%# Eval("strTrangthai") %>' /></td>

@@ -24,7 +24,7 @@
             <asp:RadioButtonList ID="rdoloaidanhmuc" runat="server" AutoPostBack="true" RepeatDirection="Horizontal" OnSelectedIndexChanged="rdoloaidanhmuc_SelectedIndexChanged" />
             <asp:DataList ID="DataList1" runat="server" Width="100%" OnItemDataBound="DataList1_ItemDataBound" OnItemCommand="DataList1_ItemCommand">
                 <HeaderTemplate>
-                    <table width="100%"><tr><th>Tên danh mục</th><th>Đường dẫn</th><th>Thứ tự</th><th>Trạng thái</th><th>Sửa</th><th>Xóa</th></tr></table>
+                    <table width="100%"><tr><th>Tên danh mục</th><th>Đường dẫn</th><th>Thứ tự</th><th>Trạng thái</th><th>Sửa</th><th>Vị trí</th><th>Xóa</th></tr></table>
                 </HeaderTemplate>
                 <ItemTemplate>
                     <table width="100%"><tr>
@@ -40,6 +40,7 @@
                         <td><asp:TextBox ID="txtthutu" runat="server" Width="40px" Visible="false" Text='<%# Eval("Thutu") %>' /></td>
                         <td><asp:LinkButton ID="lnkTrangthai" runat="server" CommandName="lnkTrangthai" CommandArgument='<%# Eval("Madanhmuc") %>' Text='<%# Eval("Strtrangthai") %>' /></td>
                         <td><a href='<%# Geturlfix(Eval("Madanhmuc").ToString()) %>'>Sửa</a></td>
+                        <td><a href='<%# language + "/" + Eval("Madanhmuc") + "/Thietlapdanhmuctrang" %>'>Vị trí</a></td>
                         <td><asp:LinkButton ID="lnkXoa" runat="server" CommandName="lnkXoa" CommandArgument='<%# Eval("Madanhmuc") %>' Text="Xóa" OnClientClick="return confirm('Xóa danh mục này?');" /></td>
                     </tr></table>
                 </ItemTemplate>

@@ -27,7 +27,7 @@
                             <asp:HiddenField ID="HiddenMavitri" runat="server" Value='<%# Eval("Dmvt_mavitri") %>' />
                             <asp:HiddenField ID="HiddenMakieuhienthi" runat="server" Value='<%# Eval("Dmvt_makieuhienthi") %>' />
                             <asp:HiddenField ID="HiddenFieldTrangthai" runat="server" Value='<%# Eval("Dmvt_trangthai") %>' />
-                            <asp:HiddenField ID="HiddenMadanhmuc" runat="server" Value='<%# Eval("Dmvt_madanhmuc") %>' />
+                            <asp:HiddenField ID="HiddenMadanhmuc" runat="server" Value='<%# Eval("Dm_madanhmuc") %>' />
                             <asp:CheckBox ID="ChkDel1" runat="server" />
                         </td>
                         <td><%# Eval("Dm_tendanhmuc") %></td>

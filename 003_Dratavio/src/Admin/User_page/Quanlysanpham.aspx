@@ -34,7 +34,7 @@
                             <asp:HiddenField ID="HideMasanpham" runat="server" Value='<%# Eval("Masanpham") %>' />
                             <asp:HiddenField ID="HiddenFieldTrangthai" runat="server" Value='<%# Eval("Trangthai") %>' />
                         </td>
-                        <td><img src='/User/images_upload/<%# Eval("Anh") %>' width="60" alt="" /></td>
+                        <td><%# Eval("Anh").ToString() != "" ? "<img src='/User/images_upload/" + Eval("Anh") + "' width='60' alt='' />" : "" %></td>
                         <td class="tensanpham"><%# Eval("Tensanpham") %></td>
                         <td>
                             <asp:TextBox ID="txtGia" runat="server" Width="90px" Text='<%# Eval("Gia") %>' /><br />

@@ -69,7 +69,7 @@
         <asp:TextBox ID="txtkyhieu" runat="server" />
     </p>
     <p>
-        <label>Đường dẫn cũ:</label> <asp:Literal ID="ltrduongdancu" runat="server" /><br />
+        <label>Đường dẫn cũ:</label> <asp:Literal ID="ltrduongdancu" runat="server" Mode="Encode" /><br />
         <label>Chọn đường dẫn</label><br />
         <asp:DropDownList ID="drdurl" runat="server" /><br />
         <label>hoặc nhập đường dẫn mới</label><br />

@@ -150,7 +150,7 @@
                             </asp:Panel>
                             <asp:Panel ID="pnl3" runat="server">
                                 <asp:TextBox ID="txttext1" runat="server" Text='<%# Eval("Noidung") %>' />
-                                <img src='/User/images_upload/<%# Eval("Anh") %>' width="60" alt="" />
+                                <%# Eval("Anh").ToString() != "" ? "<img src='/User/images_upload/" + Eval("Anh") + "' width='60' alt='' />" : "" %>
                                 <asp:FileUpload ID="FileUpload1" runat="server" />
                             </asp:Panel>
                             <asp:LinkButton ID="lbtxoa" runat="server" CausesValidation="false" CommandName="xoa" CommandArgument='<%# Eval("Mathuoctinhsanpham") %>' Text="Xóa" />
