@@ -114,6 +114,12 @@ public class AdminLayoutTests
         return v;
     }
 
+    // Whether a public page shows a text.
+    static void Shows(string path, string text, bool shown = true)
+    {
+        Assert.True(Visit(path).Text.Contains(text) == shown, (shown ? "not on " : "still on ") + path + ": " + text);
+    }
+
     [Fact]
     public void Pages_create_with_eight_slots_and_url_change_layout_and_theme_answer_at_public_link()
     {
@@ -162,28 +168,32 @@ public class AdminLayoutTests
         var c = Admin();
         string mode = Mode(), name = "Thietke-" + Stamp, name2 = "Thietke2-" + Stamp;
         string title = "Khoi thiet ke " + Stamp, text = "Noi dung thiet ke " + Stamp;
-        string cat = NewCategory(title, text);
         Assert.Equal("0", mode);
+        string cat = NewCategory(title, text);
         try
         {
             // Mode 0: the page has its middle slot only and is drawn inside the home chrome.
             CreatePage(c, name);
             Refresh(c);
-            var d = Visit("/Thietlaptrang.aspx?Tentrang=" + name);
+            var d = Admin();
+            d.Get("/Quanlytrang");
+            d.Click(RowControl(d, name, "lbtthietlap")); // "Thiết lập" opens the designer
+            Assert.EndsWith("/Thietlaptrang.aspx?Tentrang=" + name, d.Url);
             d.Click(CategoryLink(d, title));
             d.Post(F("__EVENTTARGET", "drdmodule", "drdmodule", "1"));
             d.Click("bttthemdanhmucvitri", F("drdkieuhienthi", "5"));
             Assert.Contains("Thêm danh mục vị trí thành công", d.Text);
             string placed = Sql("SELECT Madanhmuc_vitri FROM Danhmuc_vitri WHERE Madanhmuc = " + cat + " AND Makieuhienthi = 5 AND Mavitri = " + Slot("Ở giữa (" + name + ")"));
             Assert.Contains("<li id='" + placed + "'>", d.Html);
-            Assert.Contains(text, Visit("/" + name + "/trang.html").Text);
+            Refresh(c);
+            Shows("/" + name + "/trang.html", text);
 
             d.Click(RowControl(d, "<li id='" + placed + "'>", "lnkDelete"));
             Assert.Contains("Xóa vị trí danh mục thành công", d.Text);
             Assert.Equal("0", Sql("SELECT COUNT(*) FROM Danhmuc_vitri WHERE Madanhmuc = " + cat));
-            Assert.Contains(text, Visit("/" + name + "/trang.html").Text); // still cached
+            Shows("/" + name + "/trang.html", text); // still cached
             Refresh(c);
-            Assert.DoesNotContain(text, Visit("/" + name + "/trang.html").Text);
+            Shows("/" + name + "/trang.html", text, false);
 
             // Mode 1: WebForm_thietlap with Dratavio_thietlap draws every slot of the page.
             SetMode(c, "1");
@@ -199,6 +209,7 @@ public class AdminLayoutTests
             d.Post(F("__EVENTTARGET", "drdmodule", "drdmodule", "1"));
             d.Click("bttthemdanhmucvitri", F("drdkieuhienthi", "5"));
             Assert.Contains("Thêm danh mục vị trí thành công", d.Text);
+            Refresh(c);
             var v = Visit("/" + name2 + "/trang.html");
             Assert.Contains(text, v.Text);
             Assert.Contains(Sql("SELECT d.Mota FROM Danhmuc d JOIN Danhmuc_vitri dv ON dv.Madanhmuc = d.Madanhmuc WHERE dv.Mavitri = " + Slot("Header (" + name2 + ")") + " LIMIT 1"), v.Html);
@@ -235,58 +246,62 @@ public class AdminLayoutTests
             Assert.Contains("Thêm vị trí danh mục thành công", c.Text);
             Assert.Equal(right + "\t5\t9\t1\t1", Sql("SELECT Mavitri, Makieuhienthi, Thutu, Sobanghi, Trangthai FROM Danhmuc_vitri WHERE Madanhmuc = " + cat));
             Refresh(c);
-            Assert.Contains(text, Visit("/").Text);
+            Shows("/", text);
 
-            // Thietlapdanhmuctrang: the placements of the category; add one on the test page.
+            // Thietlapdanhmuctrang: the placements of the category; delete the home one, add one
+            // on the test page.
             c.Get("/" + cat + "/Thietlapdanhmuctrang");
             Assert.Contains(title + " ", c.Text);
             Assert.Contains(" Bên phải Tên, mô tả danh mục (quảng cáo) Xóa", c.Text);
+            c.Click("lbtxoa");
+            Assert.Contains("Xóa danh mục vị trí thành công", c.Text);
+            Assert.Equal("0", Sql("SELECT COUNT(*) FROM Danhmuc_vitri WHERE Madanhmuc = " + cat));
+            Refresh(c);
+            Shows("/", text, false);
+            c.Get("/" + cat + "/Thietlapdanhmuctrang");
             c.Click("bttthem");
             c.Post(F("__EVENTTARGET", "ctl00$ContentPlaceHolder1$drdtentrang", "drdtentrang", name));
             c.Click("bttluu", F("drdvitri", slot, "drdkieuhienthi", "5"));
             Assert.Contains("Thêm danh mục vị trí thành công", c.Text);
             Assert.Contains(name + " Ở giữa Tên, mô tả danh mục (quảng cáo)", c.Text);
             string placed = Sql("SELECT Madanhmuc_vitri FROM Danhmuc_vitri WHERE Madanhmuc = " + cat + " AND Mavitri = " + slot);
-            Assert.Contains(text, Visit("/" + name + "/trang.html").Text);
+            Refresh(c);
+            Shows("/" + name + "/trang.html", text);
 
             // Quanlydanhmucvitri: bulk edit of the ticked rows, status toggle, delete.
             c.Get("/Quanlydanhmucvitri");
             c.Post(F("__EVENTTARGET", "ctl00$ContentPlaceHolder1$drdthietlap", "drdthietlap", maurl));
             Match row = Regex.Match(c.Html, "name=\"([^\"]*\\$)HidenMadanhmuc_vitri\" value=\"" + placed + "\"");
-            Assert.True(row.Success);
+            Assert.True(row.Success, "row of placement " + placed);
             string p = row.Groups[1].Value;
             c.Click("lnkUpdate", F(p + "ChkDel1", "on", p + "txtThutu", "7", p + "cboKieuhienthi", "6", p + "txtSobanghi", "3"));
             Assert.Contains("Cập nhật danh mục vị trí thành công", c.Text);
-            Assert.Equal("6\t7\t3", Sql("SELECT Makieuhienthi, Thutu, Sobanghi FROM Danhmuc_vitri WHERE Madanhmuc_vitri = " + placed));
+            Assert.Equal(cat + "\t" + slot + "\t6\t7\t3", Sql("SELECT Madanhmuc, Mavitri, Makieuhienthi, Thutu, Sobanghi FROM Danhmuc_vitri WHERE Madanhmuc_vitri = " + placed));
             Refresh(c);
-            Assert.DoesNotContain(text, Visit("/" + name + "/trang.html").Text);
+            Shows("/" + name + "/trang.html", text, false);
 
             c.Get("/Quanlydanhmucvitri");
             c.Post(F("__EVENTTARGET", "ctl00$ContentPlaceHolder1$drdthietlap", "drdthietlap", maurl));
             string marker = "HidenMadanhmuc_vitri\" value=\"" + placed + "\"";
+            // Thietlapdanhmuctrang adds placements switched off.
+            Assert.Equal("0", Sql("SELECT Trangthai FROM Danhmuc_vitri WHERE Madanhmuc_vitri = " + placed));
+            Assert.Contains(" Không hiển thị Xóa", c.Text);
             c.Click(RowControl(c, marker, "lnkTrangthai"));
             Assert.Contains("Cập nhật trạng thái thành công", c.Text);
-            Assert.Equal("0", Sql("SELECT Trangthai FROM Danhmuc_vitri WHERE Madanhmuc_vitri = " + placed));
+            Assert.Equal("1", Sql("SELECT Trangthai FROM Danhmuc_vitri WHERE Madanhmuc_vitri = " + placed));
             c.Click("lbtlammoi");
             Assert.Contains(title + " ", c.Text);
-            Assert.Contains(" Không hiển thị ", c.Text);
+            Assert.Contains(" Hiển thị Xóa", c.Text);
             c.Click(RowControl(c, marker, "lnkDelete"));
             Assert.Contains("Xóa vị trí danh mục thành công", c.Text);
             Assert.Equal("0", Sql("SELECT COUNT(*) FROM Danhmuc_vitri WHERE Madanhmuc_vitri = " + placed));
-
-            c.Get("/" + cat + "/Thietlapdanhmuctrang");
-            c.Click("lbtxoa");
-            Assert.Contains("Xóa danh mục vị trí thành công", c.Text);
-            Assert.Equal("0", Sql("SELECT COUNT(*) FROM Danhmuc_vitri WHERE Madanhmuc = " + cat));
-            Refresh(c);
-            Assert.DoesNotContain(text, Visit("/").Text);
 
             // Addgooglemap: the list of position 25 and its page method, which (as written) moves
             // placement 1 to order 10 whatever order it is sent.
             var g = Visit("/Addgooglemap");
             Assert.Contains("<ul id=\"sortable\">", g.Html);
             Match path = Regex.Match(g.Html, "PageMethods.set_path\\(\"([^\"]+)\"\\)");
-            Assert.True(path.Success);
+            Assert.True(path.Success, "PageMethods path");
             var req = (HttpWebRequest)WebRequest.Create(SiteClient.Absolute(path.Groups[1].Value + "/Update"));
             req.Method = "POST";
             req.ContentType = "application/json; charset=utf-8";
