@@ -346,3 +346,65 @@ INSERT INTO BosuutapAnh (Masuutap, Tensuutap, ParentID, Mavitri, Danhmuc, Anh, M
 (2, 'Điện thoại chính hãng', 1, 3, 15, 'slide-1.jpg', 'Điện thoại chính hãng, giá tốt', '/San-pham/dien-thoai.html', 300, 960, 1, 1),
 (3, 'Máy tính bảng', 1, 3, 15, 'slide-2.jpg', 'Máy tính bảng cho mọi nhu cầu', '/San-pham/may-tinh-bang.html', 300, 960, 2, 1),
 (4, 'Khuyến mãi tháng 5', 1, 3, 15, 'slide-3.jpg', 'Giảm đến 20%', '/Chi-tiet-tin-tuc/khuyen-mai-thang-5.html', 300, 960, 3, 1);
+
+-- Visitor browsing (issue 5): more products and news so the category pages have a second page,
+-- and the other kinds of block on the home page (promotions, products with sub-categories,
+-- product and image sliders, gallery, catalogue, news scroller) and the sub-menu with the
+-- breadcrumb on the product category page.
+INSERT INTO Danhmuc (Madanhmuc, Tendanhmuc, ParentID, Kyhieu, Mota, Maloaidanhmuc, URL, Thutu, Hinhthuc) VALUES
+(40, 'Sản phẩm khuyến mãi', 0, 'san-pham-khuyen-mai', '', 4, '', 27, 0),
+(41, 'Bộ sưu tập ảnh', 0, 'bo-suu-tap-anh', '', 4, '', 28, 0),
+(42, 'Catalogue sản phẩm', 0, 'catalogue-san-pham', '<p>Catalogue các dòng sản phẩm.</p>', 4, '', 29, 0),
+(43, 'Menu phụ', 0, 'menu-phu', '', 4, '', 30, 0);
+
+INSERT INTO Sanpham (Masanpham, Tensanpham, Kyhieu, Danhmuc, Mota, Chitiet, Anh, Thutu, Gia, Giacu, Trangthai,
+    Makieutien, Tukhoa, Soluong, Khuyenmai) VALUES
+(20, 'Điện thoại Xperia Z1', 'dien-thoai-xperia-z1', ',1,2,40,', '<p>Chống nước, camera 20,7 MP.</p>',
+    '<p>Xperia Z1 chống nước, màn hình 5 inch Full HD, camera 20,7 MP.</p>', 'no_image.gif',
+    9, 8990000, 9990000, 1, 1, 'xperia, sony, điện thoại', 7, 'Tặng thẻ nhớ 16 GB'),
+(21, 'Điện thoại HTC One', 'dien-thoai-htc-one', ',1,2,', '<p>Vỏ nhôm, loa kép BoomSound.</p>',
+    '<p>HTC One vỏ nhôm nguyên khối, loa kép BoomSound, camera UltraPixel.</p>', 'no_image.gif',
+    10, 7490000, 0, 1, 1, 'htc, điện thoại', 0, ''),
+(22, 'Máy tính bảng Nexus 7', 'may-tinh-bang-nexus-7', ',1,3,40,', '<p>Màn hình 7 inch Full HD.</p>',
+    '<p>Nexus 7 màn hình 7 inch Full HD, chạy Android thuần.</p>', 'no_image.gif',
+    11, 4990000, 5490000, 1, 1, 'nexus, google, máy tính bảng', 9, ''),
+(23, 'Ốp lưng silicon', 'op-lung-silicon', ',1,4,', '<p>Ốp dẻo, chống trầy.</p>',
+    '<p>Ốp lưng silicon dẻo cho nhiều dòng điện thoại.</p>', 'no_image.gif',
+    12, 90000, 0, 1, 1, 'ốp lưng, phụ kiện', 50, '');
+
+INSERT INTO Thuoctinhsanpham (Mathuoctinhsanpham, Masanpham, Maloaithuoctinh, Noidung, Trangthai, Anh, Tenthuoctinh) VALUES
+(20, 20, 1, '<ul><li>Màn hình: 5 inch Full HD</li><li>Camera: 20,7 MP</li><li>Chống nước IP58</li></ul>', 1, '', 'Thông số kỹ thuật');
+
+INSERT INTO Tintuc (Matintuc, Danhmuc, Tieude, Kyhieu, Anh, Chitiet, Ngaydangtin, Tacgia, Nguon, Trangthai, Tukhoa,
+    Mota, Gioithieu, Tag, Luotxem) VALUES
+(20, ',5,6,', 'Đánh giá nhanh Xperia Z1', 'danh-gia-nhanh-xperia-z1', 'tin-dien-thoai.jpg',
+    '<p>Xperia Z1 chống nước tốt, camera chụp đẹp trong điều kiện đủ sáng.</p>',
+    '2024-04-20 09:00:00', 'Ban biên tập', 'Dratavio', 1, 'xperia z1',
+    '<p>Cảm nhận nhanh về Xperia Z1.</p>', 'Đánh giá Xperia Z1', 'điện thoại,đánh giá', 0),
+(21, ',5,6,', 'Năm mẹo chụp ảnh đẹp bằng điện thoại', 'meo-chup-anh-dien-thoai', 'tin-meo-pin.jpg',
+    '<p>Lau ống kính, chạm để lấy nét và tránh dùng zoom số.</p>',
+    '2024-04-15 15:00:00', 'Ban biên tập', 'Dratavio', 1, 'chụp ảnh',
+    '<p>Vài mẹo chụp ảnh đẹp hơn bằng điện thoại.</p>', 'Mẹo chụp ảnh', 'điện thoại,mẹo hay', 0),
+(22, ',5,7,', 'Ưu đãi phụ kiện cuối tuần', 'uu-dai-phu-kien-cuoi-tuan', 'tin-khuyen-mai.jpg',
+    '<p>Giảm 10% cho tai nghe, sạc dự phòng và ốp lưng vào thứ bảy, chủ nhật.</p>',
+    '2024-04-10 08:00:00', 'Phòng kinh doanh', 'Dratavio', 1, 'ưu đãi phụ kiện',
+    '<p>Giảm 10% phụ kiện vào cuối tuần.</p>', 'Ưu đãi phụ kiện', 'khuyến mãi,phụ kiện', 0);
+
+INSERT INTO BosuutapAnh (Masuutap, Tensuutap, ParentID, Mavitri, Danhmuc, Anh, Mota, URL, Chieucao, Chieurong, Thutu, Trangthai) VALUES
+(30, 'Bộ sưu tập điện thoại', 0, 6, 41, '', 'Ảnh sản phẩm', '', 150, 200, 1, 1),
+(31, 'Galaxy S4', 30, 6, 41, 'galaxy-s4.jpg', '', '/Chi-tiet-san-pham/dien-thoai-galaxy-s4.html', 150, 200, 1, 1),
+(32, 'iPad Air', 30, 6, 41, 'ipad-air.jpg', '', '/Chi-tiet-san-pham/may-tinh-bang-ipad-air.html', 150, 200, 2, 1),
+(33, 'Tai nghe Bluetooth', 30, 6, 41, 'tai-nghe-bluetooth.jpg', '', '/Chi-tiet-san-pham/tai-nghe-bluetooth.html', 150, 200, 3, 1),
+(34, 'Catalogue', 0, 6, 42, '', 'Catalogue sản phẩm', '', 150, 200, 1, 1),
+(35, 'Catalogue điện thoại', 34, 6, 42, 'lumia-520.jpg', '', '', 150, 200, 1, 1),
+(36, 'Catalogue phụ kiện', 34, 6, 42, 'sac-du-phong.jpg', '', '', 150, 200, 2, 1);
+
+INSERT INTO Danhmuc_vitri (Madanhmuc_vitri, Madanhmuc, Sobanghi, Mavitri, Makieuhienthi, Thutu, Trangthai) VALUES
+(40, 43, 0, 9, 27, 0, 1),    -- product category page: sub-menu and breadcrumb above the list
+(41, 40, 4, 6, 23, 4, 1),    -- Ở giữa (home): promotions, products with sub-categories, product slider,
+(42, 1, 4, 6, 26, 5, 1),     -- image slider, gallery, catalogue, news scroller
+(43, 3, 5, 6, 25, 6, 1),
+(44, 15, 0, 6, 24, 7, 1),
+(45, 41, 0, 6, 16, 8, 1),
+(46, 42, 0, 6, 33, 9, 1),
+(47, 5, 5, 6, 30, 10, 1);

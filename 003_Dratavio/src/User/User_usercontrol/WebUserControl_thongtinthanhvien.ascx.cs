@@ -90,6 +90,7 @@ namespace Dratavio.User.User_usercontrol
                 txtdiachi.Text = kh.Diachi;
                 txthoten.Text = kh.Tenkhachhang;
                 txtngaysinh.Text = kh.Tuoi;
+                if (drdgioitinh.Items.FindByValue(kh.Gioitinh) != null) drdgioitinh.SelectedValue = kh.Gioitinh;
                 txtsodienthoai.Text = kh.Dienthoai;
                 ltrdiemthuong.Text = kh.Diemthuong;
                 if (Convert.ToInt16(kh.Diemthuong) >= 5000)
