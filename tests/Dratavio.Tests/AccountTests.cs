@@ -6,6 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
+using static SiteClient;
 
 // Issue 6 jobs 3-6: a visitor registers, logs in and out, gets a new password by e-mail and edits
 // the member profile on the started site. Each test registers its own member (unique name).
@@ -156,20 +157,4 @@ public class AccountTests
             return BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(text))).Replace("-", "").ToLowerInvariant();
     }
 
-    static string Sql(string query)
-    {
-        ProcessStartInfo psi = new ProcessStartInfo("mysql", "-N -B --default-character-set=utf8mb4 dratavio");
-        psi.RedirectStandardInput = true;
-        psi.RedirectStandardOutput = true;
-        psi.UseShellExecute = false;
-        psi.StandardOutputEncoding = Encoding.UTF8;
-        using (Process p = Process.Start(psi))
-        {
-            using (System.IO.StreamWriter input = new System.IO.StreamWriter(p.StandardInput.BaseStream, new UTF8Encoding(false)))
-                input.WriteLine(query + ";");
-            string output = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return output.Trim();
-        }
-    }
 }

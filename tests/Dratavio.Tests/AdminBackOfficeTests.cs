@@ -5,6 +5,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Common;
 using Xunit;
+using static SiteClient;
 
 // The admin back office through HTTP against the started site: login, dashboard, "Làm mới",
 // members, product comments, contact messages and online-support contacts (seed: admin/admin123,
@@ -13,18 +14,6 @@ public class AdminBackOfficeTests
 {
     static readonly string Stamp = DateTime.Now.ToString("MMddHHmmssfff");
 
-    // Runs SQL with the mysql client and returns its output (tab-separated, no headers).
-    static string Sql(string sql)
-    {
-        var p = Process.Start(new ProcessStartInfo("mysql", "-h127.0.0.1 -udratavio -pdratavio --default-character-set=utf8mb4 -N dratavio")
-        { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
-        p.StandardInput.Write(sql);
-        p.StandardInput.Close();
-        string output = p.StandardOutput.ReadToEnd();
-        p.WaitForExit();
-        if (p.ExitCode != 0) throw new Exception("mysql failed: " + sql);
-        return output.Trim();
-    }
 
     static SiteClient Login(string user, string password, bool remember = false)
     {

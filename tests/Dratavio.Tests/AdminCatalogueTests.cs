@@ -90,80 +90,10 @@ public class AdminCatalogueTests
         catch (WebException e) when (e.Response != null) { return (int)((HttpWebResponse)e.Response).StatusCode; }
     }
 
-    // Posts the current page as a browser does with a multipart form: its fields, then the given
-    // fields and files (by the end of their names), clicking the submit button button.
-    static string Upload(SiteClient c, string button, Dictionary<string, string> fields, Dictionary<string, string> files)
-    {
-        Dictionary<string, string> form = new Dictionary<string, string>();
-        List<string> fileNames = new List<string>();
-        foreach (Match m in Regex.Matches(c.Html, "<input[^>]*>", RegexOptions.IgnoreCase))
-        {
-            string type = Attr(m.Value, "type") ?? "text", name = Attr(m.Value, "name");
-            if (name == null || type == "image" || type == "button") continue;
-            if (type == "file") { fileNames.Add(name); continue; }
-            if (type == "submit") { if (name.EndsWith(button)) form[name] = WebUtility.HtmlDecode(Attr(m.Value, "value") ?? ""); continue; }
-            if ((type == "checkbox" || type == "radio") && m.Value.IndexOf("checked", StringComparison.OrdinalIgnoreCase) < 0) continue;
-            form[name] = WebUtility.HtmlDecode(Attr(m.Value, "value") ?? (type == "checkbox" ? "on" : ""));
-        }
-        foreach (Match m in Regex.Matches(c.Html, "<select[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
-        {
-            Match sel = Regex.Match(m.Groups[2].Value, "<option[^>]*selected[^>]*value=\"([^\"]*)\"|<option[^>]*value=\"([^\"]*)\"[^>]*selected", RegexOptions.IgnoreCase);
-            Match first = Regex.Match(m.Groups[2].Value, "<option[^>]*value=\"([^\"]*)\"", RegexOptions.IgnoreCase);
-            form[WebUtility.HtmlDecode(m.Groups[1].Value)] = WebUtility.HtmlDecode(sel.Success ? sel.Groups[1].Value + sel.Groups[2].Value : first.Groups[1].Value);
-        }
-        foreach (Match m in Regex.Matches(c.Html, "<textarea[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
-            form[WebUtility.HtmlDecode(m.Groups[1].Value)] = WebUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
-        foreach (KeyValuePair<string, string> f in fields)
-            form[Full(f.Key, form.Keys) ?? f.Key] = f.Value;
-
-        string boundary = "----dratavio" + DateTime.Now.Ticks;
-        MemoryStream body = new MemoryStream();
-        Action<string> write = s => { byte[] b = Encoding.UTF8.GetBytes(s); body.Write(b, 0, b.Length); };
-        foreach (KeyValuePair<string, string> f in form)
-            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
-        foreach (string name in fileNames)
-        {
-            string file = null;
-            foreach (KeyValuePair<string, string> f in files) if (name == f.Key || name.EndsWith("$" + f.Key)) file = f.Value;
-            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + name + "\"; filename=\"" + (file ?? "") + "\"\r\nContent-Type: " + (file == null ? "application/octet-stream" : "image/png") + "\r\n\r\n");
-            if (file != null) body.Write(Png, 0, Png.Length);
-            write("\r\n");
-        }
-        write("--" + boundary + "--\r\n");
-
-        string target = new Uri(new Uri(c.Url), WebUtility.HtmlDecode(Regex.Match(c.Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value)).ToString();
-        HttpWebRequest req = (HttpWebRequest)WebRequest.Create(target);
-        req.CookieContainer = c.Cookies;
-        req.AllowAutoRedirect = false;
-        req.Method = "POST";
-        req.ContentType = "multipart/form-data; boundary=" + boundary;
-        byte[] data = body.ToArray();
-        using (Stream s = req.GetRequestStream()) s.Write(data, 0, data.Length);
-        HttpWebResponse resp;
-        try { resp = (HttpWebResponse)req.GetResponse(); }
-        catch (WebException e) when (e.Response != null) { resp = (HttpWebResponse)e.Response; }
-        using (resp)
-        {
-            if ((int)resp.StatusCode >= 300 && (int)resp.StatusCode < 400)
-                return c.Send(new Uri(new Uri(target), resp.Headers["Location"]).ToString(), null);
-            c.Url = target;
-            using (StreamReader r = new StreamReader(resp.GetResponseStream(), Encoding.UTF8)) c.Html = r.ReadToEnd();
-            if ((int)resp.StatusCode >= 500) throw new Exception("HTTP " + (int)resp.StatusCode + " at " + target + "\n" + c.Html);
-            return c.Html;
-        }
-    }
-
     static string Attr(string tag, string name)
     {
         Match m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"", RegexOptions.IgnoreCase);
         return m.Success ? m.Groups[1].Value : null;
-    }
-
-    static string Full(string key, IEnumerable<string> names)
-    {
-        foreach (string n in names) if (n == key) return n;
-        foreach (string n in names) if (n.EndsWith("$" + key)) return n;
-        return null;
     }
 
     // Presses the admin master's "Làm mới" (rebuilds the caches the public pages read).
@@ -182,8 +112,8 @@ public class AdminCatalogueTests
         c.Get("/Themdanhmuc");
         c.Click(Link(c.Html, "lbtdanhmuc", "Điện thoại"));
         Assert.Contains("Danh mục cha: Điện thoại", c.Text);
-        Upload(c, "bttthem", F("txttendanhmuc", name, "drdloaidanhmuc", "1", "drdurl", "Sản phẩm <*>", "txtMota", "<p>Đồng hồ thông minh</p>",
-            "txtthutu", "9", "drdtrangthai", "1"), F("fileAnh", "dongho.png"));
+        c.Upload("bttthem", F("txttendanhmuc", name, "drdloaidanhmuc", "1", "drdurl", "Sản phẩm <*>", "txtMota", "<p>Đồng hồ thông minh</p>",
+            "txtthutu", "9", "drdtrangthai", "1"), F("fileAnh", "dongho.png"), Png);
         Assert.Contains("Thêm danh mục thành công", c.Text);
         Assert.Equal(200, Status("/User/images_upload/dongho.png"));
 
@@ -338,9 +268,9 @@ public class AdminCatalogueTests
         c.Click("bttthemthuoctinh", F("txttentt", "Màu sắc", "drdloaithuoctinh", "3", "txtnoidung", "Den bong"));
         Assert.Contains("Màu sắc - Den bong", c.Text);
         string thongso = Row(c.Html, "Label1", "Thông số kỹ thuật"), baohanh = Row(c.Html, "Label1", "Bảo hành");
-        Upload(c, "btnInsert", F("txtTensanpham", name, "txtTomtat", "<p>Tóm tắt đồng hồ</p>", "txtChitiet", "<p>Chi tiết đồng hồ</p>",
+        c.Upload("btnInsert", F("txtTensanpham", name, "txtTomtat", "<p>Tóm tắt đồng hồ</p>", "txtChitiet", "<p>Chi tiết đồng hồ</p>",
             "txtGia", "1500000", "txtgiacu", "1800000", "txtsoluong", "5", "cboMakieutien", "1", "cboTrangthai", "1",
-            Tick(c.Html, "Điện thoại"), "on", thongso + "TextBox1", "<ul><li>Pin 5 ngày</li></ul>", baohanh + "TextBox1", "24 tháng"), F("fileAnh", "dong ho.png"));
+            Tick(c.Html, "Điện thoại"), "on", thongso + "TextBox1", "<ul><li>Pin 5 ngày</li></ul>", baohanh + "TextBox1", "24 tháng"), F("fileAnh", "dong ho.png"), Png);
         Assert.Contains("Thêm sản phẩm thành công", c.Text);
 
         Search(c, name);
@@ -471,8 +401,8 @@ public class AdminCatalogueTests
         c.Get("/Thembosuutapanh");
         c.Click(Link(c.Html, "lbtdanhmuc", "Phụ kiện"));
         Assert.Contains("Danh mục: Phụ kiện", c.Text);
-        Upload(c, "btnInsert", F("txtTensuutap", album, "txtMota", "<p>Ảnh phụ kiện</p>", "txtURL", "/San-pham/phu-kien.html", "cboTrangthai", "1"),
-            F("fileAnh", "bia-phu-kien.png"));
+        c.Upload("btnInsert", F("txtTensuutap", album, "txtMota", "<p>Ảnh phụ kiện</p>", "txtURL", "/San-pham/phu-kien.html", "cboTrangthai", "1"),
+            F("fileAnh", "bia-phu-kien.png"), Png);
         Assert.Contains("Thêm bộ sưu tập thành công", c.Text);
         Assert.Equal(200, Status("/Anh/bia-phu-kien.png"));
         c.Get("/Quanlybosuutapanh");
@@ -491,9 +421,9 @@ public class AdminCatalogueTests
         // Upload two photos, then swap their order and change a link.
         c.Click(RowOf(c, album, "HiddenFieldTrangthai") + "lnkAnh");
         string one = Unique("Ảnh một"), two = Unique("Ảnh hai");
-        Upload(c, "btnUpload", F("txttieude1", one, "txturl1", "/San-pham/phu-kien.html", "txtthutu1", "1", "drdtrangthai1", "1",
+        c.Upload("btnUpload", F("txttieude1", one, "txturl1", "/San-pham/phu-kien.html", "txtthutu1", "1", "drdtrangthai1", "1",
             "txttieude2", two, "txturl2", "/San-pham/phu-kien.html", "txtthutu2", "2", "drdtrangthai2", "1"),
-            F("FileUpload1", "anh1.png", "FileUpload2", "anh2.png"));
+            F("FileUpload1", "anh1.png", "FileUpload2", "anh2.png"), Png);
         Assert.Contains("Thêm bộ sưu tập thành công", c.Text);
         Assert.True(c.Text.IndexOf(one) < c.Text.IndexOf(two));
         string file = Regex.Match(c.Html, "src='/User/images_upload/([^']*_anh1\\.png)'").Groups[1].Value;

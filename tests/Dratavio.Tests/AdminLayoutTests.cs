@@ -6,6 +6,7 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
+using static SiteClient;
 
 // The site layout through HTTP against the started site: pages (Quanlytrang), the page designer
 // (Thietlaptrang.aspx), category placements, modules, the site script, maintenance (Recycle) and
@@ -17,18 +18,6 @@ public class AdminLayoutTests
     static readonly string Stamp = DateTime.Now.ToString("MMddHHmmssfff");
     static readonly string Src = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../003_Dratavio/src/");
 
-    // Runs SQL with the mysql client and returns its output (tab-separated, no headers).
-    static string Sql(string sql)
-    {
-        var p = Process.Start(new ProcessStartInfo("mysql", "-h127.0.0.1 -udratavio -pdratavio --default-character-set=utf8mb4 -N dratavio")
-        { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
-        p.StandardInput.Write(sql);
-        p.StandardInput.Close();
-        string output = p.StandardOutput.ReadToEnd();
-        p.WaitForExit();
-        if (p.ExitCode != 0) throw new Exception("mysql failed: " + sql);
-        return output.Trim();
-    }
 
     // An administrator with the remember-me cookie (admin sessions last one minute).
     static SiteClient Admin()

@@ -7,6 +7,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Common;
 using Xunit;
+using static SiteClient;
 
 // Admin pages for orders, shipping, payment methods, news and site settings, used through HTTP
 // as a logged-in administrator (admin / admin123).
@@ -23,18 +24,6 @@ public class AdminSalesContentTests
         return c;
     }
 
-    static string Sql(string query)
-    {
-        ProcessStartInfo p = new ProcessStartInfo("mysql", "--default-character-set=utf8mb4 -N dratavio") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false, StandardOutputEncoding = Encoding.UTF8 };
-        using (Process proc = Process.Start(p))
-        {
-            proc.StandardInput.Write(query);
-            proc.StandardInput.Close();
-            string output = proc.StandardOutput.ReadToEnd().Trim();
-            proc.WaitForExit();
-            return output;
-        }
-    }
 
     static Dictionary<string, string> F(params string[] kv)
     {
@@ -49,38 +38,6 @@ public class AdminSalesContentTests
         foreach (Match m in Regex.Matches(c.Html, "<tr>.*?</tr>", RegexOptions.Singleline))
             if (m.Value.Contains(text)) return Regex.Match(m.Value, "DataList1\\$ctl\\d+\\$").Value;
         throw new Exception("no row with " + text);
-    }
-
-    // Posts the page back as multipart/form-data with its inputs (as SiteClient.Post does), the
-    // given fields (full names) and a file.
-    static void PostFile(SiteClient c, string button, Dictionary<string, string> fields, string fileField, string fileName, byte[] data)
-    {
-        string b = "----" + Stamp;
-        MemoryStream body = new MemoryStream();
-        Action<string> w = s => { byte[] x = Encoding.UTF8.GetBytes(s); body.Write(x, 0, x.Length); };
-        Dictionary<string, string> form = new Dictionary<string, string>();
-        foreach (Match m in Regex.Matches(c.Html, "<input type=\"(hidden|text)\"[^>]*>"))
-            form[Regex.Match(m.Value, "name=\"([^\"]+)\"").Groups[1].Value] = WebUtility.HtmlDecode(Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value);
-        foreach (Match m in Regex.Matches(c.Html, "<input[^>]*type=\"checkbox\"[^>]*name=\"([^\"]+)\"[^>]*checked"))
-            form[m.Groups[1].Value] = "on";
-        foreach (Match m in Regex.Matches(c.Html, "<select name=\"([^\"]+)\"(?:(?!</select>).)*?<option selected=\"selected\" value=\"([^\"]*)\"", RegexOptions.Singleline))
-            form[m.Groups[1].Value] = m.Groups[2].Value;
-        foreach (Match m in Regex.Matches(c.Html, "<textarea[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
-            form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
-        foreach (KeyValuePair<string, string> f in fields) form[f.Key] = f.Value;
-        form[P + button] = "Lưu";
-        foreach (KeyValuePair<string, string> f in form)
-            w("--" + b + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
-        w("--" + b + "\r\nContent-Disposition: form-data; name=\"" + P + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: image/png\r\n\r\n");
-        body.Write(data, 0, data.Length);
-        w("\r\n--" + b + "--\r\n");
-        HttpWebRequest req = (HttpWebRequest)WebRequest.Create(c.Url);
-        req.CookieContainer = c.Cookies;
-        req.Method = "POST";
-        req.ContentType = "multipart/form-data; boundary=" + b;
-        using (Stream s = req.GetRequestStream()) body.WriteTo(s);
-        using (HttpWebResponse resp = (HttpWebResponse)req.GetResponse())
-        using (StreamReader r = new StreamReader(resp.GetResponseStream(), Encoding.UTF8)) c.Html = r.ReadToEnd();
     }
 
     // A 400 x 40 PNG.
@@ -211,11 +168,11 @@ public class AdminSalesContentTests
         SiteClient a = Admin();
         a.Get("/Themtintuc");
         Match cat = Regex.Match(a.Html, "name=\"([^\"]+rptdanhmuccon\\$ctl\\d+\\$)hdfdanhmuccon\" value=\"(\\d+)\"");
-        PostFile(a, "btnInsert", new Dictionary<string, string> {
+        a.Upload("btnInsert", new Dictionary<string, string> {
             { P + "txttieude", title }, { P + "txtmota", "<p>Tóm tắt " + Stamp + "</p>" }, { P + "txtchitiet", "<p>Nội dung " + Stamp + "</p>" },
             { cat.Groups[1].Value + "ckbdanhmuccha", "on" }, { P + "txttacgia", "Tác giả " + Stamp }, { P + "txtnguon", "Nguồn " + Stamp },
             { P + "cboTrangthai", "1" }, { P + "txttukhoa", "từ khóa" }, { P + "txtdescription", "mô tả" }, { P + "txttag", "tag" + Stamp } },
-            "fileAnh", "anh tin.png", Png);
+            new Dictionary<string, string> { { "fileAnh", "anh tin.png" } }, Png);
         Assert.Contains("Thêm tin tức thành công", a.Html);
         string[] t = Sql("SELECT Matintuc, Danhmuc, Anh, Tag, Tacgia FROM Tintuc WHERE Tieude = '" + title + "'").Split('\t');
         Assert.Equal("," + cat.Groups[2].Value + ",", t[1]);
@@ -232,7 +189,7 @@ public class AdminSalesContentTests
         Assert.Contains(title, a.Text);
 
         a.Get("/" + t[0] + "/Suatintuc");
-        PostFile(a, "btnInsert", new Dictionary<string, string> { { P + "txttieude", title + " sửa" }, { cat.Groups[1].Value + "ckbdanhmuccha", "on" } }, "fileAnh", "anh moi.png", Png);
+        a.Upload("btnInsert", new Dictionary<string, string> { { P + "txttieude", title + " sửa" }, { cat.Groups[1].Value + "ckbdanhmuccha", "on" } }, new Dictionary<string, string> { { "fileAnh", "anh moi.png" } }, Png);
         Assert.Contains("Cập nhật tin tức thành công", a.Html);
         string anh = Sql("SELECT Anh FROM Tintuc WHERE Matintuc = " + t[0]);
         Assert.NotEqual(t[2], anh);

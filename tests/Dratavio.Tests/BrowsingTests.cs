@@ -7,6 +7,7 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
+using static SiteClient;
 
 // Issue 5 "visitor browsing": a visitor follows the links the started site shows (menus, lists,
 // search box, tags, pagers) from the home page. Expected rows come from the seed (03_seed.sql) or
@@ -134,25 +135,25 @@ public class BrowsingTests
     [Fact]
     public void Home_blocks_show_rows_from_the_database()
     {
-        string newest = Sql("SELECT Tensanpham FROM Sanpham WHERE Trangthai = 1 AND Danhmuc LIKE '%,1,%' ORDER BY Masanpham DESC LIMIT 1")[0];
+        string newest = SqlRows("SELECT Tensanpham FROM Sanpham WHERE Trangthai = 1 AND Danhmuc LIKE '%,1,%' ORDER BY Masanpham DESC LIMIT 1")[0];
         SiteClient c = new SiteClient();
         c.Get("/");
         Assert.Contains(newest, Text(Section(c, "sanphammoinhat")));
-        foreach (string name in Sql("SELECT Tensanpham FROM Sanpham WHERE Trangthai = 1 AND Danhmuc LIKE '%,40,%'"))
+        foreach (string name in SqlRows("SELECT Tensanpham FROM Sanpham WHERE Trangthai = 1 AND Danhmuc LIKE '%,40,%'"))
             Assert.Contains(name, Text(Section(c, "sanpham_khuyenmai")));
         string withSubs = Text(Section(c, "sanpham_danhmuc"));
-        foreach (string name in Sql("SELECT Tendanhmuc FROM Danhmuc WHERE ParentID = 1"))
+        foreach (string name in SqlRows("SELECT Tendanhmuc FROM Danhmuc WHERE ParentID = 1"))
             Assert.Contains(name, withSubs);
-        Assert.Contains(Sql("SELECT Tensanpham FROM Sanpham WHERE Trangthai = 1 AND Danhmuc LIKE '%,1,%'"), n => withSubs.Contains(n));
+        Assert.Contains(SqlRows("SELECT Tensanpham FROM Sanpham WHERE Trangthai = 1 AND Danhmuc LIKE '%,1,%'"), n => withSubs.Contains(n));
         Assert.Contains("Máy tính bảng iPad Air", Text(Section(c, "slidesanpham")));
-        foreach (string image in Sql("SELECT b.Anh FROM BosuutapAnh b JOIN BosuutapAnh r ON r.Masuutap = b.ParentID WHERE r.Danhmuc = 15"))
+        foreach (string image in SqlRows("SELECT b.Anh FROM BosuutapAnh b JOIN BosuutapAnh r ON r.Masuutap = b.ParentID WHERE r.Danhmuc = 15"))
             Assert.Contains("/User/images_upload/" + image, Section(c, "slideanh2"));
-        foreach (string image in Sql("SELECT b.Anh FROM BosuutapAnh b JOIN BosuutapAnh r ON r.Masuutap = b.ParentID WHERE r.Danhmuc = 41"))
+        foreach (string image in SqlRows("SELECT b.Anh FROM BosuutapAnh b JOIN BosuutapAnh r ON r.Masuutap = b.ParentID WHERE r.Danhmuc = 41"))
             Assert.Contains("/User/images_upload/" + image, Section(c, "bosuutapanh"));
         Assert.Contains("Catalogue điện thoại", Text(Section(c, "catalogue")));
-        foreach (string nick in Sql("SELECT Nickname FROM Hotrotructuyen WHERE Trangthai = 1"))
+        foreach (string nick in SqlRows("SELECT Nickname FROM Hotrotructuyen WHERE Trangthai = 1"))
             Assert.Contains(nick, Text(Section(c, "hotrotructuyen")));
-        Assert.Contains(Sql("SELECT Tieude FROM Tintuc WHERE Danhmuc LIKE '%,5,%'"), t => Section(c, "tintucslide").Contains(">" + t + "<"));
+        Assert.Contains(SqlRows("SELECT Tieude FROM Tintuc WHERE Danhmuc LIKE '%,5,%'"), t => Section(c, "tintucslide").Contains(">" + t + "<"));
     }
 
     // The HTML of the block whose outer element has the class: from there to the next <div that
@@ -194,25 +195,4 @@ public class BrowsingTests
         return Regex.Matches(html, "<h3><a [^>]*>([^<]*)</a></h3>").Cast<Match>().Select(m => WebUtility.HtmlDecode(m.Groups[1].Value)).ToList();
     }
 
-    static List<string> Sql(string query)
-    {
-        ProcessStartInfo psi = new ProcessStartInfo("mysql", "-N -B --default-character-set=utf8mb4 dratavio");
-        psi.RedirectStandardInput = true;
-        psi.RedirectStandardOutput = true;
-        psi.UseShellExecute = false;
-        psi.StandardOutputEncoding = Encoding.UTF8;
-        List<string> rows = new List<string>();
-        using (Process p = Process.Start(psi))
-        {
-            StreamWriter input = new StreamWriter(p.StandardInput.BaseStream, new UTF8Encoding(false));
-            input.WriteLine(query + ";");
-            input.Close();
-            string line;
-            while ((line = p.StandardOutput.ReadLine()) != null)
-                rows.Add(line);
-            p.WaitForExit();
-        }
-        Assert.NotEmpty(rows);
-        return rows;
-    }
 }

@@ -6,6 +6,7 @@ using System.Net;
 using System.Text.RegularExpressions;
 using System.Xml;
 using Xunit;
+using static SiteClient;
 
 // Issue 4 "serve the home page": the home page draws every slot of its layout, counts visits, and
 // the error page is drawn in the same chrome. Expected texts come from the settings file the public
@@ -23,14 +24,14 @@ public class HomePageTests
         Assert.Equal(Thamso("Mô tả website"), Meta(c.Html, "description"));
 
         // Banner: the HTML of the header block's category.
-        Assert.Contains(Sql(Blocks("Header", 1, "d.Mota"))[0], c.Html);
+        Assert.Contains(SqlRows(Blocks("Header", 1, "d.Mota"))[0], c.Html);
         // Horizontal and vertical menus: the sub-categories of their blocks' categories, as links.
         foreach (string menu in new[] { Blocks("Menu Ngang", 2, "d.Madanhmuc"), Blocks("Menu dọc", 3, "d.Madanhmuc") })
-            foreach (string name in Sql("SELECT Tendanhmuc FROM Danhmuc WHERE ParentID = (" + menu + ")"))
+            foreach (string name in SqlRows("SELECT Tendanhmuc FROM Danhmuc WHERE ParentID = (" + menu + ")"))
                 Assert.Matches("<a [^>]*href=[^>]*>" + Regex.Escape(name) + "</a>", c.Html);
         // Product list and news list of the middle slot: at least one item of their categories.
-        Assert.Contains(Sql("SELECT Tensanpham FROM Sanpham WHERE Danhmuc LIKE CONCAT('%,', (" + Blocks("Ở giữa", 10, "d.Madanhmuc") + "), ',%')"), n => c.Text.Contains(n));
-        Assert.Contains(Sql("SELECT Tieude FROM Tintuc WHERE Danhmuc LIKE CONCAT('%,', (" + Blocks("Ở giữa", 9, "d.Madanhmuc") + "), ',%')"), n => c.Text.Contains(n));
+        Assert.Contains(SqlRows("SELECT Tensanpham FROM Sanpham WHERE Danhmuc LIKE CONCAT('%,', (" + Blocks("Ở giữa", 10, "d.Madanhmuc") + "), ',%')"), n => c.Text.Contains(n));
+        Assert.Contains(SqlRows("SELECT Tieude FROM Tintuc WHERE Danhmuc LIKE CONCAT('%,', (" + Blocks("Ở giữa", 9, "d.Madanhmuc") + "), ',%')"), n => c.Text.Contains(n));
     }
 
     [Fact]
@@ -45,7 +46,7 @@ public class HomePageTests
         int after = Today(second);
 
         Assert.True(after >= before + 1, "today's visits went from " + before + " to " + after);
-        Assert.True(int.Parse(Sql("SELECT Soluong FROM Thongke WHERE DATE(Ngay) = CURDATE()")[0]) >= after);
+        Assert.True(int.Parse(SqlRows("SELECT Soluong FROM Thongke WHERE DATE(Ngay) = CURDATE()")[0]) >= after);
     }
 
     [Fact]
@@ -58,8 +59,8 @@ public class HomePageTests
         Assert.Contains("href='" + Thamso("Domain name") + "'>Quay về trang chủ</a>", c.Html);
         // The home page's chrome: theme stylesheet, banner, main menu and the feedback button.
         Assert.Matches("<link href=\"[^\"]*/App_Themes/[^\"]+\\.css\"", c.Html);
-        Assert.Contains(Sql(Blocks("Header", 1, "d.Mota"))[0], c.Html);
-        foreach (string name in Sql("SELECT Tendanhmuc FROM Danhmuc WHERE ParentID = (" + Blocks("Menu Ngang", 2, "d.Madanhmuc") + ")"))
+        Assert.Contains(SqlRows(Blocks("Header", 1, "d.Mota"))[0], c.Html);
+        foreach (string name in SqlRows("SELECT Tendanhmuc FROM Danhmuc WHERE ParentID = (" + Blocks("Menu Ngang", 2, "d.Madanhmuc") + ")"))
             Assert.Contains(name, c.Text);
         Assert.Contains("value=\"Góp ý\"", c.Html);
     }
@@ -94,25 +95,4 @@ public class HomePageTests
         throw new Exception("no setting " + name);
     }
 
-    static List<string> Sql(string query)
-    {
-        ProcessStartInfo psi = new ProcessStartInfo("mysql", "-N -B --default-character-set=utf8mb4 dratavio");
-        psi.RedirectStandardInput = true;
-        psi.RedirectStandardOutput = true;
-        psi.UseShellExecute = false;
-        psi.StandardOutputEncoding = System.Text.Encoding.UTF8;
-        List<string> rows = new List<string>();
-        using (Process p = Process.Start(psi))
-        {
-            StreamWriter input = new StreamWriter(p.StandardInput.BaseStream, new System.Text.UTF8Encoding(false));
-            input.WriteLine(query + ";");
-            input.Close();
-            string line;
-            while ((line = p.StandardOutput.ReadLine()) != null)
-                rows.Add(line);
-            p.WaitForExit();
-        }
-        Assert.NotEmpty(rows);
-        return rows;
-    }
 }

@@ -5,6 +5,7 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
+using static SiteClient;
 
 // A visitor's cart, checkout, contact form and product comments on the started site (issue 6).
 public class ShoppingTests
@@ -17,19 +18,6 @@ public class ShoppingTests
 
     static string Unique(string prefix) { return prefix + " " + DateTime.Now.ToString("MMddHHmmssfff"); }
 
-    static string Sql(string query)
-    {
-        ProcessStartInfo psi = new ProcessStartInfo("mysql", "-N -B dratavio -e \"" + query + "\"");
-        psi.UseShellExecute = false;
-        psi.RedirectStandardOutput = true;
-        psi.StandardOutputEncoding = Encoding.UTF8;
-        using (Process p = Process.Start(psi))
-        {
-            string output = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return output.Trim();
-        }
-    }
 
     // The mails the SMTP server received, with their base64 bodies decoded.
     static List<string> DecodedMails()

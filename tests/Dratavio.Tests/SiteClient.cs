@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -23,6 +24,39 @@ public class SiteClient
     // or by the end of the name, e.g. "txtten" matches "ctl00$ContentPlaceHolder1$txtten").
     public string Post(Dictionary<string, string> fields)
     {
+        Dictionary<string, string> form = Form(fields);
+        StringBuilder body = new StringBuilder();
+        foreach (KeyValuePair<string, string> f in form)
+            body.Append(body.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(f.Key)).Append('=').Append(Uri.EscapeDataString(f.Value ?? ""));
+        return Send(Action(), Encoding.UTF8.GetBytes(body.ToString()), "application/x-www-form-urlencoded");
+    }
+
+    // Posts the current page back as a multipart form, as a browser does with file inputs: the
+    // fields, the button, and for each file input named (by name end) in files that file name
+    // with the given content.
+    public string Upload(string button, Dictionary<string, string> fields, Dictionary<string, string> files, byte[] content)
+    {
+        Dictionary<string, string> form = Form(ButtonFields(button, fields));
+        string boundary = "----dratavio" + DateTime.Now.Ticks;
+        MemoryStream body = new MemoryStream();
+        Action<string> write = t => { byte[] b = Encoding.UTF8.GetBytes(t); body.Write(b, 0, b.Length); };
+        foreach (KeyValuePair<string, string> f in form)
+            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
+        foreach (Match m in Regex.Matches(Html, "<input[^>]*type=\"file\"[^>]*>", RegexOptions.IgnoreCase))
+        {
+            string name = Attr(m.Value, "name"), file = null;
+            foreach (KeyValuePair<string, string> f in files) if (name == f.Key || name.EndsWith("$" + f.Key)) file = f.Value;
+            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + name + "\"; filename=\"" + (file ?? "") + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+            if (file != null) body.Write(content, 0, content.Length);
+            write("\r\n");
+        }
+        write("--" + boundary + "--\r\n");
+        return Send(Action(), body.ToArray(), "multipart/form-data; boundary=" + boundary);
+    }
+
+    // The fields a post of the current page sends: its inputs, then the given ones.
+    Dictionary<string, string> Form(Dictionary<string, string> fields)
+    {
         Dictionary<string, string> form = new Dictionary<string, string>();
         foreach (Match m in Regex.Matches(Html, "<input[^>]*>", RegexOptions.IgnoreCase))
         {
@@ -42,16 +76,22 @@ public class SiteClient
             form[WebUtility.HtmlDecode(m.Groups[1].Value)] = WebUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
         foreach (KeyValuePair<string, string> f in fields)
             form[FullName(f.Key, form.Keys) ?? f.Key] = f.Value;
-        StringBuilder body = new StringBuilder();
-        foreach (KeyValuePair<string, string> f in form)
-            body.Append(body.Length == 0 ? "" : "&").Append(Uri.EscapeDataString(f.Key)).Append('=').Append(Uri.EscapeDataString(f.Value ?? ""));
+        return form;
+    }
+
+    string Action()
+    {
         Match action = Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"", RegexOptions.IgnoreCase);
-        string target = action.Success ? new Uri(new Uri(Url), WebUtility.HtmlDecode(action.Groups[1].Value)).ToString() : Url;
-        return Send(target, body.ToString());
+        return action.Success ? new Uri(new Uri(Url), WebUtility.HtmlDecode(action.Groups[1].Value)).ToString() : Url;
     }
 
     // Clicks a button or link of the current page: a submit button by name end, or a postback link.
     public string Click(string control, Dictionary<string, string> fields = null)
+    {
+        return Post(ButtonFields(control, fields));
+    }
+
+    Dictionary<string, string> ButtonFields(string control, Dictionary<string, string> fields)
     {
         fields = fields ?? new Dictionary<string, string>();
         Match button = Regex.Match(Html, "<input[^>]*name=\"([^\"]*" + Regex.Escape(control) + ")\"[^>]*>", RegexOptions.IgnoreCase);
@@ -64,10 +104,10 @@ public class SiteClient
             else if (!link.Success) throw new InvalidOperationException("no control " + control + " on " + Url);
             else { fields["__EVENTTARGET"] = link.Groups[1].Value + link.Groups[3].Value; fields["__EVENTARGUMENT"] = link.Groups[2].Value + link.Groups[4].Value; }
         }
-        return Post(fields);
+        return fields;
     }
 
-    public string Send(string url, string body)
+    public string Send(string url, byte[] body, string contentType = null)
     {
         for (int hop = 0; hop < 10; hop++)
         {
@@ -78,9 +118,8 @@ public class SiteClient
             if (body != null)
             {
                 req.Method = "POST";
-                req.ContentType = "application/x-www-form-urlencoded";
-                byte[] data = Encoding.UTF8.GetBytes(body);
-                using (Stream s = req.GetRequestStream()) s.Write(data, 0, data.Length);
+                req.ContentType = contentType;
+                using (Stream s = req.GetRequestStream()) s.Write(body, 0, body.Length);
             }
             HttpWebResponse resp;
             try { resp = (HttpWebResponse)req.GetResponse(); }
@@ -115,6 +154,31 @@ public class SiteClient
             if (Directory.Exists(Path.Combine(dir, sub)))
                 foreach (string f in Directory.GetFiles(Path.Combine(dir, sub))) mails.Add(File.ReadAllText(f));
         return mails;
+    }
+
+    // Runs SQL on the site's database with the mysql client; the output without headers, tab-separated.
+    public static string Sql(string query)
+    {
+        ProcessStartInfo psi = new ProcessStartInfo("mysql", "-N -B --default-character-set=utf8mb4 dratavio");
+        psi.RedirectStandardInput = true;
+        psi.RedirectStandardOutput = true;
+        psi.UseShellExecute = false;
+        psi.StandardOutputEncoding = Encoding.UTF8;
+        using (Process p = Process.Start(psi))
+        {
+            using (StreamWriter input = new StreamWriter(p.StandardInput.BaseStream, new UTF8Encoding(false)))
+                input.WriteLine(query.TrimEnd().EndsWith(";") ? query : query + ";");
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            if (p.ExitCode != 0) throw new Exception("mysql failed: " + query);
+            return output.Trim();
+        }
+    }
+
+    public static List<string> SqlRows(string query)
+    {
+        string output = Sql(query);
+        return output == "" ? new List<string>() : new List<string>(output.Split('\n'));
     }
 
     public static string Absolute(string path) { return path.StartsWith("http") ? path : Root + path; }
