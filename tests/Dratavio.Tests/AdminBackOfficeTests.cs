@@ -15,16 +15,6 @@ public class AdminBackOfficeTests
     static readonly string Stamp = DateTime.Now.ToString("MMddHHmmssfff");
 
 
-    static SiteClient Login(string user, string password, bool remember = false)
-    {
-        var c = new SiteClient();
-        c.Get("/Dangnhap");
-        var fields = new Dictionary<string, string> { { "txttendangnhap", user }, { "txtmatkhau", password } };
-        if (remember) fields["ckbghinho"] = "on";
-        c.Click("bttdangnhap", fields);
-        return c;
-    }
-
     // The postback name of a row's control: the first control named `control` after `marker`.
     static string RowControl(SiteClient c, string marker, string control)
     {
@@ -48,14 +38,14 @@ public class AdminBackOfficeTests
         anonymous.Get("/Quanlythanhvien");
         Assert.EndsWith("/Dangnhap", anonymous.Url);
 
-        var wrong = Login("admin", "sai-mat-khau");
+        var wrong = AdminLogin("admin", "sai-mat-khau");
         Assert.Contains("Tên đăng nhập hoặc mật khẩu không đúng", wrong.Text);
 
-        var staff = Login("nhanvien", "nhanvien123");
+        var staff = AdminLogin("nhanvien", "nhanvien123");
         Assert.EndsWith("/Administrator", staff.Url);
         Assert.Contains("Quản trị: nhanvien", staff.Text);
 
-        var admin = Login("admin", "admin123", remember: true);
+        var admin = AdminLogin("admin", "admin123", remember: true);
         Assert.EndsWith("/Administrator", admin.Url);
         Assert.Contains("Quản trị: admin", admin.Text);
 
@@ -89,7 +79,7 @@ public class AdminBackOfficeTests
 
     static void Dashboard()
     {
-        var c = Login("admin", "admin123");
+        var c = AdminLogin("admin", "admin123");
         var price = new Price();
         // Other tests may add orders or news meanwhile: compare again after a reload if needed.
         for (int attempt = 1; ; attempt++)
@@ -129,7 +119,7 @@ public class AdminBackOfficeTests
         string old = Sql("SELECT Noidung FROM Thamso WHERE Tenthamso = 'Keyword website'");
         try
         {
-            var c = Login("admin", "admin123");
+            var c = AdminLogin("admin", "admin123");
             DateTime clicked = DateTime.Now.AddSeconds(-1);
             Sql("UPDATE Thamso SET Noidung = 'tukhoa" + Stamp + "' WHERE Tenthamso = 'Keyword website'");
             c.Click("bttlammoi");
@@ -145,7 +135,7 @@ public class AdminBackOfficeTests
         finally
         {
             Sql("UPDATE Thamso SET Noidung = '" + old + "' WHERE Tenthamso = 'Keyword website'");
-            Login("admin", "admin123").Click("bttlammoi");
+            AdminLogin("admin", "admin123").Click("bttlammoi");
         }
     }
 
@@ -166,7 +156,7 @@ public class AdminBackOfficeTests
 
     static void Members(string user)
     {
-        var c = Login("admin", "admin123");
+        var c = AdminLogin("admin", "admin123");
         c.Get("/Themthanhvien");
         var form = new Dictionary<string, string> { { "txtUsername", user }, { "txtPawword", "matkhau1" }, { "txtrepassword", "matkhau1" },
             { "txtTenkhachhang", "Thành viên thử" }, { "txtEmail", user + "@example.com" }, { "cboQuyen", "3" } };
@@ -206,7 +196,7 @@ public class AdminBackOfficeTests
         const string unread = "SELECT COUNT(*) FROM Comment c JOIN Sanpham s ON s.Masanpham = c.Masanpham WHERE c.ParentID = 0 AND c.Luotxem = 0";
         try
         {
-            var c = Login("admin", "admin123");
+            var c = AdminLogin("admin", "admin123");
             // A visitor's comment on product 1, as the product page writes it.
             Sql("INSERT INTO Comment (ParentID, Tieude, Mota, Email, Tenkhachhang, Masanpham, Matintuc, Ngaythang, Luotxem) VALUES (0, '" + title + "', 'Hỏi giá', 'khach@example.com', 'Khách', 1, 0, NOW(), 0)");
             c.Get("/Quanlycomment");
@@ -244,7 +234,7 @@ public class AdminBackOfficeTests
             Sql("INSERT INTO Khachhang (Tenkhachhang, Email, Username, Maquyen) VALUES ('Khách liên hệ', 'lienhe" + Stamp + "@example.com', '', 4);" +
                 "INSERT INTO Lienhe (Makhachhang, Tieude, Noidung, Ngaygui, Trangthai) SELECT LAST_INSERT_ID(), '" + title + "', 'Cần tư vấn', '2018-04-07 10:00:00', 0;" +
                 "INSERT INTO Lienhe (Makhachhang, Tieude, Noidung, Ngaygui, Trangthai) SELECT 0, CONCAT('Trang" + Stamp + "-', LPAD(s.seq, 2, '0')), 'x', NOW(), 0 FROM seq_1_to_16 s;");
-            var c = Login("admin", "admin123");
+            var c = AdminLogin("admin", "admin123");
             c.Get("/Quanlyphanhoi");
             Assert.Contains("Trang" + Stamp + "-16", c.Text);
             Assert.DoesNotContain("Trang" + Stamp + "-01", c.Text);
@@ -297,7 +287,7 @@ public class AdminBackOfficeTests
 
     static void Support(string title)
     {
-        var c = Login("admin", "admin123");
+        var c = AdminLogin("admin", "admin123");
         c.Get("/Quanlyhotrotructuyen");
         c.Click("bttthem");
         Assert.EndsWith("/Themhotrotructuyen", c.Url);

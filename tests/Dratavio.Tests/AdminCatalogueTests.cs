@@ -5,6 +5,7 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
+using static SiteClient;
 
 // Admin catalogue pages (categories, products, attribute types and templates, photo albums) driven
 // through HTTP as a logged-in administrator, checked on the admin lists and the public pages.
@@ -18,18 +19,9 @@ public class AdminCatalogueTests
 
     static SiteClient Admin()
     {
-        SiteClient c = new SiteClient();
-        c.Get("/Dangnhap");
-        c.Click("bttdangnhap", new Dictionary<string, string> { { "txttendangnhap", "admin" }, { "txtmatkhau", "admin123" }, { "ckbghinho", "on" } });
+        SiteClient c = AdminLogin("admin", "admin123", true);
         Assert.Contains("Quản trị: admin", c.Text);
         return c;
-    }
-
-    static Dictionary<string, string> F(params string[] kv)
-    {
-        Dictionary<string, string> d = new Dictionary<string, string>();
-        for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-        return d;
     }
 
     // The postback name of the link (LinkButton) whose name ends with nameEnd and whose text is text.
@@ -96,13 +88,6 @@ public class AdminCatalogueTests
         return m.Success ? m.Groups[1].Value : null;
     }
 
-    // Presses the admin master's "Làm mới" (rebuilds the caches the public pages read).
-    static void Refresh(SiteClient c)
-    {
-        c.Get("/Quanlydanhmuc");
-        c.Click("bttlammoi");
-    }
-
     [Fact]
     public void Categories_add_edit_bulk_link_and_order_toggle_delete_show_in_public_menu()
     {
@@ -146,7 +131,7 @@ public class AdminCatalogueTests
         Assert.Equal("Tin tức <*>", Selected(c.Html, p + "drdurl"));
 
         // The public vertical menu shows it under "Sản phẩm", linked to the news page, after "Làm mới".
-        Refresh(c);
+        c.Refresh();
         Match menu = Regex.Match(new SiteClient().Get("/"), "<a href='([^']*)'\\s*target='_self'>" + Regex.Escape(name) + "<");
         Assert.True(menu.Success, "not in the menu: " + name);
         Assert.StartsWith("/Tin-tuc/", menu.Groups[1].Value);
@@ -160,7 +145,7 @@ public class AdminCatalogueTests
         c.Click(Row(c.Html, "hdfmadanhmuc", id) + "lnkXoa");
         Assert.Contains("Xóa danh mục thành công", c.Text);
         Assert.Null(Row(c.Html, "hdfmadanhmuc", id));
-        Refresh(c);
+        c.Refresh();
         Assert.DoesNotContain(name, new SiteClient().Get("/"));
     }
 
@@ -440,7 +425,7 @@ public class AdminCatalogueTests
         c.Click("bttthem");
         foreach (string kieu in new[] { "16", "32" })
             c.Click("bttluu", F("drdvitri", "7", "drdkieuhienthi", kieu));
-        Refresh(c);
+        c.Refresh();
         string home = new SiteClient().Get("/");
         Assert.Contains("<h3>Phụ kiện</h3>", home);
         Assert.Equal(2, Regex.Matches(home, "href='/Lien-he/lien-he.html'[^>]*><img src='/User/images_upload/[^']*' alt='" + Regex.Escape(two) + "'").Count);
@@ -448,7 +433,7 @@ public class AdminCatalogueTests
         c.Get("/4/Thietlapdanhmuctrang");
         for (string p; (p = RowOf(c, "Bộ sưu tập ảnh", "hdfmavitri") ?? RowOf(c, "Slide ảnh giới thiệu", "hdfmavitri")) != null; )
             c.Click(p + "lbtxoa");
-        Refresh(c);
+        c.Refresh();
         Assert.DoesNotContain("alt='" + two + "'", new SiteClient().Get("/"));
 
         // Toggle and delete a photo.

@@ -19,35 +19,12 @@ public class AdminLayoutTests
     static readonly string Src = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../003_Dratavio/src/");
 
 
-    // An administrator with the remember-me cookie (admin sessions last one minute).
-    static SiteClient Admin()
-    {
-        var c = new SiteClient();
-        c.Get("/Dangnhap");
-        c.Click("bttdangnhap", new Dictionary<string, string> { { "txttendangnhap", "admin" }, { "txtmatkhau", "admin123" }, { "ckbghinho", "on" } });
-        return c;
-    }
-
-    static Dictionary<string, string> F(params string[] kv)
-    {
-        var d = new Dictionary<string, string>();
-        for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-        return d;
-    }
-
-    // The admin master's "Làm mới".
-    static void Refresh(SiteClient c)
-    {
-        c.Get("/Quanlytrang");
-        c.Click("bttlammoi");
-    }
-
     static string Mode() { return Sql("SELECT Noidung FROM Thamso WHERE Tenthamso = 'Hình thức hiển thị'"); }
 
     static void SetMode(SiteClient c, string mode)
     {
         Sql("UPDATE Thamso SET Noidung = '" + mode + "' WHERE Tenthamso = 'Hình thức hiển thị'");
-        Refresh(c);
+        c.Refresh();
     }
 
     static void CreatePage(SiteClient c, string name)
@@ -112,7 +89,7 @@ public class AdminLayoutTests
     [Fact]
     public void Pages_create_with_eight_slots_and_url_change_layout_and_theme_answer_at_public_link()
     {
-        var c = Admin();
+        var c = AdminLogin("admin", "admin123", true);
         string mode = Mode(), name = "Trang-" + Stamp, link = "/" + name + "/trang.html";
         try
         {
@@ -123,7 +100,7 @@ public class AdminLayoutTests
             Assert.Equal(name, Sql("SELECT Hyperlink FROM URL WHERE Tenurl = '" + name + "'"));
             // The public address works once "Làm mới" has written the page into URL.xml.
             Assert.Contains("404", Visit(link).Html);
-            Refresh(c);
+            c.Refresh();
             string maurl = Sql("SELECT Maurl FROM URL WHERE Tenurl = '" + name + "'");
             c.Get("/Quanlytrang");
             Assert.Contains(" " + name + " " + maurl + " Dratavio Dratavio ", c.Text);
@@ -154,7 +131,7 @@ public class AdminLayoutTests
     [Fact]
     public void Designer_places_a_category_with_module_and_display_copies_home_layout_and_removes_a_placement()
     {
-        var c = Admin();
+        var c = AdminLogin("admin", "admin123", true);
         string mode = Mode(), name = "Thietke-" + Stamp, name2 = "Thietke2-" + Stamp;
         string title = "Khoi thiet ke " + Stamp, text = "Noi dung thiet ke " + Stamp;
         Assert.Equal("0", mode);
@@ -163,8 +140,8 @@ public class AdminLayoutTests
         {
             // Mode 0: the page has its middle slot only and is drawn inside the home chrome.
             CreatePage(c, name);
-            Refresh(c);
-            var d = Admin();
+            c.Refresh();
+            var d = AdminLogin("admin", "admin123", true);
             d.Get("/Quanlytrang");
             d.Click(RowControl(d, name, "lbtthietlap")); // "Thiết lập" opens the designer
             Assert.EndsWith("/Thietlaptrang.aspx?Tentrang=" + name, d.Url);
@@ -174,20 +151,20 @@ public class AdminLayoutTests
             Assert.Contains("Thêm danh mục vị trí thành công", d.Text);
             string placed = Sql("SELECT Madanhmuc_vitri FROM Danhmuc_vitri WHERE Madanhmuc = " + cat + " AND Makieuhienthi = 5 AND Mavitri = " + Slot("Ở giữa (" + name + ")"));
             Assert.Contains("<li id='" + placed + "'>", d.Html);
-            Refresh(c);
+            c.Refresh();
             Shows("/" + name + "/trang.html", text);
 
             d.Click(RowControl(d, "<li id='" + placed + "'>", "lnkDelete"));
             Assert.Contains("Xóa vị trí danh mục thành công", d.Text);
             Assert.Equal("0", Sql("SELECT COUNT(*) FROM Danhmuc_vitri WHERE Madanhmuc = " + cat));
             Shows("/" + name + "/trang.html", text); // still cached
-            Refresh(c);
+            c.Refresh();
             Shows("/" + name + "/trang.html", text, false);
 
             // Mode 1: WebForm_thietlap with Dratavio_thietlap draws every slot of the page.
             SetMode(c, "1");
             CreatePage(c, name2);
-            Refresh(c);
+            c.Refresh();
             d = Visit("/Thietlaptrang.aspx?Tentrang=" + name2); // first slot: Header
             d.Click("lbtsamehomepage");
             Assert.Contains("Đã thiết lập mục chọn theo trang chủ", d.Text);
@@ -198,7 +175,7 @@ public class AdminLayoutTests
             d.Post(F("__EVENTTARGET", "drdmodule", "drdmodule", "1"));
             d.Click("bttthemdanhmucvitri", F("drdkieuhienthi", "5"));
             Assert.Contains("Thêm danh mục vị trí thành công", d.Text);
-            Refresh(c);
+            c.Refresh();
             var v = Visit("/" + name2 + "/trang.html");
             Assert.Contains(text, v.Text);
             Assert.Contains(Sql("SELECT d.Mota FROM Danhmuc d JOIN Danhmuc_vitri dv ON dv.Madanhmuc = d.Madanhmuc WHERE dv.Mavitri = " + Slot("Header (" + name2 + ")") + " LIMIT 1"), v.Html);
@@ -215,7 +192,7 @@ public class AdminLayoutTests
     [Fact]
     public void Placements_add_bulk_edit_order_and_display_toggle_delete_and_reorder()
     {
-        var c = Admin();
+        var c = AdminLogin("admin", "admin123", true);
         string name = "Vitri-" + Stamp, title = "Khoi vi tri " + Stamp, text = "Noi dung vi tri " + Stamp;
         string cat = NewCategory(title, text);
         string first = Sql("SELECT Thutu FROM Danhmuc_vitri WHERE Madanhmuc_vitri = 1");
@@ -223,7 +200,7 @@ public class AdminLayoutTests
         try
         {
             CreatePage(c, name);
-            Refresh(c);
+            c.Refresh();
             string slot = Slot("Ở giữa (" + name + ")"), right = Slot("Bên phải (Trang chủ <*>)");
             string maurl = Sql("SELECT Maurl FROM URL WHERE Tenurl = '" + name + "'");
 
@@ -234,7 +211,7 @@ public class AdminLayoutTests
             c.Click("btnInsert", F("cboVitri", right, "cboKieuhienthi", "5", "txtThutu", "9", "txtSobanghi", "1", "cboTrangthai", "1"));
             Assert.Contains("Thêm vị trí danh mục thành công", c.Text);
             Assert.Equal(right + "\t5\t9\t1\t1", Sql("SELECT Mavitri, Makieuhienthi, Thutu, Sobanghi, Trangthai FROM Danhmuc_vitri WHERE Madanhmuc = " + cat));
-            Refresh(c);
+            c.Refresh();
             Shows("/", text);
 
             // Thietlapdanhmuctrang: the placements of the category; delete the home one, add one
@@ -245,7 +222,7 @@ public class AdminLayoutTests
             c.Click("lbtxoa");
             Assert.Contains("Xóa danh mục vị trí thành công", c.Text);
             Assert.Equal("0", Sql("SELECT COUNT(*) FROM Danhmuc_vitri WHERE Madanhmuc = " + cat));
-            Refresh(c);
+            c.Refresh();
             Shows("/", text, false);
             c.Get("/" + cat + "/Thietlapdanhmuctrang");
             c.Click("bttthem");
@@ -254,7 +231,7 @@ public class AdminLayoutTests
             Assert.Contains("Thêm danh mục vị trí thành công", c.Text);
             Assert.Contains(name + " Ở giữa Tên, mô tả danh mục (quảng cáo)", c.Text);
             string placed = Sql("SELECT Madanhmuc_vitri FROM Danhmuc_vitri WHERE Madanhmuc = " + cat + " AND Mavitri = " + slot);
-            Refresh(c);
+            c.Refresh();
             Shows("/" + name + "/trang.html", text);
 
             // Quanlydanhmucvitri: bulk edit of the ticked rows, status toggle, delete.
@@ -266,7 +243,7 @@ public class AdminLayoutTests
             c.Click("lnkUpdate", F(p + "ChkDel1", "on", p + "txtThutu", "7", p + "cboKieuhienthi", "6", p + "txtSobanghi", "3"));
             Assert.Contains("Cập nhật danh mục vị trí thành công", c.Text);
             Assert.Equal(cat + "\t" + slot + "\t6\t7\t3", Sql("SELECT Madanhmuc, Mavitri, Makieuhienthi, Thutu, Sobanghi FROM Danhmuc_vitri WHERE Madanhmuc_vitri = " + placed));
-            Refresh(c);
+            c.Refresh();
             Shows("/" + name + "/trang.html", text, false);
 
             c.Get("/Quanlydanhmucvitri");
@@ -305,14 +282,14 @@ public class AdminLayoutTests
             Sql("UPDATE Danhmuc_vitri SET Thutu = " + first + " WHERE Madanhmuc_vitri = 1");
             DropPage(name);
             DropCategory(cat);
-            Refresh(c);
+            c.Refresh();
         }
     }
 
     [Fact]
     public void Modules_add_rename_switch_off_and_on()
     {
-        var c = Admin();
+        var c = AdminLogin("admin", "admin123", true);
         string name = "Module thu " + Stamp, renamed = "Module doi " + Stamp;
         try
         {
@@ -358,7 +335,7 @@ public class AdminLayoutTests
         string script = "<script type=\"text/javascript\">var dratavioThu = '" + Stamp + "';</script>";
         try
         {
-            var c = Admin();
+            var c = AdminLogin("admin", "admin123", true);
             c.Get("/Thietlapjs");
             c.Click("bttghixml", F("fckjs", script));
             Assert.Contains(script, c.Text); // shown back in the editor
@@ -385,7 +362,7 @@ public class AdminLayoutTests
             "INSERT INTO Vitri (Sitemaster, Tenvitri, Trangthai, Thutu, Theme) VALUES ('1', 'Header (Don-" + Stamp + ")', 1, 1, '1');");
         try
         {
-            var c = Admin();
+            var c = AdminLogin("admin", "admin123", true);
             c.Get("/Recycle");
             c.Click("btt1");
             Assert.Contains("id=\"kqdanhmuc\">Quét dữ liệu thành công<", c.Html);
@@ -423,7 +400,7 @@ public class AdminLayoutTests
     [Fact]
     public void Table_page_connection_string_page_and_home_layout_on_the_Otobes_master()
     {
-        var c = Admin();
+        var c = AdminLogin("admin", "admin123", true);
         c.Get("/Quanlybangdulieu");
         Assert.EndsWith("/Quanlybangdulieu", c.Url);
         Assert.Contains("Quản lý bảng dữ liệu", c.Text);
@@ -448,7 +425,7 @@ public class AdminLayoutTests
             "UPDATE Vitri SET Sitemaster = '2', Theme = '2' WHERE Tenvitri LIKE '%(Trang chủ <*>)';");
         try
         {
-            Refresh(c);
+            c.Refresh();
             var e = Visit("/User/User_page/Errorpage.aspx");
             Assert.Contains("Trang bạn yêu cầu không tồn tại", e.Text);
             Assert.Contains(text, e.Text);
@@ -459,7 +436,7 @@ public class AdminLayoutTests
             Sql("UPDATE Vitri SET Sitemaster = '1', Theme = '1' WHERE Tenvitri LIKE '%(Trang chủ <*>)';" +
                 "UPDATE Danhmuc_vitri SET Mavitri = Mavitri - 20000 WHERE Mavitri - 20000 IN (" + slots + ");");
             DropCategory(cat);
-            Refresh(c);
+            c.Refresh();
         }
         Assert.Contains("Góp ý", Visit("/User/User_page/Errorpage.aspx").Html);
     }

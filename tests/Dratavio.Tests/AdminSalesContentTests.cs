@@ -16,22 +16,6 @@ public class AdminSalesContentTests
     const string P = "ctl00$ContentPlaceHolder1$";
     static readonly string Stamp = DateTime.Now.ToString("HHmmssfff");
 
-    static SiteClient Admin()
-    {
-        SiteClient c = new SiteClient();
-        c.Get("/Dangnhap");
-        c.Click("bttdangnhap", new Dictionary<string, string> { { "txttendangnhap", "admin" }, { "txtmatkhau", "admin123" } });
-        return c;
-    }
-
-
-    static Dictionary<string, string> F(params string[] kv)
-    {
-        Dictionary<string, string> d = new Dictionary<string, string>();
-        for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-        return d;
-    }
-
     // The DataList item (e.g. "DataList1$ctl03$") whose row shows the text.
     static string Row(SiteClient c, string text)
     {
@@ -64,7 +48,7 @@ public class AdminSalesContentTests
         string oldest = r[0], newest = r[1];
         Func<SiteClient, List<string>> shown = c => { List<string> l = new List<string>(); foreach (Match m in Regex.Matches(c.Html, "hdfmahoadon\" value=\"(\\d+)\"")) l.Add(m.Groups[1].Value); return l; };
 
-        SiteClient a = Admin();
+        SiteClient a = AdminLogin("admin", "admin123");
         a.Get("/Quanlydonhang");
         Assert.Equal(6, shown(a).Count);
         Assert.Contains(newest, shown(a));
@@ -104,7 +88,7 @@ public class AdminSalesContentTests
     {
         string name = "Vận chuyển " + Stamp;
         string fee = "1" + Stamp.Substring(4);
-        SiteClient a = Admin();
+        SiteClient a = AdminLogin("admin", "admin123");
         a.Get("/Quanlyvanchuyen");
         a.Click("bttthem");
         a.Click("bttluu", F("txttenluu", name, "txtsotien", "12000", "txtghichuluu", "Ghi chú " + Stamp));
@@ -131,7 +115,7 @@ public class AdminSalesContentTests
     public void Payment_types_and_methods_are_added_edited_toggled_and_deleted()
     {
         string type = "Loại " + Stamp, method = "Hình thức " + Stamp;
-        SiteClient a = Admin();
+        SiteClient a = AdminLogin("admin", "admin123");
         a.Get("/Quanlyloaihinhthucthanhtoan");
         a.Click("bttloaihinhthucthanhtoan");
         a.Click("bttluu", F("txttenloailuu", type));
@@ -165,7 +149,7 @@ public class AdminSalesContentTests
     public void News_is_added_with_image_listed_edited_toggled_deleted_and_shown_publicly()
     {
         string title = "Tin quản trị " + Stamp;
-        SiteClient a = Admin();
+        SiteClient a = AdminLogin("admin", "admin123");
         a.Get("/Themtintuc");
         Match cat = Regex.Match(a.Html, "name=\"([^\"]+rptdanhmuccon\\$ctl\\d+\\$)hdfdanhmuccon\" value=\"(\\d+)\"");
         a.Upload("btnInsert", new Dictionary<string, string> {
@@ -213,7 +197,7 @@ public class AdminSalesContentTests
     [Fact]
     public void Settings_are_saved_and_shown_on_the_public_site_after_refresh()
     {
-        SiteClient a = Admin();
+        SiteClient a = AdminLogin("admin", "admin123");
         a.Get("/Quanlythamsohethong");
         string title = Regex.Match(a.Html, "value=\"([^\"]*)\" name=\"[^\"]*txtchudewebsite\"").Groups[1].Value;
         string mail = Regex.Match(a.Html, "value=\"([^\"]*)\" name=\"[^\"]*txtemailhethong\"").Groups[1].Value;

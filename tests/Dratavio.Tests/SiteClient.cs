@@ -156,6 +156,32 @@ public class SiteClient
         return mails;
     }
 
+    // Logs in at the admin login page (/Dangnhap), ticking "remember me" when asked.
+    public static SiteClient AdminLogin(string user, string password, bool remember = false)
+    {
+        SiteClient c = new SiteClient();
+        c.Get("/Dangnhap");
+        Dictionary<string, string> fields = F("txttendangnhap", user, "txtmatkhau", password);
+        if (remember) fields["ckbghinho"] = "on";
+        c.Click("bttdangnhap", fields);
+        return c;
+    }
+
+    // Presses the admin master's "Làm mới" (rewrites the settings snapshots, clears the layout cache).
+    public void Refresh()
+    {
+        Get("/Quanlytrang");
+        Click("bttlammoi");
+    }
+
+    // Form fields from name, value pairs.
+    public static Dictionary<string, string> F(params string[] nameValues)
+    {
+        Dictionary<string, string> fields = new Dictionary<string, string>();
+        for (int i = 0; i < nameValues.Length; i += 2) fields[nameValues[i]] = nameValues[i + 1];
+        return fields;
+    }
+
     // Runs SQL on the site's database with the mysql client; the output without headers, tab-separated.
     public static string Sql(string query)
     {
