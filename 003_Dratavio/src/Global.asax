@@ -5,7 +5,8 @@
 <%@ Import Namespace="DataAccessLayer" %>
 <script runat="server">
     // Rewrite rules of the public addresses that BussinessLogicLayer.Quanlyduonglink builds:
-    //   {language}/{Hyperlink}/{slug}.html                      -> URL, Tendanhmuc (+ Madanhmuc/Masanpham of that slug)
+    //   {language}/{Hyperlink}/{slug}.html                      -> URL, Tendanhmuc (+ Madanhmuc/Masanpham of that slug;
+    //                                                              Masanpham is the Matintuc for a news slug)
     //   {language}/{Hyperlink}/{Madanhmuc}/{Tukhoa}/{slug}.html -> URL, Madanhmuc, Tukhoa, Tendanhmuc
     // URL is the Maurl of the Hyperlink in ~/User/XML/URL.xml. The page is WebForm_trangcon.aspx, or
     // WebForm_thietlap.aspx when the setting "Hình thức hiển thị" is 1. (Admin addresses: host/nginx.conf.)
@@ -42,6 +43,12 @@
             sp = new Sanphamtopic().Select_kyhieu(sp);
             if (sp.Masanpham != null && sp.Masanpham != "0" && sp.Masanpham != "")
                 query += "&Masanpham=" + sp.Masanpham;
+            // The related-news block reads the article's id from Masanpham too.
+            Tintuc tt = new Tintuc();
+            tt.Kyhieu = slug;
+            tt = new Tintuctopic().Select_kyhieu(tt);
+            if (tt.Matintuc != null && tt.Matintuc != "0" && tt.Matintuc != "")
+                query += "&Masanpham=" + tt.Matintuc;
         }
         string page = new Thamsotopic().Getthamso_bytenthamso("Hình thức hiển thị").Noidung == "1" ? "WebForm_thietlap.aspx" : "WebForm_trangcon.aspx";
         if (Request.QueryString.Count > 0)

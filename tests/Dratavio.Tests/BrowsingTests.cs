@@ -129,7 +129,14 @@ public class BrowsingTests
         Assert.Contains("Khuyến mãi tháng 5: giảm đến 20% Ngày đăng: 08/05/2024", article);
         Assert.Contains("Phòng kinh doanh", article);
         Assert.Contains("Tags: khuyến mãi , điện thoại", article);
-        Assert.Contains("Mẹo tiết kiệm pin cho điện thoại (10/05/2024)", Text(Section(c, "tincungloai")));
+        // Related news: the other articles of the block's category, not the article itself.
+        string related = Text(Section(c, "tincungloai"));
+        Assert.Contains("Mẹo tiết kiệm pin cho điện thoại (10/05/2024)", related);
+        Assert.DoesNotContain("Khuyến mãi tháng 5", related);
+        c.Get(Href(c, "tincungloai", "Mẹo tiết kiệm pin cho điện thoại"));
+        related = Text(Section(c, "tincungloai"));
+        Assert.Contains("Khuyến mãi tháng 5: giảm đến 20% (08/05/2024)", related);
+        Assert.DoesNotContain("Mẹo tiết kiệm pin", related);
     }
 
     [Fact]
@@ -151,8 +158,14 @@ public class BrowsingTests
         foreach (string image in SqlRows("SELECT b.Anh FROM BosuutapAnh b JOIN BosuutapAnh r ON r.Masuutap = b.ParentID WHERE r.Danhmuc = 41"))
             Assert.Contains("/User/images_upload/" + image, Section(c, "bosuutapanh"));
         Assert.Contains("Catalogue điện thoại", Text(Section(c, "catalogue")));
+        string support = Section(c, "hotrotructuyen");
         foreach (string nick in SqlRows("SELECT Nickname FROM Hotrotructuyen WHERE Trangthai = 1"))
-            Assert.Contains(nick, Text(Section(c, "hotrotructuyen")));
+            Assert.Contains(nick, Text(support));
+        // "Yahoo hỗ trợ trực tuyến" is the style of the Yahoo contacts' status icon, not text.
+        string style = Sql("SELECT Noidung FROM Thamso WHERE Tenthamso = 'Yahoo hỗ trợ trực tuyến'");
+        foreach (string nick in SqlRows("SELECT Nickname FROM Hotrotructuyen WHERE Trangthai = 1 AND Loai = 'Yahoo'"))
+            Assert.Contains("<a class=\"yahoo\" href=\"ymsgr:sendIM?" + nick + "\"><img src=\"http://opi.yahoo.com/online?u=" + nick + "&amp;m=g&amp;t=" + style + "\"", support);
+        Assert.DoesNotContain(">" + style + "<", support);
         Assert.Contains(SqlRows("SELECT Tieude FROM Tintuc WHERE Danhmuc LIKE '%,5,%'"), t => Section(c, "tintucslide").Contains(">" + t + "<"));
     }
 

@@ -63,6 +63,14 @@ public class HomePageTests
         foreach (string name in SqlRows("SELECT Tendanhmuc FROM Danhmuc WHERE ParentID = (" + Blocks("Menu Ngang", 2, "d.Madanhmuc") + ")"))
             Assert.Contains(name, c.Text);
         Assert.Contains("value=\"Góp ý\"", c.Html);
+
+        // An unknown address and a product slug that is not found (an error in a block) land on it.
+        foreach (string path in new[] { "/khong-co-trang-nay/abc.aspx", "/Chi-tiet-san-pham/khong-ton-tai.html" })
+        {
+            c.Get(path);
+            Assert.Contains("/User/User_page/Errorpage.aspx", c.Url);
+            Assert.Contains(">Quay về trang chủ</a>", c.Html);
+        }
     }
 
     // A query for one column of the blocks that the home slot "<slot> (Trang chủ <*>)" shows with
