@@ -176,11 +176,13 @@ public class AdminBackOfficeTests
         Assert.Contains("Cập nhật tình trạng thành công", c.Text);
         Assert.Equal("0", Sql("SELECT Trangthai FROM Khachhang WHERE Username = '" + user + "'"));
 
+        // Editing changes what the form holds and keeps the fields it does not show.
+        Sql("UPDATE Khachhang SET Gioitinh = 'Nữ', Tuoi = 30, Diemthuong = 12 WHERE Username = '" + user + "'");
         c.Click(RowControl(c, user, "lnkSua"));
         Assert.Matches("/[0-9]+/Suathanhvien$", c.Url);
         c.Click("btnInsert", new Dictionary<string, string> { { "txtTenkhachhang", "Đã sửa " + Stamp } });
         Assert.Contains("Cập nhật thành viên thành công", c.Text);
-        Assert.Equal("Đã sửa " + Stamp + "\tb562f20efc65e67ee63dfe447727c77a", Sql("SELECT Tenkhachhang, Password FROM Khachhang WHERE Username = '" + user + "'"));
+        Assert.Equal("Đã sửa " + Stamp + "\tb562f20efc65e67ee63dfe447727c77a\tNữ\t30\t12", Sql("SELECT Tenkhachhang, Password, Gioitinh, Tuoi, Diemthuong FROM Khachhang WHERE Username = '" + user + "'"));
 
         c.Get("/Quanlythanhvien");
         c.Click(RowControl(c, user, "lnkXoa"));
@@ -246,10 +248,8 @@ public class AdminBackOfficeTests
             Assert.Contains(title + " Cần tư vấn 07/04/2018 Chưa phản hồi", c.Text);
             Assert.Contains("Khách liên hệ", c.Text);
             Assert.DoesNotContain("Trang" + Stamp, c.Text);
-            c.Click(RowControl(c, title, "lnkTrangthai"));
-            Assert.Contains(title + " Cần tư vấn 07/04/2018 Đã phản hồi", c.Text);
-            Assert.Equal("1", Sql("SELECT Trangthai FROM Lienhe WHERE Tieude = '" + title + "'"));
 
+            // A reply mails the guest and marks the message as answered, keeping the message.
             c.Click(RowControl(c, title, "gui"));
             Assert.Matches("/[0-9]+/Guiphanhoi$", c.Url);
             Assert.Contains("Cần tư vấn", c.Text);
@@ -257,9 +257,14 @@ public class AdminBackOfficeTests
             c.Click("bttsendmail", new Dictionary<string, string> { { "txtpassword", "x" }, { "txttieude", subject }, { "txtnoidung", "<p>Cam on ban</p>" } });
             Assert.Contains("Đã gửi mail phản hồi", c.Text);
             Assert.Contains(SiteClient.Mails(), m => m.Contains(subject) && m.Contains("lienhe" + Stamp + "@example.com"));
-
             c.Get("/Quanlyphanhoi");
             c.Click("btnSearch", new Dictionary<string, string> { { "txtSearch", "07/04/2018" } });
+            Assert.Contains(title + " Cần tư vấn 07/04/2018 Đã phản hồi", c.Text);
+            Assert.Contains("Khách liên hệ", c.Text);
+
+            c.Click(RowControl(c, title, "lnkTrangthai"));
+            Assert.Contains(title + " Cần tư vấn 07/04/2018 Chưa phản hồi", c.Text);
+            Assert.Equal("0", Sql("SELECT Trangthai FROM Lienhe WHERE Tieude = '" + title + "'"));
             c.Click(RowControl(c, title, "lnkXoa"));
             Assert.Contains("Xóa liên hệ thành công", c.Text);
             Assert.DoesNotContain(title, c.Text);

@@ -144,24 +144,45 @@ public class ShoppingTests
         try
         {
             SiteClient c = CartWithHeadsetFromList();
+            c.Click("bttcapnhat", new Dictionary<string, string> { { NameAfter(c, "Tai nghe Bluetooth", "txtsoluong"), "2" } });
             c.Click("bttmuahang");
-            Assert.Contains("/Thong-tin-khach-hang/", c.Url);
+            string checkout = c.Url;
+            Assert.Contains("/Thong-tin-khach-hang/", checkout);
             Assert.Contains("Tai nghe Bluetooth", c.Text);
+            Assert.Equal("930.000", Total(c));   // 2 x 450.000 + the option selected at first, 30.000
+
+            // With scripts on, changing the option is a partial postback of UpdatePanel1, which redraws the total.
+            string option = NameAfter(c, "vận chuyển", "rbvanchuyen") + "$1";
+            string panel = Regex.Match(c.Html, "_updateControls\\(\\['t([^']*UpdatePanel1)'").Groups[1].Value;
+            string manager = Regex.Match(c.Html, "_initialize\\('([^']*ScriptManager1)'").Groups[1].Value;
+            c.Partial = true;
+            c.Post(new Dictionary<string, string> { { "rbvanchuyen", "2" }, { "__EVENTTARGET", option }, { manager, panel + "|" + option }, { "__ASYNCPOST", "true" } });
+            c.Partial = false;
+            Assert.Matches("\\|updatePanel\\|[^|]*UpdatePanel1\\|[^|]*Tổng tiền: <span[^>]*>950\\.000</span>", c.Html);
+
+            c.Get(checkout);
             string same = NameAfter(c, "Người đặt hàng", "ckbdathanggiongnguoinhan");
             c.Post(new Dictionary<string, string> {
                 { "txthoten", buyer }, { "txtdienthoai", "0901234567" }, { "txtemail", "a@example.com" }, { "txtdiachi", "1 Le Loi, Q1" },
                 { same, "on" }, { "__EVENTTARGET", same } });
             Assert.Matches("txthotengiao\"[^>]*value=\"" + buyer + "\"", c.Html);
-            c.Post(new Dictionary<string, string> { { "rbvanchuyen", "2" }, { "__EVENTTARGET", NameAfter(c, "vận chuyển", "rbvanchuyen") + "$1" } });
-            Assert.Equal("500.000", Total(c));   // 450.000 + shipping 50.000
-            c.Click("bttthanhtoan");
+            // Each change shows the lines plus the fee of the option now selected; fees do not pile up.
+            c.Post(new Dictionary<string, string> { { "rbvanchuyen", "2" }, { "__EVENTTARGET", option } });
+            Assert.Equal("950.000", Total(c));
+            c.Post(new Dictionary<string, string> { { "rbvanchuyen", "3" }, { "__EVENTTARGET", option } });
+            Assert.Equal("900.000", Total(c));
+            c.Post(new Dictionary<string, string> { { "rbvanchuyen", "2" }, { "__EVENTTARGET", option } });
+            Assert.Equal("950.000", Total(c));
+            c.Click("bttthanhtoan", new Dictionary<string, string> { { "rblhttt", "2" } });
             Assert.Contains("alert('Gửi đơn hàng thành công')", c.Html);
 
             string order = Sql("select h.Mahoadon from Hoadon h join Khachhang k on k.Makhachhang=h.Makhachhang where k.Tenkhachhang='" + buyer + "'");
             Assert.NotEqual("", order);
-            Assert.Equal("7\t1", Sql("select Masanpham, Soluong from Chitiethoadon where Mahoadon=" + order));
+            // The buyer's choices and the total with the fee; the line's amount is price x quantity.
+            Assert.Equal("2\t2\t950000", Sql("select Mavanchuyen, Mahinhthucthanhtoan, Tongtrigia from Hoadon where Mahoadon=" + order));
+            Assert.Equal("7\t2\t900000", Sql("select Masanpham, Soluong, Thanhtien from Chitiethoadon where Mahoadon=" + order));
             Assert.Equal(buyer, Sql("select k.Tenkhachhang from Hoadon h join Khachhang k on k.Makhachhang=h.Manguoinhan where h.Mahoadon=" + order));
-            Assert.Equal(stock - 1, int.Parse(Sql("select Soluong from Sanpham where Masanpham=7")));
+            Assert.Equal(stock - 2, int.Parse(Sql("select Soluong from Sanpham where Masanpham=7")));
             Assert.Contains(DecodedMails(), m => m.Contains("CHI TIẾT THANH TOÁN") && m.Contains(buyer) && m.Contains("Tai nghe Bluetooth"));
 
             c.Get(Cart);

@@ -14,6 +14,8 @@ public class SiteClient
     public CookieContainer Cookies = new CookieContainer();
     public string Url;
     public string Html;
+    // Posts as a partial postback of an UpdatePanel (a browser with scripts on); Html is then the delta.
+    public bool Partial;
 
     public string Get(string path)
     {
@@ -115,6 +117,7 @@ public class SiteClient
             req.CookieContainer = Cookies;
             req.AllowAutoRedirect = false;
             req.Timeout = 300000;
+            if (Partial) req.Headers["X-MicrosoftAjax"] = "Delta=true";
             if (body != null)
             {
                 req.Method = "POST";

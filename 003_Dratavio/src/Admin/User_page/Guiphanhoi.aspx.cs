@@ -171,8 +171,10 @@ namespace Dratavio.Admin.User_page
         }
         private void Updatelienhe()
         {
-            this.lh.Trangthai = "1";
             BussinessLogicLayer.Lienhetopic lhtopic = new BussinessLogicLayer.Lienhetopic();
+            this.lh.Malienhe = Request.QueryString["Malienhe"];
+            this.lh = lhtopic.GetLienhe_bymalienhe(this.lh);
+            this.lh.Trangthai = "1";
             lhtopic.Updatelienhe(this.lh);
         }
     }

@@ -5,7 +5,7 @@
     <asp:UpdatePanel ID="UpdatePanel2" runat="server">
         <ContentTemplate>
             <div id="divcanhbao" runat="server" class="notification attention">Cảnh báo: Dữ liệu chưa hợp lệ.</div>
-            <div id="divthongtin" runat="server" class="notification information">Thông tin: Các hình thức thanh toán đang sử dụng được hiển thị khi đặt hàng.</div>
+            <div id="divthongtin" runat="server" class="notification information">Thông tin: Khi đặt hàng, mọi hình thức thanh toán đều được hiển thị, kể cả hình thức không sử dụng.</div>
             <div id="divthanhcong" runat="server" class="notification success"><asp:Label ID="lblthanhcong" runat="server" /></div>
             <div id="divloi" runat="server" class="notification error">Thông báo: Thao tác không thành công.</div>
             <asp:Button ID="bttloaihinhthucthanhtoan" runat="server" Text="Loại hình thức thanh toán" CausesValidation="false" OnClick="bttloaihinhthucthanhtoan_Click" />

@@ -90,7 +90,7 @@ namespace Dratavio.Admin.User_page
                         Makhachhang = Request.QueryString["Mathanhvien"];
                     }
                     BussinessLogicLayer.Khachhangtopic obj_khachhangtopic = new BussinessLogicLayer.Khachhangtopic();
-                    DataAccessLayer.Khachhang obj_khachhang = new DataAccessLayer.Khachhang();
+                    DataAccessLayer.Khachhang obj_khachhang = obj_khachhangtopic.Getkhachhang_bymakhachhang(Convert.ToInt16(Makhachhang));
                     obj_khachhang.Makhachhang = Makhachhang;
                     obj_khachhang.Diachi = txtDiachi.Text;
                     obj_khachhang.Dienthoai = txtDienthoai.Text;

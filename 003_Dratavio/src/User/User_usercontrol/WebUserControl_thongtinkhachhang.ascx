@@ -22,12 +22,12 @@
             </asp:TemplateField>
         </Columns>
     </asp:GridView>
-    <div class="tongtien">
-        Tổng tiền: <asp:Label ID="lbltongtien2" runat="server"></asp:Label> VND
-        <asp:Label ID="lbltongtien" runat="server" Visible="false"></asp:Label>
-    </div>
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
+            <div class="tongtien">
+                Tổng tiền: <asp:Label ID="lbltongtien2" runat="server"></asp:Label> VND
+                <asp:Label ID="lbltongtien" runat="server" Visible="false"></asp:Label>
+            </div>
             <asp:Panel ID="pnlthanhtoan" runat="server">
                 <h3>Người đặt hàng</h3>
                 <table class="formthanhtoan">

@@ -56,7 +56,7 @@ namespace Dratavio.User.User_usercontrol
                 DuLieu();
                 Gethinhthucthanhtoan();
                 Gethinhthucvanchuyen();
-                Gettongtien();
+                rbvanchuyen_Click(sender, e);
                 Getkhachhang();
             }
             Loadstring();
@@ -122,8 +122,8 @@ namespace Dratavio.User.User_usercontrol
                 hd.Makhachhang = makhachhang.ToString();
                 hd.Tongtrigia = lbltongtien.Text;
                 hd.Trangthai = "0";
-                hd.Mahinhthucthanhtoan = "1";
-                hd.Mavanchuyen = "1";
+                hd.Mahinhthucthanhtoan = rblhttt.SelectedValue;
+                hd.Mavanchuyen = rbvanchuyen.SelectedValue;
                 hd.Manguoinhan =magiaohang.ToString();
                 MaHoaDon = hdtopic.Inserthoadon(hd);
 
@@ -133,7 +133,7 @@ namespace Dratavio.User.User_usercontrol
                     cthd.Mahoadon = MaHoaDon.ToString();
                     cthd.Masanpham = Giohang.Rows[i]["MaH"].ToString();
                     cthd.Soluong = Giohang.Rows[i]["SoLuong"].ToString();
-                    cthd.Thanhtien = Giohang.Rows[i]["GiaH"].ToString();
+                    cthd.Thanhtien = (Convert.ToDouble(Giohang.Rows[i]["GiaH"]) * Convert.ToDouble(Giohang.Rows[i]["SoLuong"])).ToString();
                     ctopic.Insertchitiethoadon(cthd);
                     #region Update số lượng sản phẩm còn lại
                     Sanpham sp = new Sanpham();
@@ -275,6 +275,7 @@ namespace Dratavio.User.User_usercontrol
             Vanchuyentopic topic = new Vanchuyentopic();
             vc.Mavanchuyen = rbvanchuyen.SelectedValue;
             vc = topic.Getvanchuyen_bymavanchuyen(vc);
+            Gettongtien();
             lbltongtien.Text=(Convert.ToInt64(lbltongtien.Text)+ Convert.ToInt64(vc.Sotien)).ToString();
             lbltongtien2.Text=Getgia(lbltongtien.Text);
         }
