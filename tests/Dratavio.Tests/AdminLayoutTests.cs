@@ -99,7 +99,7 @@ public class AdminLayoutTests
                 Sql("SELECT GROUP_CONCAT(Tenvitri ORDER BY Thutu SEPARATOR '|') FROM Vitri WHERE Tenvitri LIKE '%(" + name + ")' AND Sitemaster = '1' AND Theme = '1'"));
             Assert.Equal(name, Sql("SELECT Hyperlink FROM URL WHERE Tenurl = '" + name + "'"));
             // The public address works once "Làm mới" has written the page into URL.xml.
-            Assert.Contains("404", Visit(link).Html);
+            Assert.Contains("/User/User_page/Errorpage.aspx", Visit(link).Url);   // before, it is an unknown address
             c.Refresh();
             string maurl = Sql("SELECT Maurl FROM URL WHERE Tenurl = '" + name + "'");
             c.Get("/Quanlytrang");
