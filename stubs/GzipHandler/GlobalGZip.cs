@@ -22,6 +22,8 @@ namespace GzipHandler.Application
         {
             string accept = Request.Headers["Accept-Encoding"];
             if (accept == null || accept.IndexOf("gzip", StringComparison.OrdinalIgnoreCase) < 0) return;
+            // A partial postback's redirect is written past the filter, so partial postbacks go plain.
+            if (Request.Headers["X-MicrosoftAjax"] != null) return;
             Response.Filter = new GZipStream(Response.Filter, CompressionMode.Compress);
             Context.Items[FilterKey] = true;
         }

@@ -63,6 +63,16 @@ public class ShoppingTests
         return c;
     }
 
+    // Posts the fields as a browser with scripts on does for a control inside UpdatePanel1.
+    static void PartialPost(SiteClient c, string control, Dictionary<string, string> fields)
+    {
+        string panel = Regex.Match(c.Html, "_updateControls\\(\\['t([^']*UpdatePanel1)'").Groups[1].Value;
+        fields[Regex.Match(c.Html, "_initialize\\('([^']*ScriptManager1)'").Groups[1].Value] = panel + "|" + control;
+        fields["__ASYNCPOST"] = "true";
+        c.Partial = true;
+        try { c.Post(fields); } finally { c.Partial = false; }
+    }
+
     [Fact]
     public void Add_from_a_list_puts_one_of_the_product_in_the_cart()
     {
@@ -145,19 +155,17 @@ public class ShoppingTests
         {
             SiteClient c = CartWithHeadsetFromList();
             c.Click("bttcapnhat", new Dictionary<string, string> { { NameAfter(c, "Tai nghe Bluetooth", "txtsoluong"), "2" } });
-            c.Click("bttmuahang");
-            string checkout = c.Url;
+            Match buy = Regex.Match(c.Html, "name=\"([^\"]*bttmuahang)\" value=\"([^\"]*)\"");
+            PartialPost(c, buy.Groups[1].Value, new Dictionary<string, string> { { buy.Groups[1].Value, buy.Groups[2].Value } });
+            string checkout = Regex.Match(c.Html, "\\|pageRedirect\\|\\|([^|]*)\\|").Groups[1].Value;
             Assert.Contains("/Thong-tin-khach-hang/", checkout);
+            c.Get(checkout);
             Assert.Contains("Tai nghe Bluetooth", c.Text);
             Assert.Equal("930.000", Total(c));   // 2 x 450.000 + the option selected at first, 30.000
 
             // With scripts on, changing the option is a partial postback of UpdatePanel1, which redraws the total.
             string option = NameAfter(c, "vận chuyển", "rbvanchuyen") + "$1";
-            string panel = Regex.Match(c.Html, "_updateControls\\(\\['t([^']*UpdatePanel1)'").Groups[1].Value;
-            string manager = Regex.Match(c.Html, "_initialize\\('([^']*ScriptManager1)'").Groups[1].Value;
-            c.Partial = true;
-            c.Post(new Dictionary<string, string> { { "rbvanchuyen", "2" }, { "__EVENTTARGET", option }, { manager, panel + "|" + option }, { "__ASYNCPOST", "true" } });
-            c.Partial = false;
+            PartialPost(c, option, new Dictionary<string, string> { { "rbvanchuyen", "2" }, { "__EVENTTARGET", option } });
             Assert.Matches("\\|updatePanel\\|[^|]*UpdatePanel1\\|[^|]*Tổng tiền: <span[^>]*>950\\.000</span>", c.Html);
 
             c.Get(checkout);

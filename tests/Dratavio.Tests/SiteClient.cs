@@ -14,7 +14,7 @@ public class SiteClient
     public CookieContainer Cookies = new CookieContainer();
     public string Url;
     public string Html;
-    // Posts as a partial postback of an UpdatePanel (a browser with scripts on); Html is then the delta.
+    // Posts as a partial postback of an UpdatePanel, accepting gzip as a browser with scripts on does; Html is then the delta.
     public bool Partial;
 
     public string Get(string path)
@@ -117,7 +117,7 @@ public class SiteClient
             req.CookieContainer = Cookies;
             req.AllowAutoRedirect = false;
             req.Timeout = 300000;
-            if (Partial) req.Headers["X-MicrosoftAjax"] = "Delta=true";
+            if (Partial) { req.Headers["X-MicrosoftAjax"] = "Delta=true"; req.AutomaticDecompression = DecompressionMethods.GZip; }
             if (body != null)
             {
                 req.Method = "POST";
