@@ -11,14 +11,14 @@ namespace BussinessLogicLayer
     public class Chitiethoadontopic
     {
         /// <summary>
-        /// Quantity and product code are narrowed to Int16 and the prices to double. A value beyond
+        /// Quantity is narrowed to Int16 and the prices to double. A value beyond
         /// the Int16 range throws, and on insert that exception is swallowed into false.
         /// </summary>
         private void Addparamchitiethoadon(Sqlstoreprocedure spd, Chitiethoadon hd, int dieukien)
         {
             if (dieukien > 0) spd.AddParam("@Dieukien", dieukien);
-            spd.AddParam("@Mahoadon", Convert.ToInt16(hd.Mahoadon));
-            spd.AddParam("@Masanpham", Convert.ToInt16(hd.Masanpham));
+            spd.AddParam("@Mahoadon", Convert.ToInt32(hd.Mahoadon));
+            spd.AddParam("@Masanpham", Convert.ToInt32(hd.Masanpham));
             spd.AddParam("@Soluong", Convert.ToInt16(hd.Soluong));
             spd.AddParam("@Giaquidoi", Convert.ToDouble(hd.Giaquidoi));
             spd.AddParam("@Thanhtien", Convert.ToDouble(hd.Thanhtien));
