@@ -30,7 +30,7 @@ namespace BussinessLogicLayer
                 dt = Session;
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    if (Convert.ToInt16(dt.Rows[i]["MaH"]) == mah)
+                    if (Convert.ToInt32(dt.Rows[i]["MaH"]) == mah)
                     {
                         // Column lookup is case-insensitive, so "Soluong" reaches the "SoLuong"
                         // column; the Int16 conversion overflows above 32767.
