@@ -20,8 +20,8 @@ namespace BussinessLogicLayer
         {
             if (dieukien > 0) spd.AddParam("@Dieukien", dieukien);
             // Convert.ToInt16 throws OverflowException above 32767 and FormatException on text
-            // that is not a number, so ids, age, status, role and points must fit in a short.
-            spd.AddParam("@Makhachhang", Convert.ToInt16(kh.Makhachhang));
+            // that is not a number, so parent ids, age, status, role and points must fit in a short.
+            spd.AddParam("@Makhachhang", Convert.ToInt32(kh.Makhachhang));
             spd.AddParam("@ParentID", Convert.ToInt16(kh.ParentID));
             spd.AddParam("@Tenkhachhang", kh.Tenkhachhang);
             spd.AddParam("@Nguoidaidien", kh.Nguoidaidien);
@@ -198,8 +198,8 @@ namespace BussinessLogicLayer
             catch { return new Khachhang(); }
         }
         /// <summary>
-        /// Condition 4 lookup. Without a match it returns the input object, password included,
-        /// rather than an empty record.
+        /// Condition 4 lookup. Without a match it returns an empty record rather than the input
+        /// object.
         /// </summary>
         public Khachhang Getkhachhang_byusername_password(Khachhang kh)
         {
@@ -209,6 +209,7 @@ namespace BussinessLogicLayer
                 Addparamkhachhang(spd, kh, 4);
                 using (IDataReader dtr = spd.GetIDataReader("sp_select_Lang_vi_Khachhang_dieukien"))
                 {
+                    kh = new Khachhang();
                     while (dtr.Read())
                     {
                         kh = new Khachhang();
