@@ -11,9 +11,9 @@ namespace BussinessLogicLayer
        //Ghi file xml la cac ky tu ma nguoi dung da nhap ra file xml
         public void Writetimkiemdataset(string noidung)
         {
-            // Overwrites the file on each search, so only the latest text is kept; a root-relative
-            // path, unlike the ~ path read back below.
-            XmlTextWriter xml = new XmlTextWriter(HttpContext.Current.Server.MapPath("/User/XML/Timkiem.xml"),Encoding.UTF8);
+            // Overwrites the file on each search, so only the latest text is kept; the same
+            // app-relative ~ path that is read back below.
+            XmlTextWriter xml = new XmlTextWriter(HttpContext.Current.Server.MapPath("~/User/XML/Timkiem.xml"),Encoding.UTF8);
             xml.Formatting = Formatting.Indented;
             xml.WriteStartDocument();
             xml.WriteStartElement("NewDataSet");
