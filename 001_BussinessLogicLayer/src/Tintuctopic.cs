@@ -460,14 +460,13 @@ namespace BussinessLogicLayer
                 spd.AddParam("@Anh", tt.Anh);
                 spd.AddParam("@Tieude", tt.Tieude);
                 string ngay = tt.Ngaydangtin;
-                // Ngaydangtin is read as day-month-year and rebuilt as month-day-year. For
-                // example, "25-12-2013" becomes "12-25-2013" before Convert.ToDateTime.
+                // Ngaydangtin is read as day-month-year and checked as a date. For
+                // example, "25-12-2013" is day 25, month 12, year 2013.
                 string[] arrngay = ngay.Split('-');
                 int nam = Convert.ToInt32(arrngay[2]);
                 int thang = Convert.ToInt32(arrngay[1]);
                 int ngay1 = Convert.ToInt32(arrngay[0]);
-                string kthop = thang + "-" + ngay1 + "-" + nam;
-                DateTime ngaydang = Convert.ToDateTime(kthop);
+                DateTime ngaydang = new DateTime(nam, thang, ngay1);
                 // The stored publish date is the server's current time.
                 spd.AddParam("@Ngaydangtin",DateTime.Now);
                 spd.AddParam("@Tacgia", tt.Tacgia);
