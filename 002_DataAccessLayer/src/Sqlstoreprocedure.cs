@@ -101,9 +101,7 @@ namespace DataAccessLayer
                 cmd.CommandText = stoName;
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Connection = cnn.Sqlcon;
-                // The procedure executes here and again inside Fill, so its side effects happen
-                // twice per call.
-                cmd.ExecuteNonQuery();
+                // The procedure executes once, inside Fill.
                 da = new SqlDataAdapter(cmd);
 
                 da.Fill(ds);
@@ -124,13 +122,13 @@ namespace DataAccessLayer
         public DataTable getDataTable(string stoName)
         {
             dt.Clear();
+            ds.Clear();
             try
             {
                 cnn.Openconnection();
                 cmd.CommandText = stoName;
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Connection = cnn.Sqlcon;
-                cmd.ExecuteNonQuery();
                 da = new SqlDataAdapter(cmd);
                 da.Fill(ds);
             }
@@ -157,7 +155,6 @@ namespace DataAccessLayer
                 cmd.CommandText = stoName;
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Connection = cnn.Sqlcon;
-                cmd.ExecuteNonQuery();
                 da = new SqlDataAdapter(cmd);
                 // startRecord is zero-based. For example, (20, 10) keeps result rows 21 to 30, but
                 // the server still sends every row.
