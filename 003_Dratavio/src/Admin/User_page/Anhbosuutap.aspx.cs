@@ -99,6 +99,7 @@ namespace Dratavio.Admin.User_page
                     catch (System.Exception ex)
                     {
                         Response.Write(ex.Message.ToString());
+                        continue;
                     }       
                     anh.Tensuutap = txttieude.Text.Trim();
                     anh.Mota = txtmota.Value;
