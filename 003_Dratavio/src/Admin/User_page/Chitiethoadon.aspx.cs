@@ -133,7 +133,7 @@ namespace Dratavio.Admin.User_page
             hoadon = hoadontopic.GetHoadon_bymahoadon(hoadon);
             Khachhang khachhang = new Khachhang();
             Khachhangtopic khachhangtopic = new Khachhangtopic();
-            khachhang = khachhangtopic.Getkhachhang_bymakhachhang(Convert.ToInt16(hoadon.Makhachhang));
+            khachhang = khachhangtopic.Getkhachhang_bymakhachhang(Convert.ToInt32(hoadon.Makhachhang));
 
             if (khachhang.Username != "")
             {
@@ -170,7 +170,7 @@ namespace Dratavio.Admin.User_page
             ltremail.Text = khachhang.Email;
             ltrtenkhachhang.Text = khachhang.Tenkhachhang;
             khachhang = new Khachhang();
-            khachhang = khachhangtopic.Getkhachhang_bymakhachhang(Convert.ToInt16(hoadon.Manguoinhan));            
+            khachhang = khachhangtopic.Getkhachhang_bymakhachhang(Convert.ToInt32(hoadon.Manguoinhan));            
             ltrdc.Text = khachhang.Diachi;
             ltrdt.Text = khachhang.Dienthoai;
             ltrem.Text = khachhang.Email;
