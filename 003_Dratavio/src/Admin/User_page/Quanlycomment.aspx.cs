@@ -58,7 +58,7 @@ namespace Dratavio.Admin.User_page
             Label lblsanpham = (Label)e.Item.FindControl("lblsanpham");
             DataAccessLayer.Sanpham sp = new DataAccessLayer.Sanpham();
             BussinessLogicLayer.Sanphamtopic sptopic = new BussinessLogicLayer.Sanphamtopic();
-            sp = sptopic.Getsanpham_bymasanpham(Convert.ToInt16(hdfmasp.Value));
+            sp = sptopic.Getsanpham_bymasanpham(Convert.ToInt32(hdfmasp.Value));
             lblsanpham.Text = sp.Tensanpham;
         }
         protected void rptcomment_ItemCommand(object source, RepeaterCommandEventArgs e)
@@ -78,12 +78,12 @@ namespace Dratavio.Admin.User_page
                 Getthamso();
                 DataAccessLayer.Sanpham sp = new DataAccessLayer.Sanpham();
                 BussinessLogicLayer.Sanphamtopic sptopic = new BussinessLogicLayer.Sanphamtopic();
-                sp = sptopic.Getsanpham_bymasanpham(Convert.ToInt16(hdfmasp.Value));
+                sp = sptopic.Getsanpham_bymasanpham(Convert.ToInt32(hdfmasp.Value));
                 Response.Redirect(Geturl(sp.Masanpham,sp.Danhmuc.Split(',')[1],sp.Kyhieu) + "#comment");
             }
             else if (e.CommandName == "lnkXoa")
             {
-                int ma = Convert.ToInt16(e.CommandArgument);
+                int ma = Convert.ToInt32(e.CommandArgument);
                 DataAccessLayer.Comment com = new DataAccessLayer.Comment();
                 BussinessLogicLayer.Commenttopic comtopic = new BussinessLogicLayer.Commenttopic();
                 com.Macomment = ma.ToString();
