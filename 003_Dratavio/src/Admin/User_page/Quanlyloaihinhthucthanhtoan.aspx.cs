@@ -67,11 +67,13 @@ namespace Dratavio.Admin.User_page
             // On this page drdloailuu holds the status value, not a type; the control name is
             // shared with the payment method page, where it lists types.
             td.Trangthai = drdloailuu.SelectedValue;
-            tdtop.Insertloaihinhthucthanhtoan(td);
-            Getloaihinhthucthanhtoan();
-            Getthongbao();
-            divthanhcong.Visible = true;
-            lblthanhcong.Text = "Thông báo: Thêm mới thành công.";
+            if (tdtop.Insertloaihinhthucthanhtoan(td))
+            {
+                Getloaihinhthucthanhtoan();
+                Getthongbao();
+                divthanhcong.Visible = true;
+                lblthanhcong.Text = "Thông báo: Thêm mới thành công.";
+            }
 
         }
         protected void DataList1_ItemCommand(object source, DataListCommandEventArgs e)
