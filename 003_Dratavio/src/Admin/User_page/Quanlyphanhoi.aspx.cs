@@ -211,6 +211,8 @@ namespace Dratavio.Admin.User_page
             // The page number is stored as the string from CommandName. Readers convert it back
             // with Convert.ToInt16.
             this.ViewState["Trangso"] = sTrang;
+            if (this.ViewState["Dieukien"].ToString() == "0")
+                this.ViewState["Dieukien"] = 12;
             GetLienhe(0, Convert.ToInt16(ViewState["Trangso"]), 15);
             CreateLinkButton();
         }
