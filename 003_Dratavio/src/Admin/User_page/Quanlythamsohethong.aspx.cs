@@ -277,6 +277,7 @@ namespace Dratavio.Admin.User_page
                             break;
                         case "33":
                             drdmastermacdinh.SelectedValue = ListT[i].Noidung;
+                            Gettheme();
                             break;
                         case "34":
                             drdthememacdinh.SelectedValue = ListT[i].Noidung;
