@@ -156,8 +156,8 @@ namespace Dratavio.Admin.User_page
                 Tintuctopic _tintuctopic = new Tintuctopic();
                 _tintuc = _tintuctopic.GetTintuc_bymatintuc(matintuc);
                 _tintuc.Trangthai = trangthai.ToString();
-                // The search box is overwritten with the news id.
-                txtSearch.Text = _tintuc.Matintuc;
+                // Outside search mode the search box is overwritten with the news id.
+                if (ViewState["Dieukien"].ToString() != "0") txtSearch.Text = _tintuc.Matintuc;
 
                 if (_tintuctopic.Updatetintuc(_tintuc))
                 {
