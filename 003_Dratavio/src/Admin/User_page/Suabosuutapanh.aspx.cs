@@ -7,6 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Collections.Generic;
+using System.IO;
 using System.Data.SqlClient;
 using DataAccessLayer;
 using BussinessLogicLayer;
@@ -70,8 +71,12 @@ public partial class Suabosuutapanh : System.Web.UI.Page
                 try
                 {
                     string savePath = Server.MapPath("~/Anh/");
-                    fileAnh.SaveAs(savePath + fileAnh.FileName);
-                    anh = fileAnh.FileName;
+                    string tenfile = Path.GetFileName(fileAnh.FileName);
+                    string duoi = Path.GetExtension(tenfile).ToLowerInvariant();
+                    if (duoi != ".jpg" && duoi != ".jpeg" && duoi != ".png" && duoi != ".gif" && duoi != ".bmp")
+                        throw new Exception("Invalid image file type.");
+                    fileAnh.SaveAs(savePath + tenfile);
+                    anh = tenfile;
                 }
                 //try to catch any errors if they occur
                 catch (Exception ex)
@@ -86,9 +91,9 @@ public partial class Suabosuutapanh : System.Web.UI.Page
             _bosuutap.Anh = anh;
             _bosuutap.Mota = txtMota.Value;
             _bosuutap.URL = txtURL.Text;
-            _bosuutap.Chieucao = "0";
-            _bosuutap.Chieurong = "0";
-            _bosuutap.Thutu = "0";
+            _bosuutap.Chieucao = txtChieucao.Text;
+            _bosuutap.Chieurong = txtChieurong.Text;
+            _bosuutap.Thutu = txtThutu.Text;
             _bosuutap.Trangthai = cboTrangthai.SelectedValue;
             _bosuutap.ParentID = "0";
             BosuutapAnhtopic _bosuutaptopic = new BosuutapAnhtopic();
