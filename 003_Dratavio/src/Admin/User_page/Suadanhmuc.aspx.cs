@@ -184,8 +184,12 @@ public partial class Suadanhmuc : System.Web.UI.Page
                 try
                 {
                     string savePath = Server.MapPath("~/User/images_upload/");
-                    fileAnh.SaveAs(savePath + fileAnh.FileName);
-                    anh = fileAnh.FileName;
+                    string tenfile = System.IO.Path.GetFileName(fileAnh.FileName);
+                    if (IsImageFile(tenfile))
+                    {
+                        fileAnh.SaveAs(savePath + tenfile);
+                        anh = tenfile;
+                    }
                 }
                 //try to catch any errors if they occur
                 catch (Exception ex)
@@ -199,11 +203,12 @@ public partial class Suadanhmuc : System.Web.UI.Page
             thutu = txtthutu.Value;
             trangthai = drdtrangthai.SelectedValue;
             khoa = drdtinhtrang.SelectedValue;
-            if (fulicon.HasFile)
+            if (fulicon.HasFile && IsImageFile(System.IO.Path.GetFileName(fulicon.FileName)))
             {
                 string savePath = Server.MapPath("~/User/images_upload/");
-                fulicon.SaveAs(savePath + fulicon.FileName);
-                mau = fulicon.FileName;
+                string tenicon = System.IO.Path.GetFileName(fulicon.FileName);
+                fulicon.SaveAs(savePath + tenicon);
+                mau = tenicon;
             }
             else
             {
@@ -249,6 +254,11 @@ public partial class Suadanhmuc : System.Web.UI.Page
                 divloi.Focus();
             }
         }
+    }
+    private static bool IsImageFile(string fileName)
+    {
+        string ext = System.IO.Path.GetExtension(fileName).ToLowerInvariant();
+        return ext == ".jpg" || ext == ".jpeg" || ext == ".png" || ext == ".gif" || ext == ".bmp" || ext == ".ico" || ext == ".webp";
     }
     private void Geturl()
     {
