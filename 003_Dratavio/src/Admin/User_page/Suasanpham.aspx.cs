@@ -54,6 +54,7 @@ public partial class Suasanpham : System.Web.UI.Page
                 Getloaithuoctinh();
                 fck();
                 Session["postedFile"] = "";
+                Session["postedFileName"] = "";
             }
         
     }
@@ -337,7 +338,7 @@ public partial class Suasanpham : System.Web.UI.Page
                     string path = Server.MapPath("~/User/images_upload/");
                     string tenfile = Path.GetFileName(flieDinhkem.FileName);
                     string fullPath = Path.GetFullPath(Path.Combine(path, tenfile));
-                    if (tenfile != "" && fullPath.StartsWith(Path.GetFullPath(path), StringComparison.OrdinalIgnoreCase))
+                    if (tenfile != "" && !Lafilethucthi(tenfile) && fullPath.StartsWith(Path.GetFullPath(path), StringComparison.OrdinalIgnoreCase))
                     {
                         flieDinhkem.SaveAs(fullPath);
                         filedinhkem = tenfile;
@@ -400,6 +401,13 @@ public partial class Suasanpham : System.Web.UI.Page
             Getthongbao();
             divloi.Visible = true;
         }
+    }
+
+    private static bool Lafilethucthi(string tenfile)
+    {
+        string[] cam = { ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".asax", ".axd", ".asa", ".cer", ".cdx", ".cshtml", ".vbhtml", ".config", ".svc", ".soap", ".rem", ".master", ".shtml", ".shtm", ".stm", ".cs", ".vb", ".php", ".exe", ".dll", ".bat", ".cmd", ".com", ".htaccess" };
+        string ext = Path.GetExtension(tenfile.TrimEnd('.', ' ')).ToLowerInvariant();
+        return Array.IndexOf(cam, ext) >= 0;
     }
 
     private void Getloaithuoctinh()
@@ -576,7 +584,7 @@ public partial class Suasanpham : System.Web.UI.Page
             _Thuoctinhsanpham.Tenthuoctinh = txttentt.Text.Trim();
             try
             {
-                _Thuoctinhsanpham.Anh = postedFile.FileName;
+                _Thuoctinhsanpham.Anh = Session["postedFileName"] as string;
             }
             catch
             {
@@ -586,6 +594,7 @@ public partial class Suasanpham : System.Web.UI.Page
             DataList1.DataSource = des;
             DataList1.DataBind();
             Session["postedFile"] = "";
+            Session["postedFileName"] = "";
         }
         pnlthemtt.Visible = false;
         pnldanhsachtt.Visible = true;
@@ -620,13 +629,14 @@ public partial class Suasanpham : System.Web.UI.Page
             string path3 = Server.MapPath("~/User/images_upload/Lightbox/");
             string path4 = Server.MapPath("~/User/images_upload/Slidepro/");
             Imagetopic uploadimage = new Imagetopic();
-            string thumnail = uploadimage.Renameimage(this.fileAnh.FileName);
+            string thumnail = uploadimage.Renameimage(System.IO.Path.GetFileName(e.FileName));
             uploadimage.Resize(path, Server.MapPath("~/User/images_upload/" + hinhanh.Noidung).ToString(), dongchu.Noidung, System.IO.Path.GetFileName(e.FileName), thumnail, 300, AsyncFileUpload1.PostedFile.InputStream);
             uploadimage.Resize(path3, Server.MapPath("~/User/images_upload/Lightbox/" + hinhanh.Noidung).ToString(), dongchu.Noidung, System.IO.Path.GetFileName(e.FileName), thumnail, 1200, AsyncFileUpload1.PostedFile.InputStream);
             uploadimage.Resize(path4, Server.MapPath("~/User/images_upload/Slidepro/" + hinhanh.Noidung).ToString(), dongchu.Noidung, System.IO.Path.GetFileName(e.FileName), thumnail, 70, AsyncFileUpload1.PostedFile.InputStream);
  
             ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "size", "top.$get(\"" + uploadResult.ClientID + "\").innerHTML = '" + thumnail + "';", true);
             this.postedFile = (HttpPostedFile)AsyncFileUpload1.PostedFile;
+            Session["postedFileName"] = thumnail;
         }
     }
 
