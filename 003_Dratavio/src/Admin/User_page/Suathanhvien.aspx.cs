@@ -95,7 +95,7 @@ namespace Dratavio.Admin.User_page
                     obj_khachhang.Diachi = txtDiachi.Text;
                     obj_khachhang.Dienthoai = txtDienthoai.Text;
                     obj_khachhang.Email = txtEmail.Text;                    
-                    if ((this.ViewState["Password"]!=null)&&txtoldpassword.Text==""&&txtPawword.Text=="")
+                    if ((this.ViewState["Password"]!=null)&&txtPawword.Text=="")
                     {
                         obj_khachhang.Password = this.ViewState["Password"].ToString();
                     }else{
