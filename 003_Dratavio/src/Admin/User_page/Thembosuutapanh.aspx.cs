@@ -65,6 +65,7 @@ namespace Dratavio.Admin.User_page
                    try
                    {
                        string filepath = Server.MapPath("~/Anh/");
+                       tenfile = new Common.Imagetopic().Renameimage(tenfile);
                        this.fileAnh.SaveAs(Path.Combine(filepath, tenfile));
                        Anh = tenfile;
                    }
@@ -81,7 +82,7 @@ namespace Dratavio.Admin.User_page
                 obj_BosuutapAnh.URL = txtURL.Text;
                 obj_BosuutapAnh.Chieucao = "0";
                 obj_BosuutapAnh.Chieurong = "0";
-                obj_BosuutapAnh.Thutu = "0";               
+                obj_BosuutapAnh.Thutu = txtThutu.Text.Trim() != "" ? txtThutu.Text.Trim() : "0";               
                 obj_BosuutapAnh.Trangthai = cboTrangthai.SelectedValue;
                 obj_BosuutapAnh.ParentID = "0";               
 
