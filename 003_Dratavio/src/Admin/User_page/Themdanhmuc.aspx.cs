@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Configuration;
 using System.Web;
 using System.Web.Security;
@@ -168,9 +169,16 @@ namespace Dratavio.Admin.User_page
             {
                 try
                 {
+                    string tenanh = Taotenanh(fileAnh.FileName);
+                    if (tenanh == null)
+                    {
+                        divloi.Visible = true;
+                        divloi.Focus();
+                        return;
+                    }
                     fileAnh.SaveAs(Server.MapPath("~/User/images_upload/")
-                    + fileAnh.FileName);
-                    anh = fileAnh.FileName;
+                    + tenanh);
+                    anh = tenanh;
                 }
                 catch (Exception ex)
                 {
@@ -182,9 +190,16 @@ namespace Dratavio.Admin.User_page
             khoa = drdtinhtrang.SelectedValue;
             if (fulicon.HasFile)
             {
+                string tenicon = Taotenanh(fulicon.FileName);
+                if (tenicon == null)
+                {
+                    divloi.Visible = true;
+                    divloi.Focus();
+                    return;
+                }
                 fulicon.SaveAs(Server.MapPath("~/User/images_upload/")
-                   + fulicon.FileName);
-                mau = fulicon.FileName;
+                   + tenicon);
+                mau = tenicon;
             }
             tukhoa = txttukhoa.Value;
             gioithieu = txtdescription.Value;
@@ -259,6 +274,14 @@ namespace Dratavio.Admin.User_page
         {
             divduongdanmoi.Visible = true;
             txturl.Focus();
+        }
+        //lấy tên file ảnh, chỉ nhận đuôi ảnh
+        private static string Taotenanh(string tenfile)
+        {
+            string duoi = Path.GetExtension(tenfile).ToLowerInvariant();
+            if (duoi != ".jpg" && duoi != ".jpeg" && duoi != ".png" && duoi != ".gif" && duoi != ".bmp" && duoi != ".ico")
+                return null;
+            return Path.GetFileName(tenfile);
         }
         //CKFinder cho CKEditor
         private void fck()
