@@ -80,6 +80,7 @@ public class Themsanpham : System.Web.UI.Page
             cboTrangthai.SelectedIndex = 0;
             Getloaithuoctinh();
             Session["postedFile"] = "";
+            Session["postedFileName"] = "";
         }
         fck();
     }
@@ -297,7 +298,9 @@ public class Themsanpham : System.Web.UI.Page
                 }
             }
 
-            int soluong = Convert.ToInt16(txtsoluong.Text);
+            int soluong = 0;
+            if (txtsoluong.Text != "")
+                soluong = Convert.ToInt32(txtsoluong.Text);
             string khuyenmai = txtkhuyenmai.Text;
             int soluongban = 0;
             int soluongbinhchon = 0;
@@ -525,7 +528,7 @@ public class Themsanpham : System.Web.UI.Page
             _tt.Tenthuoctinh = txttentt.Text.Trim();
             try
             {
-                _tt.Anh = postedFile.FileName;
+                _tt.Anh = Session["postedFileName"] as string;
             }
             catch
             { }
@@ -535,6 +538,7 @@ public class Themsanpham : System.Web.UI.Page
             DataList1.DataSource = _data;
             DataList1.DataBind();
             Session["postedFile"] = "";
+            Session["postedFileName"] = "";
         }
         pnlthemtt.Visible = false;
         pnldanhsachtt.Visible = true;
@@ -574,13 +578,14 @@ public class Themsanpham : System.Web.UI.Page
             string pathLightbox = Server.MapPath("~/User/images_upload/Lightbox/");
             string pathslidepro = Server.MapPath("~/User/images_upload/Slidepro/");
             Imagetopic _Imagetopic = new Imagetopic();
-            string newfilename = _Imagetopic.Renameimage(fileAnh.FileName);
+            string newfilename = _Imagetopic.Renameimage(System.IO.Path.GetFileName(e.FileName));
             _Imagetopic.Resize(path, Server.MapPath("~/User/images_upload/" + _thamso9.Noidung).ToString(), _thamso100.Noidung, System.IO.Path.GetFileName(e.FileName), newfilename, 300, AsyncFileUpload1.PostedFile.InputStream);
             _Imagetopic.Resize(pathLightbox, Server.MapPath("~/User/images_upload/Lightbox/" + _thamso9.Noidung).ToString(), _thamso100.Noidung, System.IO.Path.GetFileName(e.FileName), newfilename, 1200, AsyncFileUpload1.PostedFile.InputStream);
             _Imagetopic.Resize(pathslidepro, Server.MapPath("~/User/images_upload/Slidepro/" + _thamso9.Noidung).ToString(), _thamso100.Noidung, System.IO.Path.GetFileName(e.FileName), newfilename, 70, AsyncFileUpload1.PostedFile.InputStream);
             
             ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "size", "top.$get(\"" + uploadResult.ClientID + "\").innerHTML = '" + newfilename +"';", true);
             postedFile = AsyncFileUpload1.PostedFile;
+            Session["postedFileName"] = newfilename;
         }
     }
 
