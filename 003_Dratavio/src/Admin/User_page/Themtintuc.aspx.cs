@@ -243,7 +243,9 @@ namespace Dratavio.Admin.User_page
             }
             else
             {
-                Getthongbao();
+                divcanhbao.Visible = false;
+                divthanhcong.Visible = false;
+                divthongtin.Visible = false;
                 divloi.Visible = true;
             }
         }
