@@ -367,6 +367,18 @@ namespace Dratavio
             vitri = vl.GetVitri_bymavitri(Convert.ToInt16(drdvitrithietlap.SelectedValue));
             //Lấy mã vị trí lưu vào danh mục vị trí.
             dmv.Mavitri = vitri.Mavitri;
+            //Cắt tên vị trí và thêm kí hiệu sao nếu tên vị trí không có điều kiện sao.
+            if (vitri.Tenvitri.Replace("<*>", "") == vitri.Tenvitri)
+                vitri.Tenvitri = vitri.Tenvitri.Replace(")", "") + " <*>)";
+
+            //Lấy mã vị trí được copy.
+            lstvitri = vl.GetVitri_bytenvitri(vitri.Tenvitri.Replace(tenvitri, "Trang chủ"));
+            if (lstvitri.Count == 0)
+            {
+                Getthongbao();
+                divloi.Visible = true;
+                return;
+            }
             //Lấy lst theo mã vị trí đưa vào vòng lặp để xóa.
             lstdmvt = dmtopic.GetallDanhmuc_vitri_bymavitri(dmv);
             foreach (DataAccessLayer.Danhmuc_vitri item in lstdmvt)
@@ -374,12 +386,6 @@ namespace Dratavio
                 dmv = item;
                 dmtopic.Deletedanhmuc_vitri(Convert.ToInt16(dmv.Madanhmuc_vitri));
             }
-            //Cắt tên vị trí và thêm kí hiệu sao nếu tên vị trí không có điều kiện sao.
-            if (vitri.Tenvitri.Replace("<*>", "") == vitri.Tenvitri)
-                vitri.Tenvitri = vitri.Tenvitri.Replace(")", "") + " <*>)";
-
-            //Lấy mã vị trí được copy.
-            lstvitri = vl.GetVitri_bytenvitri(vitri.Tenvitri.Replace(tenvitri, "Trang chủ"));
             dmv.Mavitri = lstvitri[0].Mavitri;
             lstdmvt = new List<DataAccessLayer.Danhmuc_vitri>();
             lstdmvt = dmtopic.GetallDanhmuc_vitri_bymavitri(dmv);
