@@ -146,10 +146,8 @@ namespace Dratavio.User.User_masterpage
                 {
                     Render_dm_ldm_dmvt_kht_vt r = new Render_dm_ldm_dmvt_kht_vt();
                     r.Dm_madanhmuc = (int)Convert.ToInt16(s);
-                    // "ctsp" uses display type 10, the same control that lists product name, image
-                    // and price in regions. The detail control is type 17, and no URL value maps
-                    // to it.
-                    r.Kht_makieuhienthi = 10;
+                    // "ctsp" uses display type 17, the product detail control.
+                    r.Kht_makieuhienthi = 17;
                     Getinterface(r, ContentPlaceHolder6);
                 }
                 else if (Request.QueryString["URL"] == "lh")
