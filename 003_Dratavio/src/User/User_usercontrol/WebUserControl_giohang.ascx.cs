@@ -91,9 +91,9 @@ namespace Dratavio.User.User_usercontrol
                 // domain, so the code after the branch runs only while rows remain.
                 if (dt.Rows.Count>1)
                 {
-                    // Delete() only marks the row as deleted, so the row stays in Rows and later
-                    // indexes still line up with the grid.
-                    dt.Rows[number].Delete();
+                    // RemoveAt() takes the row out of Rows, so later indexes and the row count
+                    // still line up with the grid.
+                    dt.Rows.RemoveAt(number);
                     Session["Giohang"] = dt;
                 }
                 else
