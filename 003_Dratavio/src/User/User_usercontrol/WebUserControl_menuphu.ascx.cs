@@ -57,7 +57,7 @@ namespace Dratavio.User.User_usercontrol
             Danhmuctopic dm_tp = new Danhmuctopic();
             List<Danhmuc> lstdm = new List<Danhmuc>();
             bool timthay = false;
-            if (dm.Madanhmuc == "0")
+            if (madanhmuc == "0")
             {
                 string masanpham = "0";
                 if (Request.QueryString["Masanpham"] != null)
