@@ -62,7 +62,8 @@ namespace Dratavio.User.User_usercontrol
         #endregion
         protected void Page_Load(object sender, EventArgs e)
         {
-            Getlanguage();
+            if (drdgioitinh.Items.Count == 0)
+                Getlanguage();
             if (!IsPostBack)
             {
                 Getthanhvien();
@@ -93,7 +94,7 @@ namespace Dratavio.User.User_usercontrol
                 if (drdgioitinh.Items.FindByValue(kh.Gioitinh) != null) drdgioitinh.SelectedValue = kh.Gioitinh;
                 txtsodienthoai.Text = kh.Dienthoai;
                 ltrdiemthuong.Text = kh.Diemthuong;
-                if (Convert.ToInt16(kh.Diemthuong) >= 5000)
+                if (Convert.ToInt32(kh.Diemthuong) >= 5000)
                 {
                     ltrloaithanhvien.Text = "Thành viên VIP";
                 }
