@@ -18,14 +18,14 @@ namespace BussinessLogicLayer
         private void Addparamcomment(Sqlstoreprocedure spd, Comment cm, int dieukien)
         {
             if (dieukien > 0) spd.AddParam("@Dieukien", dieukien);
-            spd.AddParam("@Macomment", Convert.ToInt16(cm.Macomment));
-            spd.AddParam("@ParentID", Convert.ToInt16(cm.ParentID));
+            spd.AddParam("@Macomment", Convert.ToInt32(cm.Macomment));
+            spd.AddParam("@ParentID", Convert.ToInt32(cm.ParentID));
             spd.AddParam("@Dienthoai", cm.Dienthoai);
             spd.AddParam("@Tieude", cm.Tieude);
             spd.AddParam("@Mota", cm.Mota);
             spd.AddParam("@Email", cm.Email);
             spd.AddParam("@Tenkhachhang", cm.Tenkhachhang);
-            spd.AddParam("@Masanpham", Convert.ToInt16(cm.Masanpham));
+            spd.AddParam("@Masanpham", Convert.ToInt32(cm.Masanpham));
             spd.AddParam("@Matintuc", Convert.ToInt16(cm.Matintuc));
             // A null Ngaythang gives DateTime.MinValue, which is earlier than what a SQL datetime
             // column accepts.
@@ -197,9 +197,8 @@ namespace BussinessLogicLayer
             try
             {
                 Sqlstoreprocedure kn = new Sqlstoreprocedure();
-                // Only the key is sent for a delete. A code above 32767 overflows Int16 and
-                // returns false.
-                kn.AddParam("@Macomment", Convert.ToInt16(cm.Macomment));
+                // Only the key is sent for a delete.
+                kn.AddParam("@Macomment", Convert.ToInt32(cm.Macomment));
                 kn.SQLExecuteNonQuery("sp_delete_Lang_vi_Comment");
                 return true;
             }

@@ -13,16 +13,16 @@ namespace BussinessLogicLayer
     {
         #region[add param]
         /// <summary>
-        /// Every selector call sends all columns, so Ngaydat must convert to DateTime and ids must
-        /// fit Int16 or the call fails.
+        /// Every selector call sends all columns, so Ngaydat must convert to DateTime and the other
+        /// codes must fit Int16 or the call fails.
         /// </summary>
         private void Addparamhoadon(Sqlstoreprocedure spd, Hoadon hd,int dieukien)
         {
             if (dieukien > 0)
                 spd.AddParam("@Dieukien", dieukien);
-            spd.AddParam("@Mahoadon", Convert.ToInt16(hd.Mahoadon));
-            spd.AddParam("@Makhachhang", Convert.ToInt16(hd.Makhachhang));
-            spd.AddParam("@Manguoinhan", Convert.ToInt16(hd.Manguoinhan));
+            spd.AddParam("@Mahoadon", Convert.ToInt32(hd.Mahoadon));
+            spd.AddParam("@Makhachhang", Convert.ToInt32(hd.Makhachhang));
+            spd.AddParam("@Manguoinhan", Convert.ToInt32(hd.Manguoinhan));
             spd.AddParam("@Tongtrigia", Convert.ToDouble(hd.Tongtrigia));
             spd.AddParam("@Ngaydat", Convert.ToDateTime(hd.Ngaydat));
             spd.AddParam("@Mavanchuyen", Convert.ToInt16(hd.Mavanchuyen));

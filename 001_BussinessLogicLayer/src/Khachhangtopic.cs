@@ -20,7 +20,7 @@ namespace BussinessLogicLayer
         {
             if (dieukien > 0) spd.AddParam("@Dieukien", dieukien);
             // Convert.ToInt16 throws OverflowException above 32767 and FormatException on text
-            // that is not a number, so parent ids, age, status, role and points must fit in a short.
+            // that is not a number, so parent ids, age, status and role must fit in a short.
             spd.AddParam("@Makhachhang", Convert.ToInt32(kh.Makhachhang));
             spd.AddParam("@ParentID", Convert.ToInt16(kh.ParentID));
             spd.AddParam("@Tenkhachhang", kh.Tenkhachhang);
@@ -38,7 +38,7 @@ namespace BussinessLogicLayer
             spd.AddParam("@Maquyen", Convert.ToInt16(kh.Maquyen));
             spd.AddParam("@Mota", kh.Mota);
             spd.AddParam("@From_form", kh.From_form);
-            spd.AddParam("@Diemthuong", Convert.ToInt16(kh.Diemthuong));
+            spd.AddParam("@Diemthuong", Convert.ToInt32(kh.Diemthuong));
         }
         #endregion
 
@@ -252,7 +252,7 @@ namespace BussinessLogicLayer
             try
             {
                 Sqlstoreprocedure spd = new Sqlstoreprocedure();
-                spd.AddParam("@Makhachhang", Convert.ToInt16(kh.Makhachhang));
+                spd.AddParam("@Makhachhang", Convert.ToInt32(kh.Makhachhang));
                 spd.AddParam("@ParentID", Convert.ToInt16(kh.ParentID));
                 spd.AddParam("@Tenkhachhang", kh.Tenkhachhang);
                 spd.AddParam("@Nguoidaidien", kh.Nguoidaidien);
@@ -269,7 +269,7 @@ namespace BussinessLogicLayer
                 spd.AddParam("@Maquyen", Convert.ToInt16(kh.Maquyen));
                 spd.AddParam("@Mota", kh.Mota);
                 spd.AddParam("@From_form", kh.From_form);
-                spd.AddParam("@Diemthuong", Convert.ToInt16(kh.Diemthuong));
+                spd.AddParam("@Diemthuong", Convert.ToInt32(kh.Diemthuong));
                 spd.SQLExecuteNonQuery("sp_update_Lang_vi_Khachhang");
                 return true;
             }

@@ -16,7 +16,7 @@ namespace BussinessLogicLayer
         {
             if(dieukien>0)spd.AddParam("@Dieukien", dieukien);
             spd.AddParam("@Malienhe", Convert.ToInt16(lh.Malienhe));
-            spd.AddParam("@Makhachhang", Convert.ToInt16(lh.Makhachhang));
+            spd.AddParam("@Makhachhang", Convert.ToInt32(lh.Makhachhang));
             spd.AddParam("@Tieude", lh.Tieude);
             spd.AddParam("@Noidung", lh.Noidung);
             // Convert.ToDateTime throws on text that is not a date, and that error is caught only

@@ -20,9 +20,9 @@ namespace BussinessLogicLayer
                 spd.AddParam("@Sobanghi", Convert.ToInt16(sp.strSobanghi));
             }
             // Every Int16 conversion below throws OverflowException above 32767. For example, a
-            // Soluong of 40000 fails here before the procedure runs, and the caller's catch turns
+            // Thue of 40000 fails here before the procedure runs, and the caller's catch turns
             // that into an empty or false result.
-            spd.AddParam("@Masanpham", Convert.ToInt16(sp.Masanpham));
+            spd.AddParam("@Masanpham", Convert.ToInt32(sp.Masanpham));
             spd.AddParam("@Tensanpham", sp.Tensanpham);
             spd.AddParam("@Kyhieu", sp.Kyhieu);
             spd.AddParam("@Danhmuc", sp.Danhmuc);
@@ -40,7 +40,7 @@ namespace BussinessLogicLayer
             spd.AddParam("@Thue", Convert.ToInt16(sp.Thue));
             spd.AddParam("@Cuocvanchuyen", Convert.ToInt16(sp.Cuocvanchuyen));
             spd.AddParam("@Tukhoa", sp.Tukhoa);
-            spd.AddParam("@Soluong", Convert.ToInt16(sp.Soluong));
+            spd.AddParam("@Soluong", Convert.ToInt32(sp.Soluong));
             spd.AddParam("@Khuyenmai", sp.Khuyenmai);
             spd.AddParam("@Soluongban", Convert.ToInt16(sp.Soluongban));
             spd.AddParam("@Soluongbinhchon", Convert.ToInt16(sp.Soluongbinhchon));
@@ -532,7 +532,7 @@ namespace BussinessLogicLayer
                 stpo.AddParam("@Thue", Convert.ToInt16(sp.Thue));
                 stpo.AddParam("@Cuocvanchuyen", Convert.ToInt16(sp.Cuocvanchuyen));
                 stpo.AddParam("@Tukhoa", sp.Tukhoa);
-                stpo.AddParam("@Soluong", Convert.ToInt16(sp.Soluong));
+                stpo.AddParam("@Soluong", Convert.ToInt32(sp.Soluong));
                 stpo.AddParam("@Khuyenmai", sp.Khuyenmai);
                 stpo.AddParam("@Soluongban", Convert.ToInt16(sp.Soluongban));
                 stpo.AddParam("@Soluongbinhchon", Convert.ToInt16(sp.Soluongbinhchon));

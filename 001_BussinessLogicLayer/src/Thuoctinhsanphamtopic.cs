@@ -24,7 +24,7 @@ namespace BussinessLogicLayer
             if (dieukien > 0)
                 spd.AddParam("@Dieukien",dieukien);
             spd.AddParam("@Mathuoctinhsanpham", Convert.ToInt16(ttsp.Mathuoctinhsanpham));
-            spd.AddParam("@Masanpham", Convert.ToInt16(ttsp.Masanpham));
+            spd.AddParam("@Masanpham", Convert.ToInt32(ttsp.Masanpham));
             spd.AddParam("@Maloaithuoctinh",Convert.ToInt16(ttsp.Maloaithuoctinh));
             spd.AddParam("@Noidung",ttsp.Noidung);
             spd.AddParam("@Trangthai",Convert.ToInt16(ttsp.Trangthai));
@@ -218,7 +218,7 @@ namespace BussinessLogicLayer
             try
             {
                 Sqlstoreprocedure spd = new Sqlstoreprocedure();
-                spd.AddParam("@Masanpham",Convert.ToInt16(ttsp.Masanpham));
+                spd.AddParam("@Masanpham",Convert.ToInt32(ttsp.Masanpham));
                 spd.AddParam("@Maloaithuoctinh",Convert.ToInt16(ttsp.Maloaithuoctinh));
                 spd.AddParam("@Noidung",ttsp.Noidung);
                 spd.AddParam("@Trangthai",Convert.ToInt16(ttsp.Trangthai));
@@ -242,7 +242,7 @@ namespace BussinessLogicLayer
             {
                 Sqlstoreprocedure spd = new Sqlstoreprocedure();
                 spd.AddParam("@Mathuoctinhsanpham",Convert.ToInt16(ttsp.Mathuoctinhsanpham));
-                spd.AddParam("@Masanpham",Convert.ToInt16(ttsp.Masanpham));
+                spd.AddParam("@Masanpham",Convert.ToInt32(ttsp.Masanpham));
                 spd.AddParam("@Maloaithuoctinh",Convert.ToInt16(ttsp.Maloaithuoctinh));
                 spd.AddParam("@Noidung",ttsp.Noidung);
                 spd.AddParam("@Trangthai",Convert.ToInt16(ttsp.Trangthai));

@@ -107,14 +107,14 @@ namespace Dratavio.Admin.User_page
         {
             Sanpham sanpham = new Sanpham();
             Sanphamtopic sanphamtopic = new Sanphamtopic();
-            sanpham = sanphamtopic.Getsanpham_bymasanpham(Convert.ToInt16(masanpham));
+            sanpham = sanphamtopic.Getsanpham_bymasanpham(Convert.ToInt32(masanpham));
             return sanpham.Tensanpham;
         }
         protected string Getgiasanpham(string masanpham)
         {
             Sanpham sanpham = new Sanpham();
             Sanphamtopic sanphamtopic = new Sanphamtopic();
-            sanpham = sanphamtopic.Getsanpham_bymasanpham(Convert.ToInt16(masanpham));
+            sanpham = sanphamtopic.Getsanpham_bymasanpham(Convert.ToInt32(masanpham));
             return sanpham.Gia;
         }
         private string Getprice(string strgia)
@@ -201,7 +201,7 @@ namespace Dratavio.Admin.User_page
                 ltrngaymua.Text = datetimetopic.Getsortdatetime(Convert.ToDateTime(hd.Ngaydat));
                 Sanpham sp = new Sanpham();
                 Sanphamtopic sptopic = new Sanphamtopic();
-                sp = sptopic.Getsanpham_bymasanpham(Convert.ToInt16(hdfsanpham.Value));
+                sp = sptopic.Getsanpham_bymasanpham(Convert.ToInt32(hdfsanpham.Value));
                 ltrtensanpham.Text = sp.Tensanpham;
                 ltrtrangthai.Text = hd.strTrangthai;
             }

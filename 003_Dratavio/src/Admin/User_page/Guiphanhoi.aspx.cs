@@ -57,7 +57,7 @@ namespace Dratavio.Admin.User_page
             ltrtieude.Text = lh.Tieude;
             ltrngaygui.Text = Getsortdatetime(Convert.ToDateTime(lh.Ngaygui));
             ltrnoidung.Text = lh.Noidung;
-            this.Getkhachhang(Convert.ToInt16(lh.Makhachhang));
+            this.Getkhachhang(Convert.ToInt32(lh.Makhachhang));
         }
         private void Getkhachhang(int makhachhang)
         {

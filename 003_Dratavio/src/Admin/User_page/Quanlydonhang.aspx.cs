@@ -117,9 +117,8 @@ namespace Dratavio.Admin.User_page
             else if(e.CommandName == "lnkDelete")
             {                
                 Hoadontopic hoadon_tp=new Hoadontopic();
-                // The id passes through Int16, so an order id above 32767 throws. A false result
-                // is reported as the order being blocked by related data.
-                if (hoadon_tp.Deletehoadon(System.Convert.ToInt16(e.CommandArgument)) == true)
+                // A false result is reported as the order being blocked by related data.
+                if (hoadon_tp.Deletehoadon(System.Convert.ToInt32(e.CommandArgument)) == true)
                 {
                     Getthongbao();
                     divthanhcong.Visible = true;

@@ -293,9 +293,8 @@ namespace Dratavio.Admin.User_page
                 Khachhang khitem = new Khachhang();
                 Khachhangtopic clstopic = new Khachhangtopic();
 
-                // This runs one customer lookup per row. The key must fit in Int16, or the
-                // conversion throws.
-                khitem = clstopic.Getkhachhang_bymakhachhang(Convert.ToInt16(hdfmakhachhang.Value));
+                // This runs one customer lookup per row.
+                khitem = clstopic.Getkhachhang_bymakhachhang(Convert.ToInt32(hdfmakhachhang.Value));
                 txtmakhachhang.Text = khitem.Tenkhachhang;
             }
         }

@@ -237,7 +237,7 @@ namespace Dratavio.Admin.User_page
             if (e.CommandName == "lnkTrangthai")
             {
                 //cap nhat trang thai san pham
-                int masanpham = System.Convert.ToInt16(e.CommandArgument);
+                int masanpham = System.Convert.ToInt32(e.CommandArgument);
                 HiddenField HiddenFieldTrangthai = e.Item.FindControl("HiddenFieldTrangthai") as HiddenField;
                 // The current status is read from the row's hidden field as it was when the row
                 // was rendered, so the toggle flips that rendered value.
@@ -265,7 +265,7 @@ namespace Dratavio.Admin.User_page
             }
             else if (e.CommandName == "lnkXoa")
             {
-                int masanpham = System.Convert.ToInt16(e.CommandArgument);
+                int masanpham = System.Convert.ToInt32(e.CommandArgument);
                 Sanphamtopic clstopic = new Sanphamtopic();
                 // Outside search mode, the product is only removed from the current category.
                 // Danhmuc is a comma-delimited list such as ",3,7,". Removing 3 gives ",7,", and

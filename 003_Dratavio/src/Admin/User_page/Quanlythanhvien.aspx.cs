@@ -81,9 +81,7 @@ namespace Dratavio.Admin.User_page
         {
             if (e.CommandName == "lnkTrangthai")
             {
-                // Convert.ToInt16 limits ids to 32767; a larger CommandArgument throws
-                // OverflowException.
-                int makhachhang = Convert.ToInt16(e.CommandArgument);
+                int makhachhang = Convert.ToInt32(e.CommandArgument);
                 HiddenField hdfTrangthai = e.Item.FindControl("HiddenFieldTrangthai") as HiddenField;
                 int trangthai = Convert.ToInt32(hdfTrangthai.Value);
                 // Status is a 1/0 flag: 1 becomes 0, and any other value becomes 1.
@@ -113,7 +111,7 @@ namespace Dratavio.Admin.User_page
             }
             else if (e.CommandName == "lnkSua")
             {
-                int makhachhang = Convert.ToInt16(e.CommandArgument);
+                int makhachhang = Convert.ToInt32(e.CommandArgument);
                 // Response.Redirect ends the request by default, so the rebind below it does not
                 // run.
                 Response.Redirect(language + "/" + makhachhang + "/Suathanhvien");
@@ -121,7 +119,7 @@ namespace Dratavio.Admin.User_page
             }
             else if (e.CommandName == "lnkXoa")
             {
-                int makhachhang = Convert.ToInt16(e.CommandArgument);
+                int makhachhang = Convert.ToInt32(e.CommandArgument);
                 Khachhangtopic _khachhangtopic = new BussinessLogicLayer.Khachhangtopic();
 
                 if (_khachhangtopic.Deletekhachhang(makhachhang))

@@ -97,7 +97,7 @@ namespace Dratavio.Admin.User_page
                 // product is deleted. An empty string is skipped.
                 if (spdms.Danhmuc == ",")
                 {
-                    Sanphamt.Deletesanpham(Convert.ToInt16(spdms.Masanpham));
+                    Sanphamt.Deletesanpham(Convert.ToInt32(spdms.Masanpham));
                 }
                 else if (spdms.Danhmuc != "")
                 {
@@ -125,7 +125,7 @@ namespace Dratavio.Admin.User_page
                     // saved, even if nothing changed.
                     if (spdms.Danhmuc == ",")
                     {
-                        Sanphamt.Deletesanpham(Convert.ToInt16(spdms.Masanpham));
+                        Sanphamt.Deletesanpham(Convert.ToInt32(spdms.Masanpham));
                     }
                     else
                     {

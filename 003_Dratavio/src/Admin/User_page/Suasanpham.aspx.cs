@@ -95,7 +95,7 @@ public partial class Suasanpham : System.Web.UI.Page
         }
         DataAccessLayer.Sanpham fName = new DataAccessLayer.Sanpham();
         BussinessLogicLayer.Sanphamtopic fName1 = new BussinessLogicLayer.Sanphamtopic();
-        fName = fName1.Getsanpham_bymasanpham(Convert.ToInt16(masanpham));
+        fName = fName1.Getsanpham_bymasanpham(Convert.ToInt32(masanpham));
         txtChitiet.Text = fName.Chitiet;
 
 
@@ -350,7 +350,9 @@ public partial class Suasanpham : System.Web.UI.Page
                     Response.Write(ex.Message.ToString());
                 }
             }
-            int soluong = Convert.ToInt16(txtsoluong.Text);
+            int soluong = 0;
+            if (txtsoluong.Text != "")
+                soluong = Convert.ToInt32(txtsoluong.Text);
             string khuyenmai = txtkhuyenmai.Text;
             int soluongban = 0;
             int soluongbinhchon = 0;

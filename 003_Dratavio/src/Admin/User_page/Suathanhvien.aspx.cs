@@ -59,7 +59,7 @@ namespace Dratavio.Admin.User_page
             }
             DataAccessLayer.Khachhang obj_khachhang = new DataAccessLayer.Khachhang();
             BussinessLogicLayer.Khachhangtopic obj_khachhangtopic = new BussinessLogicLayer.Khachhangtopic();
-            obj_khachhang = obj_khachhangtopic.Getkhachhang_bymakhachhang(Convert.ToInt16(Makhachhang));
+            obj_khachhang = obj_khachhangtopic.Getkhachhang_bymakhachhang(Convert.ToInt32(Makhachhang));
 
             this.ViewState["Password"] = obj_khachhang.Password;
                 txtDiachi.Text = obj_khachhang.Diachi;
@@ -90,7 +90,7 @@ namespace Dratavio.Admin.User_page
                         Makhachhang = Request.QueryString["Mathanhvien"];
                     }
                     BussinessLogicLayer.Khachhangtopic obj_khachhangtopic = new BussinessLogicLayer.Khachhangtopic();
-                    DataAccessLayer.Khachhang obj_khachhang = obj_khachhangtopic.Getkhachhang_bymakhachhang(Convert.ToInt16(Makhachhang));
+                    DataAccessLayer.Khachhang obj_khachhang = obj_khachhangtopic.Getkhachhang_bymakhachhang(Convert.ToInt32(Makhachhang));
                     obj_khachhang.Makhachhang = Makhachhang;
                     obj_khachhang.Diachi = txtDiachi.Text;
                     obj_khachhang.Dienthoai = txtDienthoai.Text;

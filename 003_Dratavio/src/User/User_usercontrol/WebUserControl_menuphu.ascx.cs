@@ -66,7 +66,7 @@ namespace Dratavio.User.User_usercontrol
                 }
                 Sanpham sp = new Sanpham();
                 Sanphamtopic sp_tp = new Sanphamtopic();
-                sp = sp_tp.Getsanpham_bymasanpham(Convert.ToInt16(masanpham));
+                sp = sp_tp.Getsanpham_bymasanpham(Convert.ToInt32(masanpham));
                 string[] array = sp.Danhmuc.Split(',');
                 foreach (string item in array)
                 {

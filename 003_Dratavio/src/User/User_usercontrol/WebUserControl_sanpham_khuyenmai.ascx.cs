@@ -386,7 +386,7 @@ namespace Dratavio.User.User_usercontrol
         {
             if (e.CommandName == "giohang")
             {
-                Getgiohang(Convert.ToInt16(e.CommandArgument));
+                Getgiohang(Convert.ToInt32(e.CommandArgument));
                 // The redirect to the cart page ends the postback with a fresh GET.
                 Response.Redirect(Getlink());
             }

@@ -270,7 +270,7 @@ namespace Dratavio.User.User_usercontrol
         {
             if (e.CommandName == "giohang")
             {
-                Getgiohang(Convert.ToInt16(e.CommandArgument));Response.Redirect(Getlink());
+                Getgiohang(Convert.ToInt32(e.CommandArgument));Response.Redirect(Getlink());
             }
         }
         private void Getgiohang(int masanpham)

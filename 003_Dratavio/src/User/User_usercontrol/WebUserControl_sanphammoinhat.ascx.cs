@@ -200,9 +200,8 @@ namespace Dratavio.User.User_usercontrol
         {
             if (e.CommandName == "giohang")
             {
-                // The command argument must be a product id within the Int16 range, or the
-                // conversion throws.
-                Getgiohang(Convert.ToInt16(e.CommandArgument));
+                // The command argument must be a product id, or the conversion throws.
+                Getgiohang(Convert.ToInt32(e.CommandArgument));
                 Response.Redirect(Getlink());                
             }
         }

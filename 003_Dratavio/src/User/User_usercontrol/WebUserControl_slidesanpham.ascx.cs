@@ -178,7 +178,7 @@ namespace Dratavio.User.User_usercontrol
         {
             if (e.CommandName == "giohang")
             {
-                Getgiohang(Convert.ToInt16(e.CommandArgument));
+                Getgiohang(Convert.ToInt32(e.CommandArgument));
                 Response.Redirect(Getlink());
             }
         }

@@ -138,7 +138,7 @@ namespace Dratavio.User.User_usercontrol
                     #region Update số lượng sản phẩm còn lại
                     Sanpham sp = new Sanpham();
                     Sanphamtopic sptopic = new Sanphamtopic();
-                    sp=sptopic.Getsanpham_bymasanpham((Int16)Convert.ToInt16(Giohang.Rows[i]["MaH"].ToString()));
+                    sp=sptopic.Getsanpham_bymasanpham(Convert.ToInt32(Giohang.Rows[i]["MaH"].ToString()));
                     sp.Soluong =(Convert.ToInt16(sp.Soluong)- Convert.ToInt16(Giohang.Rows[i]["SoLuong"])).ToString();
                     sptopic.Updatesanpham(sp);
                     #endregion

@@ -149,7 +149,7 @@ namespace Dratavio.User.User_usercontrol
                 ltrngaymua.Text = ngaymua.Getsortdatetime(Convert.ToDateTime(hd.Ngaydat));
                 Sanpham sp = new Sanpham();
                 Sanphamtopic sptopic = new Sanphamtopic();
-                sp=sptopic.Getsanpham_bymasanpham((Int16)Convert.ToInt16(hdfsanpham.Value));
+                sp=sptopic.Getsanpham_bymasanpham(Convert.ToInt32(hdfsanpham.Value));
                 ltrtensanpham.Text = sp.Tensanpham;
                 ltrtrangthai.Text = hd.strTrangthai;
             }

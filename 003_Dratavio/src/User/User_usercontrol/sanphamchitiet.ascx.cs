@@ -250,7 +250,7 @@ namespace Dratavio.User.User_usercontrol
         }
         protected void imbgiohang_Click(object sender, EventArgs e)
         {
-            Getgiohang(Convert.ToInt16(ViewState["Masanpham"]));
+            Getgiohang(Convert.ToInt32(ViewState["Masanpham"]));
             Response.Redirect(Getlink());
         }
         /////////// thêm binh luan
