@@ -174,13 +174,13 @@ namespace Dratavio.Admin.User_page
             td.Trangthai=drdtrangthailuu.SelectedValue;
             td.Thutu = txtthutuluu.Text;
             td.Mota = txtmota.Text;
-            // The insert result is ignored, so the success notice appears even if the data layer
-            // rejects the record.
-            tdtop.Inserthinhthucthanhtoan(td);
-            Gethinhthucthanhtoan();
-            Getthongbao();
-            divthanhcong.Visible = true;
-            lblthanhcong.Text = "Thông báo: Thêm mới thành công.";
+            if (tdtop.Inserthinhthucthanhtoan(td))
+            {
+                Gethinhthucthanhtoan();
+                Getthongbao();
+                divthanhcong.Visible = true;
+                lblthanhcong.Text = "Thông báo: Thêm mới thành công.";
+            }
 
         }
         protected void bttsua_Click(object sender, EventArgs e)
