@@ -197,6 +197,8 @@ namespace Dratavio.Admin.User_page
         {
             string sTrang = (sender as LinkButton).CommandName;
             this.ViewState["Trangso"] = sTrang;
+            if (this.ViewState["Dieukien"].ToString() == "0")
+                this.ViewState["Dieukien"] = 2;
             Getsanpham(Convert.ToInt16(cboDanhmuc.SelectedValue), Convert.ToInt16(ViewState["Trangso"]), 6);
             CreateLinkButton();
         }

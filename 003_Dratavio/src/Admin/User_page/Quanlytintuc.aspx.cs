@@ -312,6 +312,8 @@ namespace Dratavio.Admin.User_page
         {
             string commandName = ((LinkButton)sender).CommandName;
             ViewState["Trangso"] = commandName;
+            if (ViewState["Dieukien"].ToString() == "0")
+                ViewState["Dieukien"] = 9;
             Gettintuc(Convert.ToInt16(cboDanhmuc.SelectedValue), Convert.ToInt16(ViewState["Trangso"]), 6);
             CreateLinkButton();
 
