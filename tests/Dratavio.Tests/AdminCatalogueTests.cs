@@ -78,6 +78,7 @@ public class AdminCatalogueTests
     static int Status(string path)
     {
         HttpWebRequest req = (HttpWebRequest)WebRequest.Create(SiteClient.Absolute(path));
+        req.AllowAutoRedirect = false;
         try { using (HttpWebResponse r = (HttpWebResponse)req.GetResponse()) return (int)r.StatusCode; }
         catch (WebException e) when (e.Response != null) { return (int)((HttpWebResponse)e.Response).StatusCode; }
     }
@@ -386,10 +387,12 @@ public class AdminCatalogueTests
         c.Get("/Thembosuutapanh");
         c.Click(Link(c.Html, "lbtdanhmuc", "Phụ kiện"));
         Assert.Contains("Danh mục: Phụ kiện", c.Text);
-        c.Upload("btnInsert", F("txtTensuutap", album, "txtMota", "<p>Ảnh phụ kiện</p>", "txtURL", "/San-pham/phu-kien.html", "cboTrangthai", "1"),
+        c.Upload("btnInsert", F("txtTensuutap", album, "txtMota", "<p>Ảnh phụ kiện</p>", "txtURL", "/San-pham/phu-kien.html", "cboTrangthai", "1", "txtThutu", "3"),
             F("fileAnh", "bia-phu-kien.png"), Png);
         Assert.Contains("Thêm bộ sưu tập thành công", c.Text);
-        Assert.Equal(200, Status("/Anh/bia-phu-kien.png"));
+        string cover = Sql("select Anh from BosuutapAnh where Tensuutap='" + album + "'");
+        Assert.EndsWith("_bia-phu-kien.png", cover);
+        Assert.Equal(200, Status("/Anh/" + cover));
         c.Get("/Quanlybosuutapanh");
         Assert.Contains(album + " Phụ kiện Sử dụng", RowText(c, album));
 
@@ -400,6 +403,7 @@ public class AdminCatalogueTests
         album = album.Replace("phụ kiện", "phụ kiện mới");
         c.Click("btnInsert", F("txtTensuutap", album));
         Assert.Contains("Cập nhật bộ sưu tập thành công", c.Text);
+        Assert.Equal("3", Sql("select Thutu from BosuutapAnh where Tensuutap='" + album + "'"));
         c.Get("/Quanlybosuutapanh");
         Assert.NotNull(RowText(c, album));
 
