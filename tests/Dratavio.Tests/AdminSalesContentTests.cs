@@ -152,6 +152,8 @@ public class AdminSalesContentTests
         SiteClient a = AdminLogin("admin", "admin123");
         a.Get("/Themtintuc");
         Match cat = Regex.Match(a.Html, "name=\"([^\"]+rptdanhmuccon\\$ctl\\d+\\$)hdfdanhmuccon\" value=\"(\\d+)\"");
+        a.Click("btnInsert", new Dictionary<string, string> { { P + "txttieude", title } });
+        Assert.Contains("value=\"" + title + "\"", a.Html);
         a.Upload("btnInsert", new Dictionary<string, string> {
             { P + "txttieude", title }, { P + "txtmota", "<p>Tóm tắt " + Stamp + "</p>" }, { P + "txtchitiet", "<p>Nội dung " + Stamp + "</p>" },
             { cat.Groups[1].Value + "ckbdanhmuccha", "on" }, { P + "txttacgia", "Tác giả " + Stamp }, { P + "txtnguon", "Nguồn " + Stamp },
@@ -171,6 +173,9 @@ public class AdminSalesContentTests
         Assert.Contains(title, a.Text);
         a.Click("btnSearch", F("txtSearch", DateTime.Now.ToString("dd/MM/yyyy")));
         Assert.Contains(title, a.Text);
+        a.Click(Row(a, title) + "lnkTrangthai");
+        Assert.Contains(title, a.Text);
+        a.Click(Row(a, title) + "lnkTrangthai");
 
         a.Get("/" + t[0] + "/Suatintuc");
         a.Upload("btnInsert", new Dictionary<string, string> { { P + "txttieude", title + " sửa" }, { cat.Groups[1].Value + "ckbdanhmuccha", "on" } }, new Dictionary<string, string> { { "fileAnh", "anh moi.png" } }, Png);
