@@ -218,11 +218,17 @@ public class AdminSalesContentTests
             SiteClient shop = new SiteClient();
             shop.Get("/");
             Assert.Contains("<title>Tiêu đề " + Stamp, Regex.Replace(shop.Html, "<title>\\s+", "<title>"));
+            a.Post(F("drdmastermacdinh", "2", "__EVENTTARGET", P + "drdmastermacdinh"));
+            a.Click("bttcapnhat", F("drdthememacdinh", "2"));
+            a.Click("bttlammoi");
+            a.Get("/Quanlythamsohethong");
+            Assert.Equal(2, Regex.Matches(a.Html, "<option selected=\"selected\" value=\"2\">Otobes</option>").Count);
         }
         finally
         {
             a.Get("/Quanlythamsohethong");
-            a.Click("bttcapnhat", F("txtchudewebsite", WebUtility.HtmlDecode(title), "txtemailhethong", WebUtility.HtmlDecode(mail)));
+            a.Post(F("drdmastermacdinh", "1", "__EVENTTARGET", P + "drdmastermacdinh"));
+            a.Click("bttcapnhat", F("txtchudewebsite", WebUtility.HtmlDecode(title), "txtemailhethong", WebUtility.HtmlDecode(mail), "drdthememacdinh", "1"));
             a.Click("bttlammoi");
         }
     }
