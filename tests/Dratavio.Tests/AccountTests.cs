@@ -8,7 +8,7 @@ using System.Threading;
 using Xunit;
 using static SiteClient;
 
-// Issue 6 jobs 3-6: a visitor registers, logs in and out, gets a new password by e-mail and edits
+// A visitor registers, logs in and out, gets a new password by e-mail and edits
 // the member profile on the started site. Each test registers its own member (unique name).
 public class AccountTests
 {

@@ -9,7 +9,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 using static SiteClient;
 
-// Issue 5 "visitor browsing": a visitor follows the links the started site shows (menus, lists,
+// A visitor follows the links the started site shows (menus, lists,
 // search box, tags, pagers) from the home page. Expected rows come from the seed (03_seed.sql) or
 // from the database; other tests may add rows, so lists are checked for what must be there.
 public class BrowsingTests

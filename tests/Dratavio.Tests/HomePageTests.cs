@@ -8,7 +8,7 @@ using System.Xml;
 using Xunit;
 using static SiteClient;
 
-// Issue 4 "serve the home page": the home page draws every slot of its layout, counts visits, and
+// The home page draws every slot of its layout, counts visits, and
 // the error page is drawn in the same chrome. Expected texts come from the settings file the public
 // pages read (User/XML/Thamso.xml) and from the layout rows in the database.
 public class HomePageTests

@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 using static SiteClient;
 
-// A visitor's cart, checkout, contact form and product comments on the started site (issue 6).
+// A visitor's cart, checkout, contact form and product comments on the started site.
 public class ShoppingTests
 {
     const string Accessories = "/San-pham/phu-kien.html";
