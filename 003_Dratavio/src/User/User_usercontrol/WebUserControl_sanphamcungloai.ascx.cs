@@ -217,7 +217,7 @@ namespace Dratavio.User.User_usercontrol
 
             HiddenField hdfbinhchon = (HiddenField)e.Item.FindControl("hdfbinhchon");
             AjaxControlToolkit.Rating Rating1 = (AjaxControlToolkit.Rating)e.Item.FindControl("Rating1");
-            if (Convert.ToInt16(hdfbinhchon.Value) <= 5 && Convert.ToInt16(hdfbinhchon.Value) > 0)
+            if (Convert.ToInt16(hdfbinhchon.Value) <= RATING1_MAX && Convert.ToInt16(hdfbinhchon.Value) > 0)
                 Rating1.CurrentRating = Convert.ToInt16(hdfbinhchon.Value);
         }
 
