@@ -637,7 +637,7 @@ public partial class Suasanpham : System.Web.UI.Page
             uploadimage.Resize(path4, Server.MapPath("~/User/images_upload/Slidepro/" + hinhanh.Noidung).ToString(), dongchu.Noidung, System.IO.Path.GetFileName(e.FileName), thumnail, 70, AsyncFileUpload1.PostedFile.InputStream);
  
             ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "size", "top.$get(\"" + uploadResult.ClientID + "\").innerHTML = '" + thumnail + "';", true);
-            this.postedFile = (HttpPostedFile)AsyncFileUpload1.PostedFile;
+            this.postedFile = AsyncFileUpload1.PostedFile;
             Session["postedFileName"] = thumnail;
         }
     }

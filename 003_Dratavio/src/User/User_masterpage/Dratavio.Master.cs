@@ -68,7 +68,7 @@ namespace Dratavio.User.User_masterpage
             {
                 // Convert.ToInt16 throws OverflowException for a position code above 32767 or
                 // below -32768.
-                lstid = tonghop.Getdanhmuc_by_idvitri((int)Convert.ToInt16(vt.Mavitri), vt.Tenvitri);
+                lstid = tonghop.Getdanhmuc_by_idvitri(Convert.ToInt16(vt.Mavitri), vt.Tenvitri);
                 if (dem == 1)
                 {
                     foreach (Render_dm_ldm_dmvt_kht_vt rd in lstid)

@@ -52,7 +52,7 @@ namespace Dratavio.User.User_masterpage
             {
                 // Convert.ToInt16 limits the position code to -32768..32767, and a value outside
                 // that range or not numeric throws here and stops page setup.
-                lsrdl = t.Getdanhmuc_by_idvitri((int)Convert.ToInt16(v.Mavitri), v.Tenvitri);
+                lsrdl = t.Getdanhmuc_by_idvitri(Convert.ToInt16(v.Mavitri), v.Tenvitri);
            
                 // Positions are matched to placeholders by their order in the list returned by the
                 // ascending query, not by their codes. Reordering positions in the data moves
@@ -136,7 +136,7 @@ namespace Dratavio.User.User_masterpage
                 if (Request.QueryString["URL"] == "tct")
                 {
                     Render_dm_ldm_dmvt_kht_vt r = new Render_dm_ldm_dmvt_kht_vt();
-                    r.Dm_madanhmuc = (int)Convert.ToInt16(s);
+                    r.Dm_madanhmuc = Convert.ToInt16(s);
                     // Display type codes below zero are never matched in Getinterface, so "tct"
                     // and "spct" add no control.
                     r.Kht_makieuhienthi = -1;
@@ -145,7 +145,7 @@ namespace Dratavio.User.User_masterpage
                 else if (Request.QueryString["URL"] == "ctsp")
                 {
                     Render_dm_ldm_dmvt_kht_vt r = new Render_dm_ldm_dmvt_kht_vt();
-                    r.Dm_madanhmuc = (int)Convert.ToInt16(s);
+                    r.Dm_madanhmuc = Convert.ToInt16(s);
                     // "ctsp" uses display type 17, the product detail control.
                     r.Kht_makieuhienthi = 17;
                     Getinterface(r, ContentPlaceHolder6);
@@ -153,35 +153,35 @@ namespace Dratavio.User.User_masterpage
                 else if (Request.QueryString["URL"] == "lh")
                 {
                     Render_dm_ldm_dmvt_kht_vt r = new Render_dm_ldm_dmvt_kht_vt();
-                    r.Dm_madanhmuc = (int)Convert.ToInt16(s);
+                    r.Dm_madanhmuc = Convert.ToInt16(s);
                     r.Kht_makieuhienthi = 11;
                     Getinterface(r, ContentPlaceHolder6);
                 }
                 else if (Request.QueryString["URL"] == "spct")
                 {
                     Render_dm_ldm_dmvt_kht_vt r = new Render_dm_ldm_dmvt_kht_vt();
-                    r.Dm_madanhmuc = (int)Convert.ToInt16(s);
+                    r.Dm_madanhmuc = Convert.ToInt16(s);
                     r.Kht_makieuhienthi = -2;
                     Getinterface(r, ContentPlaceHolder6);
                 }
                 else if (Request.QueryString["URL"] == "ttct")
                 {
                     Render_dm_ldm_dmvt_kht_vt r = new Render_dm_ldm_dmvt_kht_vt();
-                    r.Dm_madanhmuc = (int)Convert.ToInt16(s);
+                    r.Dm_madanhmuc = Convert.ToInt16(s);
                     r.Kht_makieuhienthi = 12;
                     Getinterface(r, ContentPlaceHolder6);
                 }
                  else if (Request.QueryString["URL"] == "Giohang")
                 {
                     Render_dm_ldm_dmvt_kht_vt r = new Render_dm_ldm_dmvt_kht_vt();
-                    r.Dm_madanhmuc = (int)Convert.ToInt16(s);
+                    r.Dm_madanhmuc = Convert.ToInt16(s);
                     r.Kht_makieuhienthi = 13;
                     Getinterface(r, ContentPlaceHolder6);
                 }
                  else if (Request.QueryString["URL"] == "Thongtinkhachhang")
                  {
                      Render_dm_ldm_dmvt_kht_vt r = new Render_dm_ldm_dmvt_kht_vt();
-                     r.Dm_madanhmuc = (int)Convert.ToInt16(s);
+                     r.Dm_madanhmuc = Convert.ToInt16(s);
                      r.Kht_makieuhienthi = 14;
                      Getinterface(r, ContentPlaceHolder6);
                  }

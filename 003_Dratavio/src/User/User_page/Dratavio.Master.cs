@@ -62,7 +62,7 @@ namespace Dratavio.User.User_page
                 // Mavitri goes through Convert.ToInt16 before being widened to int. A value
                 // outside -32768..32767 throws OverflowException here. Nothing catches it in
                 // Page_Init, so the whole page fails.
-                lstrd = tonghp_dm.Getdanhmuc_by_idvitri((int)Convert.ToInt16(vitrinhomdanhmuc.Mavitri), vitrinhomdanhmuc.Tenvitri);
+                lstrd = tonghp_dm.Getdanhmuc_by_idvitri(Convert.ToInt16(vitrinhomdanhmuc.Mavitri), vitrinhomdanhmuc.Tenvitri);
                             // Only the sixth region in ascending order is rendered, and it goes
                             // into PlaceHolder6. The other regions are fetched and then dropped.
                             // With five or fewer regions nothing is added. For example, with

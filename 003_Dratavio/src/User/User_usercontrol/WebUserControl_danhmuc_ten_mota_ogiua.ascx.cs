@@ -86,7 +86,7 @@ namespace Dratavio.User.User_usercontrol
 
             // The parent id goes through Int16, so ids above 32767 throw here even though the cast
             // widens back to int.
-            lstdanhmuccon = dmt.GetDanhmuc_byparentid((int)Convert.ToInt16(hdfdanhmuccha.Value));
+            lstdanhmuccon = dmt.GetDanhmuc_byparentid(Convert.ToInt16(hdfdanhmuccha.Value));
 
             Label lblproduct = (Label)e.Item.FindControl("lblproduct");
             if (rd.vt_thutu == 3)
@@ -132,7 +132,7 @@ namespace Dratavio.User.User_usercontrol
                 List<Danhmuc> lstdanhmuccon = new List<Danhmuc>();
                 BussinessLogicLayer.Danhmuctopic dmt = new BussinessLogicLayer.Danhmuctopic();
 
-                lstdanhmuccon = dmt.GetDanhmuc_byparentid((int)Convert.ToInt16(hdfdanhmuccha.Value));
+                lstdanhmuccon = dmt.GetDanhmuc_byparentid(Convert.ToInt16(hdfdanhmuccha.Value));
                 if ((lstdanhmuccon.Count == 0))
                 {
                     pnlmenu.Visible = false;
@@ -158,7 +158,7 @@ namespace Dratavio.User.User_usercontrol
                 List<Danhmuc> lstdanhmuccon = new List<Danhmuc>();
                 BussinessLogicLayer.Danhmuctopic dmt = new BussinessLogicLayer.Danhmuctopic();
 
-                lstdanhmuccon = dmt.GetDanhmuc_byparentid((int)Convert.ToInt16(hdfdanhmuccha.Value));
+                lstdanhmuccon = dmt.GetDanhmuc_byparentid(Convert.ToInt16(hdfdanhmuccha.Value));
                 if ((lstdanhmuccon.Count == 0))
                 {
                     pnlmenu.Visible = false;

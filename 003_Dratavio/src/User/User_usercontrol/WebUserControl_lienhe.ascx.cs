@@ -52,7 +52,7 @@ namespace Dratavio.User.User_usercontrol
                 }
                 DataAccessLayer.Danhmuc dm = new DataAccessLayer.Danhmuc();
                 BussinessLogicLayer.Danhmuctopic dmt = new BussinessLogicLayer.Danhmuctopic();
-                dm = dmt.Getdanhmuc_bymadanhmuc((int)Convert.ToInt16(madanhmuc));
+                dm = dmt.Getdanhmuc_bymadanhmuc(Convert.ToInt16(madanhmuc));
              
                     ltrdanhmuc.Text = dm.Tendanhmuc;
                     ltrmotadanhmuc.Text = dm.Mota;

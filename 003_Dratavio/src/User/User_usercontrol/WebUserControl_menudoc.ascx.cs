@@ -37,7 +37,7 @@ namespace Dratavio.User.User_usercontrol
                  dmmn = dmt.Getdanhmuc_bymadanhmuc(rd.Dm_madanhmuc);
                 List<Danhmuc> lstdanhmuccha = new List<Danhmuc>();
             
-                lstdanhmuccha = dmt.GetDanhmuc_byparentid((int)Convert.ToInt16(dmmn.Madanhmuc));
+                lstdanhmuccha = dmt.GetDanhmuc_byparentid(Convert.ToInt16(dmmn.Madanhmuc));
                 if (lstdanhmuccha.Count != 0)
                 {
                     pnlsubmenudoc.Visible = true;
@@ -71,7 +71,7 @@ namespace Dratavio.User.User_usercontrol
             BussinessLogicLayer.Danhmuctopic dmt = new BussinessLogicLayer.Danhmuctopic();
             if (madanhmuc != "0")
             {
-                lstdanhmuccha = dmt.GetDanhmuc_byparentid((int)Convert.ToInt16(madanhmuc));
+                lstdanhmuccha = dmt.GetDanhmuc_byparentid(Convert.ToInt16(madanhmuc));
             }
             else
             {
@@ -110,7 +110,7 @@ namespace Dratavio.User.User_usercontrol
         List<Danhmuc> lstdanhmuccon = new List<Danhmuc>();
         BussinessLogicLayer.Danhmuctopic dmt = new BussinessLogicLayer.Danhmuctopic();
 
-        lstdanhmuccon = dmt.GetDanhmuc_byparentid((int)Convert.ToInt16(hdfdanhmuccha.Value));
+        lstdanhmuccon = dmt.GetDanhmuc_byparentid(Convert.ToInt16(hdfdanhmuccha.Value));
         if (lstdanhmuccon.Count > 0)
         {
             rptdanhmuccon.DataSource = lstdanhmuccon;

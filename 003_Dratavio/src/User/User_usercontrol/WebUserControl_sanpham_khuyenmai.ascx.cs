@@ -280,10 +280,10 @@ namespace Dratavio.User.User_usercontrol
                 string danhmuc = "0";
                 if (Request.QueryString["Madanhmuc"] != null)
                     danhmuc = Request.QueryString["Madanhmuc"].ToString();
-                rd.Dm_madanhmuc = (int)Convert.ToInt16(danhmuc);
+                rd.Dm_madanhmuc = Convert.ToInt16(danhmuc);
                 DataAccessLayer.Danhmuc dm = new DataAccessLayer.Danhmuc();
                 BussinessLogicLayer.Danhmuctopic dmt = new BussinessLogicLayer.Danhmuctopic();
-                dm = dmt.Getdanhmuc_bymadanhmuc((int)Convert.ToInt16(danhmuc));
+                dm = dmt.Getdanhmuc_bymadanhmuc(Convert.ToInt16(danhmuc));
                 ltrdanhmuc.Text = dm.Tendanhmuc;
                 this.Page.Title = dm.Tendanhmuc;
                 this.Page.MetaKeywords = dm.Tukhoa;
