@@ -169,7 +169,7 @@ namespace Dratavio.Admin.User_page
             {
                 try
                 {
-                    string tenanh = Taotenanh(fileAnh.FileName);
+                    string tenanh = Laytenanh(fileAnh.FileName);
                     if (tenanh == null)
                     {
                         divloi.Visible = true;
@@ -190,7 +190,7 @@ namespace Dratavio.Admin.User_page
             khoa = drdtinhtrang.SelectedValue;
             if (fulicon.HasFile)
             {
-                string tenicon = Taotenanh(fulicon.FileName);
+                string tenicon = Laytenanh(fulicon.FileName);
                 if (tenicon == null)
                 {
                     divloi.Visible = true;
@@ -276,7 +276,7 @@ namespace Dratavio.Admin.User_page
             txturl.Focus();
         }
         //lấy tên file ảnh, chỉ nhận đuôi ảnh
-        private static string Taotenanh(string tenfile)
+        private static string Laytenanh(string tenfile)
         {
             string duoi = Path.GetExtension(tenfile).ToLowerInvariant();
             if (duoi != ".jpg" && duoi != ".jpeg" && duoi != ".png" && duoi != ".gif" && duoi != ".bmp" && duoi != ".ico")
