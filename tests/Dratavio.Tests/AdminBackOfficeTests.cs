@@ -56,6 +56,13 @@ public class AdminBackOfficeTests
         Assert.EndsWith("/Administrator", later.Url);
         Assert.Contains("Quản trị: admin", later.Text);
 
+        // A postback from an admin page after the session is gone reaches the login page, not the page.
+        var expired = AdminLogin("admin", "admin123");
+        expired.Get("/Quanlythanhvien");
+        expired.Cookies = new System.Net.CookieContainer();
+        expired.Post(F());
+        Assert.EndsWith("/Dangnhap", expired.Url);
+
         admin.Click("lbtdangxuat");
         Assert.EndsWith("/Dangnhap", admin.Url);
         admin.Get("/Administrator");

@@ -18,12 +18,12 @@ namespace Dratavio.Admin.User_masterpage
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            // Lay trang thai dang nhap, ca khi gui lai trang
+            Gettrangthaidangnhap();
             if (!IsPostBack)
             {
                 // Lay duong dan gui du lieu
                 form1.Action = Request.RawUrl;
-                // Lay trang thai dang nhap
-                Gettrangthaidangnhap();
                 Getcomment();
             }
         }
