@@ -181,6 +181,11 @@ public class ShoppingTests
             Assert.Equal("900.000", Total(c));
             c.Post(new Dictionary<string, string> { { "rbvanchuyen", "2" }, { "__EVENTTARGET", option } });
             Assert.Equal("950.000", Total(c));
+            // Once the session and its cart have run out, ordering stores no one and claims no success.
+            SiteClient gone = new SiteClient { Url = c.Url, Html = c.Html };
+            gone.Click("bttthanhtoan", new Dictionary<string, string> { { "txthoten", buyer + " het han" }, { "txthotengiao", buyer + " het han" } });
+            Assert.DoesNotContain("Gửi đơn hàng thành công", gone.Html);
+            Assert.Equal("", Sql("select Makhachhang from Khachhang where Tenkhachhang='" + buyer + " het han'"));
             c.Click("bttthanhtoan", new Dictionary<string, string> { { "rblhttt", "2" } });
             Assert.Contains("alert('Gửi đơn hàng thành công')", c.Html);
 

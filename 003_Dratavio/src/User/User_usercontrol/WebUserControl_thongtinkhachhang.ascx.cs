@@ -298,6 +298,8 @@ namespace Dratavio.User.User_usercontrol
         }
         protected void bttthanhtoan_Click(object sender, EventArgs e)
         {
+            // Gio hang da het han cung phien: khong co don hang de tao, tai lai trang
+            if (Session["Giohang"] == null) Response.Redirect(Request.RawUrl);
             int makhachhangthanhtoan = 0;
             makhachhangthanhtoan =Insertuser();
             ViewState["Khachhangthanhtoan"] =makhachhangthanhtoan .ToString();
