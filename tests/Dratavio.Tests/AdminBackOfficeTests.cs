@@ -256,14 +256,16 @@ public class AdminBackOfficeTests
             Assert.Contains("Khách liên hệ", c.Text);
             Assert.DoesNotContain("Trang" + Stamp, c.Text);
 
-            // A reply mails the guest and marks the message as answered, keeping the message.
+            // A reply mails the guest, with the attached image saved under a new name and shown in the mail, and marks the message as answered, keeping the message.
             c.Click(RowControl(c, title, "gui"));
             Assert.Matches("/[0-9]+/Guiphanhoi$", c.Url);
             Assert.Contains("Cần tư vấn", c.Text);
             string subject = "Tra loi " + Stamp;
-            c.Click("bttsendmail", new Dictionary<string, string> { { "txtpassword", "x" }, { "txttieude", subject }, { "txtnoidung", "<p>Cam on ban</p>" } });
+            c.Upload("bttsendmail", new Dictionary<string, string> { { "txtpassword", "x" }, { "txttieude", subject }, { "txtnoidung", "<p>Cam on ban</p>" } },
+                new Dictionary<string, string> { { "fileAnh", "anh.png" } }, AdminSalesContentTests.Png);
             Assert.Contains("Đã gửi mail phản hồi", c.Text);
-            Assert.Contains(SiteClient.Mails(), m => m.Contains(subject) && m.Contains("lienhe" + Stamp + "@example.com"));
+            Assert.Contains(ShoppingTests.DecodedMails(), m => m.Contains(subject) && m.Contains("lienhe" + Stamp + "@example.com")
+                && Regex.IsMatch(m, "<img src='" + SiteClient.Root + "/User/images_upload/[0-9]+_anh\\.png'"));
             c.Get("/Quanlyphanhoi");
             c.Click("btnSearch", new Dictionary<string, string> { { "txtSearch", "07/04/2018" } });
             Assert.Contains(title + " Cần tư vấn 07/04/2018 Đã phản hồi", c.Text);

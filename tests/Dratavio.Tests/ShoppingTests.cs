@@ -20,7 +20,7 @@ public class ShoppingTests
 
 
     // The mails the SMTP server received, with their base64 bodies decoded.
-    static List<string> DecodedMails()
+    internal static List<string> DecodedMails()
     {
         List<string> list = new List<string>();
         foreach (string mail in SiteClient.Mails())

@@ -99,6 +99,7 @@ namespace Dratavio.Admin.User_page
                     string tenfile = Path.GetFileName(fileAnh.FileName);
                     if (!string.IsNullOrEmpty(tenfile) && IsImageFileName(tenfile))
                     {
+                        tenfile = new Common.Imagetopic().Renameimage(tenfile);
                         fileAnh.SaveAs(Path.Combine(path, tenfile));
                         tenanh = tenfile;
                     }
@@ -108,6 +109,8 @@ namespace Dratavio.Admin.User_page
                     Response.Write(ex.Message.ToString());
                 }
             }
+            // Anh dinh kem hien trong noi dung mail, tu dia chi cua trang
+            if (tenanh != "") noidungmail += "<p><img src='" + new BussinessLogicLayer.Thamsotopic().Getthamso_bytenthamso("Domain name").Noidung + "/User/images_upload/" + tenanh + "' /></p>";
             if(txtemailnguoigui.Text.Replace("gmail","") != txtemailnguoigui.Text)
             {
                 if (cm.SendGmailMail(emailnguoinhan, emailnquoigui, tieudemail, noidungmail, txtpassword.Text))
